@@ -1,0 +1,657 @@
+namespace App
+{
+    /// <summary>
+    /// Each holder is a sealed class with a single static field of its own type and no constructor
+    /// of its own. The field starts as null until some code assigns it, so readers must handle
+    /// null.
+    /// </summary>
+    internal sealed class ItemHolder001
+    {
+        /// <summary>
+        /// On a sealed class, protected internal grants no more than internal, because no subclass
+        /// can exist. These Shared fields are reachable exactly as widely as the Default fields.
+        /// </summary>
+        protected internal static ItemHolder001 Shared;
+    }
+    internal sealed class ItemHolder002
+    {
+        protected internal static ItemHolder002 Shared;
+    }
+    internal sealed class ItemHolder003
+    {
+        /// <summary>
+        /// Default is a plain static field rather than a readonly one, so any code in the assembly
+        /// may replace it at any time. Nothing shown here synchronises that.
+        /// </summary>
+        internal static ItemHolder003 Default;
+    }
+    internal sealed class ItemHolder004
+    {
+        internal static ItemHolder004 Default;
+    }
+    internal sealed class ItemHolder005
+    {
+        internal static ItemHolder005 Default;
+    }
+    internal sealed class ItemHolder006
+    {
+        protected internal static ItemHolder006 Shared;
+    }
+    internal sealed class ItemHolder007
+    {
+        protected internal static ItemHolder007 Shared;
+    }
+    internal sealed class ItemHolder008
+    {
+        protected internal static ItemHolder008 Shared;
+    }
+    internal sealed class ItemHolder009
+    {
+        internal static ItemHolder009 Default;
+    }
+    internal sealed class ItemHolder010
+    {
+        protected internal static ItemHolder010 Shared;
+    }
+    internal sealed class ItemHolder011
+    {
+        protected internal static ItemHolder011 Shared;
+    }
+    internal sealed class ItemHolder012
+    {
+        protected internal static ItemHolder012 Shared;
+    }
+    internal sealed class ItemHolder013
+    {
+        protected internal static ItemHolder013 Shared;
+    }
+    internal sealed class ItemHolder014
+    {
+        protected internal static ItemHolder014 Shared;
+    }
+    internal sealed class ItemHolder015
+    {
+        protected internal static ItemHolder015 Shared;
+    }
+    internal sealed class ItemHolder016
+    {
+        internal static ItemHolder016 Default;
+    }
+    internal sealed class ItemHolder017
+    {
+        protected internal static ItemHolder017 Shared;
+    }
+    internal sealed class ItemHolder018
+    {
+        internal static ItemHolder018 Default;
+    }
+    internal sealed class ItemHolder019
+    {
+        internal static ItemHolder019 Default;
+    }
+    internal sealed class ItemHolder020
+    {
+        internal static ItemHolder020 Default;
+    }
+    internal sealed class ItemHolder021
+    {
+        internal static ItemHolder021 Default;
+    }
+    internal sealed class ItemHolder022
+    {
+        internal static ItemHolder022 Default;
+    }
+    internal sealed class ItemHolder023
+    {
+        protected internal static ItemHolder023 Shared;
+    }
+    internal sealed class ItemHolder024
+    {
+        internal static ItemHolder024 Default;
+    }
+    internal sealed class ItemHolder025
+    {
+        internal static ItemHolder025 Default;
+    }
+    internal sealed class ItemHolder026
+    {
+        internal static ItemHolder026 Default;
+    }
+    internal sealed class ItemHolder027
+    {
+        protected internal static ItemHolder027 Shared;
+    }
+    internal sealed class ItemHolder028
+    {
+        internal static ItemHolder028 Default;
+    }
+    internal sealed class ItemHolder029
+    {
+        protected internal static ItemHolder029 Shared;
+    }
+    internal sealed class ItemHolder030
+    {
+        internal static ItemHolder030 Default;
+    }
+    /// <summary>
+    /// This holder carries both Default and Shared. They are separate static fields, so assigning
+    /// one leaves the other unchanged, and both start as null.
+    /// </summary>
+    internal sealed class ItemHolder031
+    {
+        /// <summary>
+        /// Default here is independent of Shared below, so reading one never reflects a write to
+        /// the other.
+        /// </summary>
+        internal static ItemHolder031 Default;
+        /// <summary>
+        /// Shared may hold a different instance from Default, or null while Default is set.
+        /// </summary>
+        protected internal static ItemHolder031 Shared;
+    }
+    internal sealed class ItemHolder032
+    {
+        protected internal static ItemHolder032 Shared;
+    }
+    internal sealed class ItemHolder033
+    {
+        internal static ItemHolder033 Default;
+    }
+    internal sealed class ItemHolder034
+    {
+        internal static ItemHolder034 Default;
+    }
+    internal sealed class ItemHolder035
+    {
+        protected internal static ItemHolder035 Shared;
+    }
+    internal sealed class ItemHolder036
+    {
+        internal static ItemHolder036 Default;
+    }
+    internal sealed class ItemHolder037
+    {
+        internal static ItemHolder037 Default;
+    }
+    internal sealed class ItemHolder038
+    {
+        internal static ItemHolder038 Default;
+    }
+    internal sealed class ItemHolder039
+    {
+        internal static ItemHolder039 Default;
+    }
+    internal sealed class ItemHolder040
+    {
+        internal static ItemHolder040 Default;
+    }
+    internal sealed class ItemHolder041
+    {
+        protected internal static ItemHolder041 Shared;
+    }
+    internal sealed class ItemHolder042
+    {
+        internal static ItemHolder042 Default;
+    }
+    internal sealed class ItemHolder043
+    {
+        protected internal static ItemHolder043 Shared;
+    }
+    internal sealed class ItemHolder044
+    {
+        internal static ItemHolder044 Default;
+    }
+    internal sealed class ItemHolder045
+    {
+        internal static ItemHolder045 Default;
+    }
+    internal sealed class ItemHolder046
+    {
+        protected internal static ItemHolder046 Shared;
+    }
+    internal sealed class ItemHolder047
+    {
+        protected internal static ItemHolder047 Shared;
+    }
+    internal sealed class ItemHolder048
+    {
+        internal static ItemHolder048 Default;
+    }
+    internal sealed class ItemHolder049
+    {
+        internal static ItemHolder049 Default;
+    }
+    internal sealed class ItemHolder050
+    {
+        protected internal static ItemHolder050 Shared;
+    }
+    internal sealed class ItemHolder051
+    {
+        protected internal static ItemHolder051 Shared;
+    }
+    internal sealed class ItemHolder052
+    {
+        protected internal static ItemHolder052 Shared;
+    }
+    internal sealed class ItemHolder053
+    {
+        internal static ItemHolder053 Default;
+    }
+    internal sealed class ItemHolder054
+    {
+        internal static ItemHolder054 Default;
+    }
+    internal sealed class ItemHolder055
+    {
+        protected internal static ItemHolder055 Shared;
+    }
+    internal sealed class ItemHolder056
+    {
+        protected internal static ItemHolder056 Shared;
+    }
+    internal sealed class ItemHolder057
+    {
+        protected internal static ItemHolder057 Shared;
+    }
+    internal sealed class ItemHolder058
+    {
+        protected internal static ItemHolder058 Shared;
+    }
+    internal sealed class ItemHolder059
+    {
+        protected internal static ItemHolder059 Shared;
+    }
+    internal sealed class ItemHolder060
+    {
+        protected internal static ItemHolder060 Shared;
+    }
+    internal sealed class ItemHolder061
+    {
+        internal static ItemHolder061 Default;
+    }
+    internal sealed class ItemHolder062
+    {
+        internal static ItemHolder062 Default;
+    }
+    internal sealed class ItemHolder063
+    {
+        internal static ItemHolder063 Default;
+    }
+    /// <summary>
+    /// With Pack = 1 there is no padding, so the marshalled layout is fixed. Tag0..Tag3 sit at
+    /// offsets 0-3, Length at 4-7 and Values at 8-23, for 24 bytes in all. Reordering or retyping
+    /// any field moves every later offset, so bytes written with the old layout no longer line up.
+    /// </summary>
+    [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 1)]
+    internal struct RecordHeader
+    {
+        /// <summary>
+        /// The four tag bytes come first, in declaration order, one byte each.
+        /// </summary>
+        public byte Tag0;
+        public byte Tag1;
+        public byte Tag2;
+        public byte Tag3;
+        /// <summary>
+        /// Length is unsigned and 32 bits wide, so it holds 0 through 4294967295 and can never be
+        /// negative. Sequential layout places it straight after the tags at offset 4.
+        /// </summary>
+        public uint Length;
+        /// <summary>
+        /// SizeConst = 4 makes the marshaller treat Values as four inline uints (16 bytes) instead
+        /// of a pointer. Changing the count changes the header size: 4 + 4 + 4 * 4 = 24 bytes
+        /// today.
+        /// </summary>
+        [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.ByValArray, SizeConst = 4)]
+        public uint[] Values;
+    }
+    internal sealed class ItemHolder065
+    {
+        internal static ItemHolder065 Default;
+    }
+    internal sealed class ItemHolder066
+    {
+        protected internal static ItemHolder066 Shared;
+    }
+    internal sealed class ItemHolder067
+    {
+        internal static ItemHolder067 Default;
+    }
+    internal sealed class ItemHolder068
+    {
+        internal static ItemHolder068 Default;
+    }
+    internal sealed class ItemHolder069
+    {
+        protected internal static ItemHolder069 Shared;
+    }
+    internal sealed class ItemHolder070
+    {
+        protected internal static ItemHolder070 Shared;
+    }
+    internal sealed class ItemHolder071
+    {
+        internal static ItemHolder071 Default;
+    }
+    internal sealed class ItemHolder072
+    {
+        internal static ItemHolder072 Default;
+    }
+    internal sealed class ItemHolder073
+    {
+        internal static ItemHolder073 Default;
+    }
+    internal sealed class ItemHolder074
+    {
+        internal static ItemHolder074 Default;
+    }
+    internal sealed class ItemHolder075
+    {
+        protected internal static ItemHolder075 Shared;
+    }
+    internal sealed class ItemHolder076
+    {
+        internal static ItemHolder076 Default;
+    }
+    internal sealed class ItemHolder077
+    {
+        internal static ItemHolder077 Default;
+    }
+    internal sealed class ItemHolder078
+    {
+        protected internal static ItemHolder078 Shared;
+    }
+    internal sealed class ItemHolder079
+    {
+        protected internal static ItemHolder079 Shared;
+    }
+    internal sealed class ItemHolder080
+    {
+        protected internal static ItemHolder080 Shared;
+    }
+    internal sealed class ItemHolder081
+    {
+        protected internal static ItemHolder081 Shared;
+    }
+    internal sealed class ItemHolder082
+    {
+        internal static ItemHolder082 Default;
+    }
+    internal sealed class ItemHolder083
+    {
+        internal static ItemHolder083 Default;
+    }
+    internal sealed class ItemHolder084
+    {
+        protected internal static ItemHolder084 Shared;
+    }
+    internal sealed class ItemHolder085
+    {
+        internal static ItemHolder085 Default;
+    }
+    internal sealed class ItemHolder086
+    {
+        protected internal static ItemHolder086 Shared;
+    }
+    internal sealed class ItemHolder087
+    {
+        internal static ItemHolder087 Default;
+    }
+    internal sealed class ItemHolder088
+    {
+        internal static ItemHolder088 Default;
+    }
+    internal sealed class ItemHolder089
+    {
+        internal static ItemHolder089 Default;
+    }
+    internal sealed class ItemHolder090
+    {
+        protected internal static ItemHolder090 Shared;
+    }
+    internal sealed class ItemHolder091
+    {
+        internal static ItemHolder091 Default;
+    }
+    internal sealed class ItemHolder092
+    {
+        protected internal static ItemHolder092 Shared;
+    }
+    internal sealed class ItemHolder093
+    {
+        protected internal static ItemHolder093 Shared;
+    }
+    internal sealed class ItemHolder094
+    {
+        protected internal static ItemHolder094 Shared;
+    }
+    internal sealed class ItemHolder095
+    {
+        internal static ItemHolder095 Default;
+    }
+    internal sealed class ItemHolder096
+    {
+        protected internal static ItemHolder096 Shared;
+    }
+    internal sealed class ItemHolder097
+    {
+        protected internal static ItemHolder097 Shared;
+    }
+    internal sealed class ItemHolder098
+    {
+        protected internal static ItemHolder098 Shared;
+    }
+    internal sealed class ItemHolder099
+    {
+        internal static ItemHolder099 Default;
+    }
+    internal sealed class ItemHolder100
+    {
+        internal static ItemHolder100 Default;
+    }
+    internal sealed class ItemHolder101
+    {
+        protected internal static ItemHolder101 Shared;
+    }
+    internal sealed class ItemHolder102
+    {
+        internal static ItemHolder102 Default;
+    }
+    internal sealed class ItemHolder103
+    {
+        protected internal static ItemHolder103 Shared;
+    }
+    internal sealed class ItemHolder104
+    {
+        protected internal static ItemHolder104 Shared;
+    }
+    internal sealed class ItemHolder105
+    {
+        protected internal static ItemHolder105 Shared;
+    }
+    internal sealed class ItemHolder106
+    {
+        internal static ItemHolder106 Default;
+    }
+    internal sealed class ItemHolder107
+    {
+        protected internal static ItemHolder107 Shared;
+    }
+    internal sealed class ItemHolder108
+    {
+        protected internal static ItemHolder108 Shared;
+    }
+    internal sealed class ItemHolder109
+    {
+        internal static ItemHolder109 Default;
+    }
+    internal sealed class ItemHolder110
+    {
+        protected internal static ItemHolder110 Shared;
+    }
+    internal sealed class ItemHolder111
+    {
+        internal static ItemHolder111 Default;
+    }
+    internal sealed class ItemHolder112
+    {
+        protected internal static ItemHolder112 Shared;
+    }
+    internal sealed class ItemHolder113
+    {
+        internal static ItemHolder113 Default;
+    }
+    internal sealed class ItemHolder114
+    {
+        protected internal static ItemHolder114 Shared;
+    }
+    internal sealed class ItemHolder115
+    {
+        internal static ItemHolder115 Default;
+    }
+    internal sealed class ItemHolder116
+    {
+        protected internal static ItemHolder116 Shared;
+    }
+    internal sealed class ItemHolder117
+    {
+        internal static ItemHolder117 Default;
+    }
+    internal sealed class ItemHolder118
+    {
+        protected internal static ItemHolder118 Shared;
+    }
+    internal sealed class ItemHolder119
+    {
+        protected internal static ItemHolder119 Shared;
+    }
+    internal sealed class ItemHolder120
+    {
+        protected internal static ItemHolder120 Shared;
+    }
+    internal sealed class ItemHolder121
+    {
+        internal static ItemHolder121 Default;
+    }
+    internal sealed class ItemHolder122
+    {
+        internal static ItemHolder122 Default;
+    }
+    internal sealed class ItemHolder123
+    {
+        protected internal static ItemHolder123 Shared;
+    }
+    internal sealed class ItemHolder124
+    {
+        internal static ItemHolder124 Default;
+    }
+    internal sealed class ItemHolder125
+    {
+        internal static ItemHolder125 Default;
+    }
+    internal sealed class ItemHolder126
+    {
+        internal static ItemHolder126 Default;
+    }
+    internal sealed class ItemHolder127
+    {
+        protected internal static ItemHolder127 Shared;
+    }
+    internal sealed class ItemHolder128
+    {
+        internal static ItemHolder128 Default;
+    }
+    internal sealed class ItemHolder129
+    {
+        internal static ItemHolder129 Default;
+    }
+    internal sealed class ItemHolder130
+    {
+        internal static ItemHolder130 Default;
+    }
+    internal sealed class ItemHolder131
+    {
+        internal static ItemHolder131 Default;
+    }
+    internal sealed class ItemHolder132
+    {
+        protected internal static ItemHolder132 Shared;
+    }
+    internal sealed class ItemHolder133
+    {
+        protected internal static ItemHolder133 Shared;
+    }
+    internal sealed class ItemHolder134
+    {
+        internal static ItemHolder134 Default;
+    }
+    internal sealed class ItemHolder135
+    {
+        protected internal static ItemHolder135 Shared;
+    }
+    internal sealed class ItemHolder136
+    {
+        internal static ItemHolder136 Default;
+    }
+    internal sealed class ItemHolder137
+    {
+        protected internal static ItemHolder137 Shared;
+    }
+    internal sealed class ItemHolder138
+    {
+        protected internal static ItemHolder138 Shared;
+    }
+    internal sealed class ItemHolder139
+    {
+        protected internal static ItemHolder139 Shared;
+    }
+    internal sealed class ItemHolder140
+    {
+        protected internal static ItemHolder140 Shared;
+    }
+    internal sealed class ItemHolder141
+    {
+        protected internal static ItemHolder141 Shared;
+    }
+    internal sealed class ItemHolder142
+    {
+        protected internal static ItemHolder142 Shared;
+    }
+    internal sealed class ItemHolder143
+    {
+        protected internal static ItemHolder143 Shared;
+    }
+    internal sealed class ItemHolder144
+    {
+        protected internal static ItemHolder144 Shared;
+    }
+    internal sealed class ItemHolder145
+    {
+        internal static ItemHolder145 Default;
+    }
+    /// <summary>
+    /// Like ItemHolder031, this type has two independent static slots of its own type, and each
+    /// starts as null.
+    /// </summary>
+    internal sealed class ItemHolder146
+    {
+        /// <summary>
+        /// Default and Shared are never tied together by the shown code, so keeping them in step is
+        /// up to whoever assigns them.
+        /// </summary>
+        internal static ItemHolder146 Default;
+        /// <summary>
+        /// This field has the same effective reach as Default above, since the class is sealed and
+        /// protected adds nothing.
+        /// </summary>
+        protected internal static ItemHolder146 Shared;
+    }
+    internal sealed class ItemHolder147
+    {
+        protected internal static ItemHolder147 Shared;
+    }
+    internal sealed class ItemHolder148
+    {
+        protected internal static ItemHolder148 Shared;
+    }
+}

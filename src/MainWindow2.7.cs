@@ -1,0 +1,520 @@
+namespace App {
+    public partial class MainWindow2 : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+        private bool ProcessRecords() {
+            int totalStock, rowIndex, checkIndex;
+            string checkSql;
+            System.Data.DataSet checkSet;
+            int closedIndex;
+            string closedSql;
+            System.Data.DataSet closedSet;
+            int round;
+            string sql, winner;
+            decimal totalWeight;
+            int weightIndex;
+            decimal randomValue, remaining;
+            int pickIndex;
+            System.Data.DataSet ruleSet;
+            string candidate;
+            bool matched;
+            System.Data.DataRow ruleRow;
+            int limit;
+            System.DateTime now1;
+            System.TimeSpan elapsed1;
+            int elapsedValue1, chance1, index1;
+            System.Data.DataSet prizeSet1;
+            System.DateTime day1;
+            System.Data.DataSet drawnSet1;
+            int drawnCount1;
+            string[] parts1;
+            int pending1, part1;
+            System.Data.DataSet countSet2;
+            int drawCount2, chance2, index2;
+            string[] parts2;
+            int pending2, part2;
+            System.DateTime now3;
+            System.TimeSpan elapsed3;
+            int elapsedValue3, chance3, index3;
+            System.Data.DataSet prizeSet3;
+            System.DateTime day3;
+            System.Data.DataSet drawnSet3;
+            int drawnCount3;
+            string[] parts3;
+            int pending3, part3;
+            System.Data.DataSet countSet4;
+            int drawCount4, chance4, index4;
+            string[] parts4;
+            int pending4, part4;
+            System.DateTime now5, start5, end5;
+            int chance5, index5;
+            System.Data.DataSet prizeSet5, drawnSet5;
+            int drawnCount5;
+            string[] parts5;
+            int pending5, part5, chance6, index6;
+            System.Data.DataSet prizeSet6, drawnSet6;
+            int drawnCount6;
+            string recordSql;
+            System.Data.DataSet recordSet;
+            string[] winners;
+            int winnerIndex;
+            System.Data.DataSet prizeSet;
+            System.Data.DataRow newRow, prizeRow;
+            bool unavailable;
+            decimal stockValue, remainingStock;
+            string checkPrizeSql;
+            System.Data.DataTable prizeTable;
+            bool result;
+            try {
+                totalStock = 0;
+                rowIndex = 0;
+                while (rowIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                        ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex);
+                        rowIndex--;
+                    } else {
+                        totalStock += InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305)));
+                    }
+                    rowIndex++;
+                }
+                if (currentState == MainWindow2.ViewState.Loading || currentState == MainWindow2.ViewState.Ready) {
+                    checkIndex = 0;
+                    while (checkIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                        checkSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26614), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26728));
+                        checkSet = dataLoader.Query(checkSql);
+                        if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(checkSet), 0)), 0), 0)) == 0) {
+                            ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex);
+                            checkIndex--;
+                        }
+                        checkIndex++;
+                    }
+                }
+                if (currentState == MainWindow2.ViewState.Saving) {
+                    closedIndex = 0;
+                    while (closedIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                        closedSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26761), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26858));
+                        closedSet = dataLoader.Query(closedSql);
+                        if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(closedSet), 0)), 0), 0)) == 0) {
+                            ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex);
+                            closedIndex--;
+                        }
+                        closedIndex++;
+                    }
+                }
+                if (totalStock < 1) {
+                    errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8933)));
+                    return false;
+                }
+                searchText = "";
+                System.Collections.IEnumerator ruleEnumerator;
+                string[] parts;
+                System.DateTime nextDay;
+                char[] separators;
+                for (round = 0; round < 1; round++) {
+                    sql = "";
+                    winner = "";
+                    totalWeight = new decimal(0, 0, 0, false, 2);
+                    weightIndex = 0;
+                    while (weightIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                        totalWeight = Factory.Add(totalWeight, InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), weightIndex), ResourceStrings2.GetResourceString(14576))));
+                        weightIndex++;
+                    }
+                    if (InstanceHolder1172.Compare(totalWeight, new decimal(0))) {
+                        errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8938)));
+                        return false;
+                    }
+                    randomValue = InstanceHolder1003.ToDecimal(InstanceHolder1122.Next(random, 0, SlotHolder126.ToInt(InstanceHolder0684.Multiply(totalWeight, new decimal(9000000)))) / 9e+06);
+                    remaining = randomValue;
+                    pickIndex = 0;
+                    while (pickIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                        remaining = SaltBox.Subtract(remaining, InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))));
+                        if (ItemHolder076.Compare(remaining, new decimal(0))) {
+                            if (InstanceHolder1152.Compare(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))), new decimal(0))) {
+                                if (SlotHolder004.Compare(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23305))), new decimal(0))) {
+                                    winner = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23322)));
+                                    break;
+                                }
+                            }
+                        }
+                        pickIndex++;
+                    }
+                    sql = ResourceStrings2.GetResourceString(15485);
+                    ruleSet = dataLoader.Query(sql);
+                    candidate = "";
+                    matched = false;
+                    ruleEnumerator = EnumeratorFactory.GetEnumerator(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(ruleSet), 0)));
+                    try {
+                        while (InstanceHolder0073.MoveNext(ruleEnumerator)) {
+                            ruleRow = (System.Data.DataRow)EnumeratorCurrent.Current(ruleEnumerator);
+                            matched = false;
+                            limit = 0;
+                            try {
+                                limit = InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15735)));
+                            } catch {
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8943))))) {
+                                if (ItemHolder095.Equal(searchText, "")) {
+                                    now1 = InstanceHolder1332.Now();
+                                    elapsed1 = TimeDifference.Subtract(now1, startTime);
+                                    elapsedValue1 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed1)));
+                                    if (elapsedValue1 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && elapsedValue1 != 0) {
+                                        chance1 = InstanceHolder1122.Next(random, 0, 100);
+                                        if (chance1 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                            index1 = 0;
+                                            while (index1 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                                if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                        candidate = "";
+                                                    } else {
+                                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322)));
+                                                        matched = true;
+                                                    }
+                                                }
+                                                index1++;
+                                            }
+                                        }
+                                        if (matched) {
+                                            sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            prizeSet1 = dataLoader.Query(sql);
+                                            day1 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now1, ResourceStrings2.GetResourceString(26906)));
+                                            parts = new string[7];
+                                            parts[0] = ResourceStrings2.GetResourceString(26945);
+                                            parts[1] = InstanceHolder0283.Format(ref day1, ResourceStrings2.GetResourceString(26906));
+                                            parts[2] = ResourceStrings2.GetResourceString(27018);
+                                            nextDay = SelfHolder112.AddDays(ref day1, 1d);
+                                            parts[3] = InstanceHolder0283.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
+                                            parts[4] = ResourceStrings2.GetResourceString(27045);
+                                            parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet1), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                            parts[6] = ResourceStrings2.GetResourceString(3454);
+                                            sql = InstanceHolder1393.Concat(parts);
+                                            drawnSet1 = dataLoader.Query(sql);
+                                            drawnCount1 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet1), 0)));
+                                            string listText1 = searchText;
+                                            separators = new char[1];
+                                            separators[0] = ',';
+                                            parts1 = InstanceHolder0764.Split(listText1, separators);
+                                            pending1 = 0;
+                                            for (part1 = 0; part1 < parts1.Length; part1++) {
+                                                if (ItemHolder095.Equal(parts1[part1], candidate)) {
+                                                    pending1++;
+                                                }
+                                            }
+                                            if (limit <= drawnCount1 + pending1) {
+                                                matched = false;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8948))))) {
+                                sql = ResourceStrings2.GetResourceString(27084);
+                                countSet2 = dataLoader.Query(sql);
+                                drawCount2 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet2), 0)), 0), 0));
+                                if (drawCount2 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && drawCount2 > 0) {
+                                    chance2 = InstanceHolder1122.Next(random, 0, 100);
+                                    if (chance2 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                        index2 = 0;
+                                        while (index2 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                    candidate = "";
+                                                } else {
+                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322)));
+                                                    matched = true;
+                                                }
+                                            }
+                                            index2++;
+                                        }
+                                    }
+                                }
+                                if (matched) {
+                                    string listText2 = searchText;
+                                    separators = new char[1];
+                                    separators[0] = ',';
+                                    parts2 = InstanceHolder0764.Split(listText2, separators);
+                                    pending2 = 0;
+                                    for (part2 = 0; part2 < parts2.Length; part2++) {
+                                        if (ItemHolder095.Equal(parts2[part2], candidate)) {
+                                            pending2++;
+                                        }
+                                    }
+                                    if (limit <= pending2) {
+                                        matched = false;
+                                    }
+                                }
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8953))))) {
+                                if (ItemHolder095.Equal(searchText, "")) {
+                                    now3 = InstanceHolder1332.Now();
+                                    elapsed3 = TimeDifference.Subtract(now3, startTime);
+                                    elapsedValue3 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed3)));
+                                    if (elapsedValue3 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && elapsedValue3 != 0) {
+                                        chance3 = InstanceHolder1122.Next(random, 0, 100);
+                                        if (chance3 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                            index3 = 0;
+                                            while (index3 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                                if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                        candidate = "";
+                                                    } else {
+                                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322)));
+                                                        matched = true;
+                                                    }
+                                                }
+                                                index3++;
+                                            }
+                                        }
+                                        if (matched) {
+                                            sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            prizeSet3 = dataLoader.Query(sql);
+                                            day3 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now3, ResourceStrings2.GetResourceString(26906)));
+                                            parts = new string[7];
+                                            parts[0] = ResourceStrings2.GetResourceString(26945);
+                                            parts[1] = InstanceHolder0283.Format(ref day3, ResourceStrings2.GetResourceString(26906));
+                                            parts[2] = ResourceStrings2.GetResourceString(27018);
+                                            nextDay = SelfHolder112.AddDays(ref day3, 1d);
+                                            parts[3] = InstanceHolder0283.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
+                                            parts[4] = ResourceStrings2.GetResourceString(27045);
+                                            parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet3), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                            parts[6] = ResourceStrings2.GetResourceString(3454);
+                                            sql = InstanceHolder1393.Concat(parts);
+                                            drawnSet3 = dataLoader.Query(sql);
+                                            drawnCount3 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet3), 0)));
+                                            string listText3 = searchText;
+                                            separators = new char[1];
+                                            separators[0] = ',';
+                                            parts3 = InstanceHolder0764.Split(listText3, separators);
+                                            pending3 = 0;
+                                            for (part3 = 0; part3 < parts3.Length; part3++) {
+                                                if (ItemHolder095.Equal(parts3[part3], candidate)) {
+                                                    pending3++;
+                                                }
+                                            }
+                                            if (limit <= drawnCount3 + pending3) {
+                                                matched = false;
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8958))))) {
+                                sql = ResourceStrings2.GetResourceString(27084);
+                                countSet4 = dataLoader.Query(sql);
+                                drawCount4 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet4), 0)), 0), 0));
+                                if (drawCount4 + 1 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && drawCount4 > 0) {
+                                    chance4 = InstanceHolder1122.Next(random, 0, 100);
+                                    if (chance4 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                        index4 = 0;
+                                        while (index4 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                    candidate = "";
+                                                } else {
+                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322)));
+                                                    matched = true;
+                                                }
+                                            }
+                                            index4++;
+                                        }
+                                    }
+                                }
+                                if (matched) {
+                                    string listText4 = searchText;
+                                    separators = new char[1];
+                                    separators[0] = ',';
+                                    parts4 = InstanceHolder0764.Split(listText4, separators);
+                                    pending4 = 0;
+                                    for (part4 = 0; part4 < parts4.Length; part4++) {
+                                        if (ItemHolder095.Equal(parts4[part4], candidate)) {
+                                            pending4++;
+                                        }
+                                    }
+                                    if (limit <= pending4) {
+                                        matched = false;
+                                    }
+                                }
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8963))))) {
+                                if (ItemHolder095.Equal(searchText, "")) {
+                                    now5 = InstanceHolder1332.Now();
+                                    start5 = SlotHolder100.ToDateTime(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15773)));
+                                    end5 = SlotHolder100.ToDateTime(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15778)));
+                                    if (InstanceHolder0774.Compare(now5, start5)) {
+                                        if (InstanceHolder0774.Compare(end5, now5)) {
+                                            chance5 = InstanceHolder1122.Next(random, 0, 100);
+                                            if (chance5 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                                candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                                index5 = 0;
+                                                while (index5 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                                    if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                        if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                            candidate = "";
+                                                        } else {
+                                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322)));
+                                                            matched = true;
+                                                        }
+                                                    }
+                                                    index5++;
+                                                }
+                                            }
+                                        }
+                                    }
+                                    if (matched) {
+                                        sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                        prizeSet5 = dataLoader.Query(sql);
+                                        parts = new string[7];
+                                        parts[0] = ResourceStrings2.GetResourceString(26945);
+                                        parts[1] = InstanceHolder0283.Format(ref start5, ResourceStrings2.GetResourceString(14197));
+                                        parts[2] = ResourceStrings2.GetResourceString(27018);
+                                        parts[3] = InstanceHolder0283.Format(ref end5, ResourceStrings2.GetResourceString(14197));
+                                        parts[4] = ResourceStrings2.GetResourceString(27143);
+                                        parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet5), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                        parts[6] = ResourceStrings2.GetResourceString(3454);
+                                        sql = InstanceHolder1393.Concat(parts);
+                                        drawnSet5 = dataLoader.Query(sql);
+                                        drawnCount5 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet5), 0)));
+                                        string listText5 = searchText;
+                                        separators = new char[1];
+                                        separators[0] = ',';
+                                        parts5 = InstanceHolder0764.Split(listText5, separators);
+                                        pending5 = 0;
+                                        for (part5 = 0; part5 < parts5.Length; part5++) {
+                                            if (ItemHolder095.Equal(parts5[part5], candidate)) {
+                                                pending5++;
+                                            }
+                                        }
+                                        if (limit <= drawnCount5 + pending5) {
+                                            matched = false;
+                                        }
+                                    }
+                                }
+                            }
+                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8998))))) {
+                                if (ItemHolder095.Equal(currentUser, ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839))))) {
+                                    chance6 = InstanceHolder1122.Next(random, 0, 100);
+                                    if (chance6 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                        index6 = 0;
+                                        while (index6 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
+                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                    candidate = "";
+                                                } else {
+                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322)));
+                                                    matched = true;
+                                                    hasHeaderRow = true;
+                                                    pendingCount = InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(3691)));
+                                                    hasDetailRows = InstanceHolder1253.ToBoolean(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15796)));
+                                                }
+                                            }
+                                            index6++;
+                                        }
+                                    }
+                                }
+                                if (matched) {
+                                    sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                    prizeSet6 = dataLoader.Query(sql);
+                                    parts = new string[5];
+                                    parts[0] = ResourceStrings2.GetResourceString(27180);
+                                    parts[1] = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839)));
+                                    parts[2] = ResourceStrings2.GetResourceString(27143);
+                                    parts[3] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet6), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                    parts[4] = ResourceStrings2.GetResourceString(3454);
+                                    sql = InstanceHolder1393.Concat(parts);
+                                    drawnSet6 = dataLoader.Query(sql);
+                                    drawnCount6 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet6), 0)), 0), 0));
+                                    if (limit <= drawnCount6) {
+                                        matched = false;
+                                        hasHeaderRow = false;
+                                    }
+                                    if (drawnCount6 == limit - 1) {
+                                        hasTotalRow = true;
+                                    } else {
+                                        hasTotalRow = false;
+                                    }
+                                }
+                            }
+                            if (matched) {
+                                winner = candidate;
+                                break;
+                            }
+                        }
+                    } finally {
+                        System.IDisposable disposable = ruleEnumerator as System.IDisposable;
+                        if (disposable != null) {
+                            InstanceHolder1282.Dispose(disposable);
+                        }
+                    }
+                    if (!FindSlot(ref candidate, ref matched, ref winner, totalWeight)) {
+                        return false;
+                    }
+                    if (matched) {
+                        winner = candidate;
+                    }
+                    if (InstanceHolder115.NotEqual(lastInput, "")) {
+                        errorLogger.AddLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27271)), MessageBuilder.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27278)), winner, lastInput), false);
+                        winner = lastInput;
+                    }
+                    searchText = PageUrlBuilder.Join(searchText, winner, ResourceStrings2.GetResourceString(1420));
+                }
+                separators = new char[1];
+                separators[0] = ',';
+                searchText = InstanceHolder33.TrimEnd(searchText, separators);
+                if (ItemHolder095.Equal(searchText, "")) {
+                    errorLogger.WriteLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)));
+                    errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9008)));
+                    return false;
+                }
+                recordSql = ResourceStrings2.GetResourceString(27285);
+                recordSet = dataLoader.Query(recordSql);
+                Records = TableCloner.CloneOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(recordSet), 0));
+                string winnerText = searchText;
+                separators = new char[1];
+                separators[0] = ',';
+                winners = InstanceHolder0764.Split(winnerText, separators);
+                for (winnerIndex = 0; winnerIndex < winners.Length; winnerIndex++) {
+                    recordSql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
+                    prizeSet = dataLoader.Query(recordSql);
+                    newRow = SlotHolder137.NewRow(Records);
+                    prizeRow = CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet), 0)), 0);
+                    unavailable = false;
+                    stockValue = DecimalParser.Parse(errorLogger.CleanNumber(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    remainingStock = SaltBox.Subtract(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))), InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(27704))));
+                    checkPrizeSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(27721), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings2.GetResourceString(3454));
+                    prizeTable = SlotHolder023.TableAt(ItemHolder041.TablesOf(dataLoader.Query(checkPrizeSql)), 0);
+                    if (ItemHolder076.Compare(remainingStock, new decimal(0))) {
+                        unavailable = true;
+                    }
+                    if (ItemHolder076.Compare(stockValue, new decimal(0))) {
+                        if (InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(prizeTable)) == 0 && ItemHolder095.Equal(lastInput, "")) {
+                            unavailable = true;
+                        }
+                    }
+                    lastInput = "";
+                    if (unavailable) {
+                        errorLogger.WriteLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringFormatter2.Concat(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
+                        errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9023)));
+                        return false;
+                    }
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14576), errorLogger.CleanNumber(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14520), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7432), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7384), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7384))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(3691), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(3691))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7451), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7451))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(15465), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(15465))));
+                    ItemHolder032.AddRow(InstanceHolder94.RowsOf(Records), newRow);
+                    recordId++;
+                }
+                result = true;
+            } catch (System.Exception ex) {
+                errorLogger.LogException(ex);
+                errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9028)));
+                result = false;
+            }
+            return result;
+        }
+    }
+}
