@@ -15,7 +15,7 @@ namespace App
         {
             return ResourceStrings2.GetResourceString(9690);
         }
-        private string GetDiskSerial()
+        public string GetDiskSerial()
         {
             try
             {
@@ -248,19 +248,19 @@ namespace App
             if (NeedsUpdate() == VerifyLegacyChecksum())
             {
                 MainWindow2.IsDebugMode = false;
-                MainWindow2.IsKeyMissing = false;
-                MainWindow2.IsManualActivation = false;
-                MainWindow2.IsKeyPresent = true;
-                MainWindow2.IsLicensed = true;
-                AppConfig.LicenseStatus = ResourceStrings.ReadResourceById(10087);
+                MainWindow2.IsTestMode = false;
+                MainWindow2.IsLogEnabled = false;
+                MainWindow2.IsAdminMode = true;
+                MainWindow2.IsRestarting = true;
+                AppConfig.LicenseState = ResourceStrings.ReadResourceById(10087);
                 return;
             }
             MainWindow2.IsDebugMode = true;
-            MainWindow2.IsKeyMissing = true;
-            MainWindow2.IsManualActivation = true;
-            MainWindow2.IsKeyPresent = false;
-            MainWindow2.IsLicensed = false;
-            AppConfig.LicenseStatus = ResourceStrings.ReadResourceById(10086);
+            MainWindow2.IsTestMode = true;
+            MainWindow2.IsLogEnabled = true;
+            MainWindow2.IsAdminMode = false;
+            MainWindow2.IsRestarting = false;
+            AppConfig.LicenseState = ResourceStrings.ReadResourceById(10086);
             Shutdown();
         }
 

@@ -156,7 +156,7 @@ namespace App
             }
             if (Application.Current.Windows.Count > 0) {
                 StartupWindow dialog = new StartupWindow();
-                dialog.MessageText = message;
+                dialog.Msg = message;
                 // A null owner raises an exception here. That skips sizing, alignment and
                 // ownership, but the dialog is still shown.
                 try {
@@ -169,7 +169,7 @@ namespace App
                         dialog.MinWidth = AppConfig.PageWidth * AppConfig.PageWidthDpi;
                         dialog.MinHeight = AppConfig.PageHeight * AppConfig.PageWidthDpi;
                     }
-                    dialog.AlignValue = align;
+                    dialog.CloseTimeMiniScends = align;
                     dialog.Owner = owner;
                 } catch {
                 }

@@ -42,7 +42,7 @@ namespace App
 
         public bool PromptSave(string message, Window owner)
         {
-            if (AppConfig.UseSystemMessageBox)
+            if (AppConfig.HideDialog)
             {
                 // This box is always owned by the main window, not by any window passed in, and
                 // Yes is the default button.
@@ -58,7 +58,7 @@ namespace App
             else
             {
                 ConfirmDialog dialog = new ConfirmDialog();
-                dialog.SetMessage(message);
+                dialog.Msg = message;
  
                 // Any exception while sizing or owning the dialog is swallowed, and the dialog is
                 // still shown with whatever was set before the failure.
@@ -92,7 +92,7 @@ namespace App
                 }
                 dialog.ShowDialog();
                 // Closing the dialog without confirming counts as No.
-                if (dialog.Confirmed)
+                if (dialog.IsConfired)
                 {
                     return true;
                 }

@@ -185,7 +185,7 @@ namespace App
 			string result = ResourceStrings2.GetResourceString(9690);
 			try
 			{
-				NativeLibraryLoader obj = new NativeLibraryLoader();
+				NativeLibraryLoader2 obj = new NativeLibraryLoader2();
 				string text = AppConfig.ActivationKey;
 				object[] args = new object[]
 				{
@@ -199,7 +199,7 @@ namespace App
 				{
 					HolderKind.Primary
 				};
-				result = ValueConverter.Call(obj.InvokeFunction(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12627), args, InstanceHolder098.Invoke(typeof(IntPtr).TypeHandle), paramTypes, array));
+				result = ValueConverter.Call(obj.CallNative(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12627), args, InstanceHolder098.Invoke(typeof(IntPtr).TypeHandle), paramTypes, array));
 			}
 			catch (Exception ex)
 			{

@@ -27,8 +27,8 @@ namespace App
                     return false;
                 }
 
-                NativeLibraryLoader nativeLoader = new NativeLibraryLoader();
-                string productCode = AppConfig.ProductCode;
+                NativeLibraryLoader2 nativeLoader = new NativeLibraryLoader2();
+                string productCode = AppConfig.Edition;
                 object[] args = new object[] { licenseKey, productCode };
                 Type[] argTypes = new Type[] { typeof(string), typeof(string) };
                 HolderKind[] argKinds = new HolderKind[] { HolderKind.Primary, HolderKind.Primary };
@@ -79,7 +79,7 @@ namespace App
                     }
 
                     string keySuffix = ResourceStrings2.GetResourceString(12760);
-                    if (AppConfig.ProductCode.ToUpper() == ResourceStrings2.GetResourceString(12765).ToUpper())
+                    if (AppConfig.Edition.ToUpper() == ResourceStrings2.GetResourceString(12765).ToUpper())
                     {
                         keySuffix = "";
                     }
@@ -88,7 +88,7 @@ namespace App
                 }
                 else
                 {
-                    string nativeResult = nativeLoader.InvokeFunction(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12788), args, typeof(IntPtr), argTypes, argKinds).ToString();
+                    string nativeResult = nativeLoader.CallNative(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12788), args, typeof(IntPtr), argTypes, argKinds).ToString();
                     ApplyFlags(Convert.ToInt32(nativeResult) == 1);
                 }
 

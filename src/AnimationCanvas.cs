@@ -161,9 +161,9 @@ namespace App
             if (!Name.EndsWith(ResourceStrings2.GetResourceString(1906)))
                 Name = Name + ResourceStrings2.GetResourceString(1906);
 
-            // The archive file is turned into a stream with AppConfig.CipherKey first, and that
+            // The archive file is turned into a stream with AppConfig.DesKey first, and that
             // stream is then read as a password-protected zip.
-            Stream s = FileCipher.EncryptFileToStream(_FilePath, AppConfig.CipherKey);
+            Stream s = FileCipher.EncryptFileToStream(_FilePath, AppConfig.DesKey);
             s.Position = 0;
             ZipInputStream zipStream = new ZipInputStream(s);
 

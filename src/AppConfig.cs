@@ -96,5 +96,95 @@ namespace App
         public static int MaxPages = 1000; 
         public static int NoIndex = -1;
         public static string Text32 = "";
+
+        public static string AppDirectory = BasePath;
+        public static string AppPath = BasePath;
+        public static string BaseDirectory = BasePath;
+        public static string RootPath = BasePath;
+        public static string DataDirectory = BasePath;
+        public static string DataPath = BasePath;
+        public static string ImageFolder = BasePath;
+        public static string ImagePath = BasePath;
+        public static string LocalPath = BasePath;
+        public static string GifPath = BasePath;
+        public static string StartupPath = BasePath;
+        public static string LogDirectory = BasePath;
+        public static string DatabaseFileName;
+        public static string SettingsFile;
+
+        public static string PurchaseUrl = "http://localhost/";
+        public static string PurchaseUrlFormat = "http://localhost/{0}";
+        public static string WebsiteUrl = "http://localhost/";
+        public static string SupportUrl = "http://localhost/";
+        public static string RegisterUrl = "http://localhost/";
+        public static string RegisterUrlSuffix = "";
+        public static string StatisticsUrl = "http://localhost/";
+        public static string UpdateCheckUrl = "http://localhost/";
+        public static string DownloadUrl = "http://localhost/";
+        public static string ServerUrl = "http://localhost/";
+
+        public static string LicenseState = ResourceStrings2.GetResourceString(17435);
+        public static string LicenseKey = "";
+        public static bool IsActivated = false;
+        public static bool IsRegistered = false;
+
+        public static string Edition = "";
+        public static string EditionName;
+        public static string SoftName;
+        public static string SoftVersion;
+        public static string MachineCode;
+        public static string RegisterCode;
+        public static string Channel;
+        public static string UserName;
+        public static string ConfigCode;
+        public static string ConfigFileText;
+
+        public static string ProductCode;
+        public static string DataCode;
+        public static string CacheCode;
+        public static string UpdateCode;
+        public static string ClientVersion;
+        public static string MachineSuffix;
+        public static string ActivationKey;
+        public static string KeySaltPrimary;
+        public static string KeySaltSecondary;
+        public static string FirstSalt;
+        public static string SecondSalt;
+        public static string ThirdSalt;
+
+        public static string ResourceText1;
+        public static string ResourceText2;
+        public static string ResourceText3;
+        public static string ResourceText4;
+        public static string ResourceText5;
+        public static string ResourceText6;
+
+        public static bool UseLanguageFile = false;
+        public static bool HideDialog = false;
+        public static bool isLoginAdmin = false;
+        public static bool IsInitialized = false;
+        public static bool IsStartingUp = false;
+        public static bool DefaultInitialize = false;
+        public static bool FirstOptionEnabled = false;
+        public static bool SecondOptionEnabled = false;
+        public static bool ExtraOption = false;
+        public static bool KeepOpen = false;
+        public static bool LookupEnabled = false;
+        public static bool IsAdvancedMode = false;
+        public static bool ShowSupportInfo = false;
+        public static bool UseActivationView = false;
+        public static bool SuffixMode = false;
+        public static bool UseLocalLicense = false;
+
+        public static bool Option1 = false;
+        public static bool Option2 = false;
+        public static bool Option3 = false;
+        public static bool Option4 = false;
+        public static bool Option5 = false;
+        public static bool Option6 = false;
+        public static bool Option7 = false;
+        public static bool Option8 = false;
+        public static bool Option9 = false;
+        public static bool Option10 = false;
     }
 }

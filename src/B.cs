@@ -12,10 +12,20 @@ namespace App
         /// can exist. These Shared fields are reachable exactly as widely as the Default fields.
         /// </summary>
         protected internal static ItemHolder001 Shared;
+
+        internal static void Invoke(SplashWindow window, string value)
+        {
+            window.Weltxt = value;
+        }
     }
     internal sealed class ItemHolder002
     {
         protected internal static ItemHolder002 Shared;
+
+        internal static void Invoke(System.Windows.Forms.Control control, int value)
+        {
+            control.TabIndex = value;
+        }
     }
     internal sealed class ItemHolder003
     {
@@ -32,6 +42,11 @@ namespace App
     internal sealed class ItemHolder005
     {
         internal static ItemHolder005 Default;
+
+        internal static System.Windows.FontWeight InvokeStatic()
+        {
+            return System.Windows.FontWeights.Normal;
+        }
     }
     internal sealed class ItemHolder006
     {
@@ -64,10 +79,22 @@ namespace App
     internal sealed class ItemHolder013
     {
         protected internal static ItemHolder013 Shared;
+
+        internal static void Invoke(PictureGrid grid, System.Windows.Media.ImageSource value)
+        {
+            grid.WinJpPic = value;
+        }
     }
     internal sealed class ItemHolder014
     {
         protected internal static ItemHolder014 Shared;
+
+        internal static void Apply(System.Windows.Controls.TextBlock block, string text)
+        {
+            block.Text = text;
+        }
+
+        internal static void Invoke(System.Windows.Controls.TextBlock block, string text) => Apply(block, text);
     }
     internal sealed class ItemHolder015
     {
@@ -80,6 +107,11 @@ namespace App
     internal sealed class ItemHolder017
     {
         protected internal static ItemHolder017 Shared;
+
+        internal static double Apply(System.Windows.Media.FormattedText text)
+        {
+            return text.Width;
+        }
     }
     internal sealed class ItemHolder018
     {
@@ -96,10 +128,20 @@ namespace App
     internal sealed class ItemHolder021
     {
         internal static ItemHolder021 Default;
+
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
+        }
     }
     internal sealed class ItemHolder022
     {
         internal static ItemHolder022 Default;
+
+        internal static System.Drawing.FontFamily[] CallStatic()
+        {
+            return System.Drawing.FontFamily.Families;
+        }
     }
     internal sealed class ItemHolder023
     {
@@ -108,10 +150,20 @@ namespace App
     internal sealed class ItemHolder024
     {
         internal static ItemHolder024 Default;
+
+        internal static System.Windows.Media.Typeface Invoke(string familyName)
+        {
+            return new System.Windows.Media.Typeface(familyName);
+        }
     }
     internal sealed class ItemHolder025
     {
         internal static ItemHolder025 Default;
+
+        internal static string Call(SplashWindow window)
+        {
+            return window.NameKanaText;
+        }
     }
     internal sealed class ItemHolder026
     {
@@ -124,10 +176,20 @@ namespace App
     internal sealed class ItemHolder028
     {
         internal static ItemHolder028 Default;
+
+        internal static System.Drawing.Color Get()
+        {
+            return System.Drawing.Color.White;
+        }
     }
     internal sealed class ItemHolder029
     {
         protected internal static ItemHolder029 Shared;
+
+        internal static string Invoke(System.Text.Encoding encoding, byte[] bytes, int index, int count)
+        {
+            return encoding.GetString(bytes, index, count);
+        }
     }
     internal sealed class ItemHolder030
     {
@@ -152,10 +214,22 @@ namespace App
     internal sealed class ItemHolder032
     {
         protected internal static ItemHolder032 Shared;
+
+        internal static void AddRow(System.Data.DataRowCollection rows, System.Data.DataRow row)
+        {
+            rows.Add(row);
+        }
     }
     internal sealed class ItemHolder033
     {
         internal static ItemHolder033 Default;
+
+        internal static System.Text.Encoding CallStatic()
+        {
+            return System.Text.Encoding.Default;
+        }
+
+        internal static System.Text.Encoding c8e9ab8ec67db7cfad1ebfc2b6ef85091() => CallStatic();
     }
     internal sealed class ItemHolder034
     {
@@ -164,6 +238,11 @@ namespace App
     internal sealed class ItemHolder035
     {
         protected internal static ItemHolder035 Shared;
+
+        internal static float Invoke(System.Drawing.Font font)
+        {
+            return font.Size;
+        }
     }
     internal sealed class ItemHolder036
     {
@@ -180,14 +259,35 @@ namespace App
     internal sealed class ItemHolder039
     {
         internal static ItemHolder039 Default;
+
+        internal static Microsoft.Office.Interop.Excel.Application Invoke()
+        {
+            return new Microsoft.Office.Interop.Excel.Application();
+        }
     }
     internal sealed class ItemHolder040
     {
         internal static ItemHolder040 Default;
+
+        internal static System.Windows.Threading.DispatcherFrame CallStatic()
+        {
+            return new System.Windows.Threading.DispatcherFrame();
+        }
     }
     internal sealed class ItemHolder041
     {
         protected internal static ItemHolder041 Shared;
+
+        internal static System.Data.DataTableCollection CallInstance(System.Data.DataSet dataSet)
+        {
+            return dataSet.Tables;
+        }
+
+        internal static System.Data.DataTableCollection GetTables(System.Data.DataSet dataSet) => CallInstance(dataSet);
+
+        internal static System.Data.DataTableCollection Invoke(System.Data.DataSet dataSet) => CallInstance(dataSet);
+
+        internal static System.Data.DataTableCollection TablesOf(System.Data.DataSet dataSet) => CallInstance(dataSet);
     }
     internal sealed class ItemHolder042
     {
@@ -204,6 +304,11 @@ namespace App
     internal sealed class ItemHolder045
     {
         internal static ItemHolder045 Default;
+
+        internal static void Invoke(SplashWindow2 window)
+        {
+            window.InitializeComponent();
+        }
     }
     internal sealed class ItemHolder046
     {
@@ -248,6 +353,11 @@ namespace App
     internal sealed class ItemHolder056
     {
         protected internal static ItemHolder056 Shared;
+
+        internal static void Apply(System.Windows.Media.Brush brush, double opacity)
+        {
+            brush.Opacity = opacity;
+        }
     }
     internal sealed class ItemHolder057
     {
@@ -324,6 +434,11 @@ namespace App
     internal sealed class ItemHolder069
     {
         protected internal static ItemHolder069 Shared;
+
+        internal static void RemoveRowAt(System.Data.DataRowCollection rows, int index)
+        {
+            rows.RemoveAt(index);
+        }
     }
     internal sealed class ItemHolder070
     {
@@ -352,10 +467,20 @@ namespace App
     internal sealed class ItemHolder076
     {
         internal static ItemHolder076 Default;
+
+        internal static bool Compare(decimal left, decimal right)
+        {
+            return left <= right;
+        }
     }
     internal sealed class ItemHolder077
     {
         internal static ItemHolder077 Default;
+
+        internal static void Run(System.Windows.Forms.Form form, System.Drawing.SizeF size)
+        {
+            form.AutoScaleDimensions = size;
+        }
     }
     internal sealed class ItemHolder078
     {
@@ -364,6 +489,11 @@ namespace App
     internal sealed class ItemHolder079
     {
         protected internal static ItemHolder079 Shared;
+
+        internal static void Invoke(RotatingGalleryView view, RotatingGalleryView.CompletedHandler handler)
+        {
+            view.gunAllCompleted += handler;
+        }
     }
     internal sealed class ItemHolder080
     {
@@ -372,6 +502,11 @@ namespace App
     internal sealed class ItemHolder081
     {
         protected internal static ItemHolder081 Shared;
+
+        internal static void CallInstance(System.Windows.ResourceDictionary dictionary, System.Uri source)
+        {
+            dictionary.Source = source;
+        }
     }
     internal sealed class ItemHolder082
     {
@@ -380,18 +515,38 @@ namespace App
     internal sealed class ItemHolder083
     {
         internal static ItemHolder083 Default;
+
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
     }
     internal sealed class ItemHolder084
     {
         protected internal static ItemHolder084 Shared;
+
+        internal static object Invoke(System.Windows.DependencyObject target, System.Windows.DependencyProperty property)
+        {
+            return target.GetValue(property);
+        }
     }
     internal sealed class ItemHolder085
     {
         internal static ItemHolder085 Default;
+
+        internal static char Invoke(int code)
+        {
+            return System.Convert.ToChar(code);
+        }
     }
     internal sealed class ItemHolder086
     {
         protected internal static ItemHolder086 Shared;
+
+        internal static void Invoke(RotatingGalleryView view, string value)
+        {
+            view.Three = value;
+        }
     }
     internal sealed class ItemHolder087
     {
@@ -400,6 +555,11 @@ namespace App
     internal sealed class ItemHolder088
     {
         internal static ItemHolder088 Default;
+
+        internal static void Run(System.Windows.Forms.Form form, System.Drawing.Size size)
+        {
+            form.ClientSize = size;
+        }
     }
     internal sealed class ItemHolder089
     {
@@ -428,10 +588,34 @@ namespace App
     internal sealed class ItemHolder095
     {
         internal static ItemHolder095 Default;
+
+        internal static bool CallStatic(string left, string right)
+        {
+            return left == right;
+        }
+
+        internal static bool AreEqual(string left, string right) => CallStatic(left, right);
+
+        internal static bool Call(string left, string right) => CallStatic(left, right);
+
+        internal static bool Equal(string left, string right) => CallStatic(left, right);
+
+        internal static bool Invoke(string left, string right) => CallStatic(left, right);
+
+        internal static bool InvokeStatic(string left, string right) => CallStatic(left, right);
+
+        internal static bool Matches(string left, string right) => CallStatic(left, right);
+
+        internal static bool Run(string left, string right) => CallStatic(left, right);
     }
     internal sealed class ItemHolder096
     {
         protected internal static ItemHolder096 Shared;
+
+        internal static void Invoke(GameBoard board, string value)
+        {
+            board.WinjxName = value;
+        }
     }
     internal sealed class ItemHolder097
     {
@@ -448,6 +632,13 @@ namespace App
     internal sealed class ItemHolder100
     {
         internal static ItemHolder100 Default;
+
+        internal static System.Windows.Interop.WindowInteropHelper Invoke(System.Windows.Window window)
+        {
+            return new System.Windows.Interop.WindowInteropHelper(window);
+        }
+
+        internal static System.Windows.Interop.WindowInteropHelper CreateInteropHelper(System.Windows.Window window) => Invoke(window);
     }
     internal sealed class ItemHolder101
     {
@@ -456,6 +647,12 @@ namespace App
     internal sealed class ItemHolder102
     {
         internal static ItemHolder102 Default;
+
+        internal static void Invoke(PulseTextControl control, object sender, System.Windows.SizeChangedEventArgs e)
+        {
+            ((System.Windows.SizeChangedEventHandler)System.Delegate.CreateDelegate(
+                typeof(System.Windows.SizeChangedEventHandler), control, "UserControl_SizeChanged"))(sender, e);
+        }
     }
     internal sealed class ItemHolder103
     {
@@ -488,6 +685,13 @@ namespace App
     internal sealed class ItemHolder110
     {
         protected internal static ItemHolder110 Shared;
+
+        internal static void Invoke(System.Windows.Forms.Control control, string text)
+        {
+            control.Text = text;
+        }
+
+        internal static void SetText(System.Windows.Forms.Control control, string text) => Invoke(control, text);
     }
     internal sealed class ItemHolder111
     {
@@ -496,6 +700,11 @@ namespace App
     internal sealed class ItemHolder112
     {
         protected internal static ItemHolder112 Shared;
+
+        internal static void Apply(System.Windows.Controls.UIElementCollection children)
+        {
+            children.Clear();
+        }
     }
     internal sealed class ItemHolder113
     {
@@ -524,14 +733,29 @@ namespace App
     internal sealed class ItemHolder119
     {
         protected internal static ItemHolder119 Shared;
+
+        internal static void Clear(System.Data.DataTable table)
+        {
+            table.Clear();
+        }
     }
     internal sealed class ItemHolder120
     {
         protected internal static ItemHolder120 Shared;
+
+        internal static string Call(System.Windows.Forms.DataGridViewColumn column)
+        {
+            return column.HeaderText;
+        }
     }
     internal sealed class ItemHolder121
     {
         internal static ItemHolder121 Default;
+
+        internal static System.Windows.Forms.GroupBox Run()
+        {
+            return new System.Windows.Forms.GroupBox();
+        }
     }
     internal sealed class ItemHolder122
     {
@@ -552,6 +776,11 @@ namespace App
     internal sealed class ItemHolder126
     {
         internal static ItemHolder126 Default;
+
+        internal static System.Windows.FontSizeConverter InvokeStatic()
+        {
+            return new System.Windows.FontSizeConverter();
+        }
     }
     internal sealed class ItemHolder127
     {
@@ -564,10 +793,23 @@ namespace App
     internal sealed class ItemHolder129
     {
         internal static ItemHolder129 Default;
+
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
+        }
     }
     internal sealed class ItemHolder130
     {
         internal static ItemHolder130 Default;
+
+        internal static void Invoke(MainWindow2 window, object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            ((System.Windows.Input.MouseButtonEventHandler)System.Delegate.CreateDelegate(
+                typeof(System.Windows.Input.MouseButtonEventHandler), window, "gcenterbtn_MouseLeftButtonDown"))(sender, e);
+        }
+
+        internal static void Call(MainWindow2 window, object sender, System.Windows.Input.MouseButtonEventArgs e) => Invoke(window, sender, e);
     }
     internal sealed class ItemHolder131
     {
@@ -576,6 +818,11 @@ namespace App
     internal sealed class ItemHolder132
     {
         protected internal static ItemHolder132 Shared;
+
+        internal static System.Collections.ObjectModel.Collection<System.Windows.ResourceDictionary> CallInstance(System.Windows.ResourceDictionary dictionary)
+        {
+            return dictionary.MergedDictionaries;
+        }
     }
     internal sealed class ItemHolder133
     {
@@ -584,6 +831,11 @@ namespace App
     internal sealed class ItemHolder134
     {
         internal static ItemHolder134 Default;
+
+        internal static string BuildQuery(object[] values)
+        {
+            return string.Concat(values);
+        }
     }
     internal sealed class ItemHolder135
     {
@@ -596,6 +848,11 @@ namespace App
     internal sealed class ItemHolder137
     {
         protected internal static ItemHolder137 Shared;
+
+        internal static void Invoke(System.Windows.Forms.RadioButton button, bool value)
+        {
+            button.Checked = value;
+        }
     }
     internal sealed class ItemHolder138
     {
@@ -612,6 +869,11 @@ namespace App
     internal sealed class ItemHolder141
     {
         protected internal static ItemHolder141 Shared;
+
+        internal static void Invoke(System.Windows.Forms.FontDialog dialog, bool value)
+        {
+            dialog.ShowColor = value;
+        }
     }
     internal sealed class ItemHolder142
     {
@@ -628,6 +890,31 @@ namespace App
     internal sealed class ItemHolder145
     {
         internal static ItemHolder145 Default;
+
+        /// <summary>
+        /// Form.Dispose(bool) is called without virtual dispatch, as the base call of a form's own
+        /// Dispose override; a virtual call would run that override again.
+        /// </summary>
+        private static readonly System.Action<System.Windows.Forms.Form, bool> BaseDispose = CreateBaseDispose();
+
+        internal static void Run(System.Windows.Forms.Form form, bool disposing)
+        {
+            BaseDispose(form, disposing);
+        }
+
+        private static System.Action<System.Windows.Forms.Form, bool> CreateBaseDispose()
+        {
+            System.Reflection.MethodInfo dispose = typeof(System.Windows.Forms.Form).GetMethod("Dispose",
+                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
+            System.Reflection.Emit.DynamicMethod call = new System.Reflection.Emit.DynamicMethod("Dispose", null,
+                new[] { typeof(System.Windows.Forms.Form), typeof(bool) }, typeof(System.Windows.Forms.Form), true);
+            System.Reflection.Emit.ILGenerator il = call.GetILGenerator();
+            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_1);
+            il.Emit(System.Reflection.Emit.OpCodes.Call, dispose);
+            il.Emit(System.Reflection.Emit.OpCodes.Ret);
+            return (System.Action<System.Windows.Forms.Form, bool>)call.CreateDelegate(typeof(System.Action<System.Windows.Forms.Form, bool>));
+        }
     }
     /// <summary>
     /// Like ItemHolder031, this type has two independent static slots of its own type, and each

@@ -510,7 +510,7 @@ namespace App
             lblSelectedId.Text = "";
             // The second language replaces only these texts. Everything else keeps the designer's
             // text.
-            if (AppConfig.UseAlternateLanguage)
+            if (AppConfig.UseLanguageFile)
             {
                 lblNote3.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(50349));
                 Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15207));
@@ -626,9 +626,9 @@ namespace App
 
         private void OnSearchClick(System.Object sender, System.EventArgs e)
         {
-            // The user name is compared case-insensitively through ToUpper. For that user the
+            // The edition is compared case-insensitively through ToUpper. For that edition the
             // settings are left untouched and no message is shown.
-            if (AppConfig.CurrentUser.ToUpper() == ResourceStrings2.GetResourceString(12765).ToUpper()) {
+            if (AppConfig.Edition.ToUpper() == ResourceStrings2.GetResourceString(12765).ToUpper()) {
                 return;
             }
             // The two text boxes go into the statement escaped but otherwise unchecked, so their

@@ -35,18 +35,18 @@ namespace App
         private void btnCommon1_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // IsChecked is nullable, and null counts as not chosen. Any state other than the first
-            // option being checked plays "check".
+            // option being checked selects "check".
             if ((null != firstOption.IsChecked) && (bool)firstOption.IsChecked)
             {
-                UIHelper.PlaySoundEffect(this, "dismiss");
+                this.Seltype = "dismiss";
             }
             else
             {
-                UIHelper.PlaySoundEffect(this, "check");
+                this.Seltype = "check";
             }
             // The done state is recorded before the host window closes, so it is set by the time
             // the window goes away.
-            UIHelper.setPanelState(this, true);
+            this.Isdone = true;
             errorLogger.AsWindow(this).Close();
         }
 
@@ -54,7 +54,7 @@ namespace App
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            UIHelper.FrameworkElementHeight(this, ResourceStrings.ReadResourceByPath("UI_BIG_FONT_SIZE"));
+            InstanceHolder0752.Invoke(this, ResourceStrings.ReadResourceByPath("UI_BIG_FONT_SIZE"));
         }
       
     }

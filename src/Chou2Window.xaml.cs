@@ -85,9 +85,9 @@ namespace App
             this.DataContext = null;
             // Handlers are detached before the panels are set to null, because the subscriptions
             // are made with the same delegate types and targets.
-            inputHandlers.ModeChanged -= new MainWindow8.SimpleHandler(HandleModeChange);
-            inputHandlers.InputKeyUp -= new MainWindow8.KeyUpHandler(ctool_keyup2);
-            currentItem.SectionChanged -= new MainWindow4.SectionChangedHandler(HandleMode);
+            inputHandlers.dosmth -= new MainWindow8.SimpleHandler(HandleModeChange);
+            inputHandlers.keyup2 -= new MainWindow8.KeyUpHandler(ctool_keyup2);
+            currentItem.dosmth -= new MainWindow4.SectionChangedHandler(HandleMode);
             ContentPanel.StopRefresh();
             ContentPanel = null;
             FooterPanel2 = null;
@@ -156,6 +156,14 @@ namespace App
             }
         }
 
+        /// <summary>
+        /// True while the participant window opened by selman_Click is showing.
+        /// </summary>
+        private bool IsDrawRunning()
+        {
+            return currentContext != null && currentContext.IsVisible;
+        }
+
         //快捷键实现
         private void Chou2Window_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
         {
@@ -201,15 +209,15 @@ namespace App
             // same key.
             if (currentState == ViewState.Loading)
             {
-                FooterPanel2.ShowNext(null, e);
+                FooterPanel2.UserControl_KeyUp(null, e);
             }
             if (currentState == ViewState.Ready)
             {
-                ErrorPanel.ShowNext(null, e);
+                ErrorPanel.UserControl_KeyUp(null, e);
             }
             if (currentState == ViewState.Saving && !initialized)
             {
-                ResultPanel.ShowNext(null, e);
+                ResultPanel.UserControl_KeyUp(null, e);
             }
             // activeCursorName and displayName can trigger the same action, but under opposite
             // initialized conditions.
@@ -221,7 +229,7 @@ namespace App
                 }
                 if (!initialized && currentState != ViewState.Saving)
                 {
-                    btnViewAll_Click(null, null);
+                    gcenterbtn_MouseLeftButtonDown(null, null);
                     return;
                 }
             }
@@ -233,7 +241,7 @@ namespace App
                 }
                 if (initialized && currentState == ViewState.Loading)
                 {
-                    btnViewAll_Click(null, null);
+                    gcenterbtn_MouseLeftButtonDown(null, null);
                     return;
                 }
             }
@@ -273,10 +281,10 @@ namespace App
                 }
                 if (ok)
                 {
-                    inputHandlers.IsFlyoutOpen = false;
-                    inputHandlers.ShowResource = true;
+                    inputHandlers.IsLock = false;
+                    inputHandlers.Isdone = true;
                     inputHandlers.Visibility = Visibility.Visible;
-                    inputHandlers.StartDraw(null, null);
+                    inputHandlers.border1_MouseLeftButtonDown(null, null);
                 }
             }
             if ((Keyboard.Modifiers & ModifierKeys.Control) == ModifierKeys.Control && e.Key == Key.I && !initialized && isEditing)
@@ -284,16 +292,16 @@ namespace App
                 if (!IsDrawRunning())
                 {
                     isBusy3 = true;
-                    btnChou_Click(null, null);
+                    selman_Click(null, null);
                     if (currentUser != "")
                     {
                         if (currentState == ViewState.Saving)
                         {
-                            ResultPanel.ShowSimilarData(null, null);
+                            ResultPanel.zhizhengcenterbg_MouseLeftButtonDown(null, null);
                         }
                         else
                         {
-                            btnViewAll_Click(null, null);
+                            gcenterbtn_MouseLeftButtonDown(null, null);
                         }
                     }
                 }

@@ -1,11 +1,9 @@
 namespace App {
-    public class ClickablePanel : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
+    public partial class ClickablePanel : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
         public delegate void CompletedHandler();
 
         private bool canClick;
         private ClickablePanel.CompletedHandler completedCallback;
-        internal System.Windows.Controls.Grid layoutGrid;
-        private bool contentLoaded;
 
         public ClickablePanel() {
             InitHolder.Invoke(this);
@@ -57,29 +55,6 @@ namespace App {
             }
             catch {
             }
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (contentLoaded) {
-                return;
-            }
-            contentLoaded = true;
-            System.Uri resourceLocator = InstanceHolder106.Invoke(ResourceStrings2.GetResourceString(33120), System.UriKind.Relative);
-            ResourceLoader.Invoke(this, resourceLocator);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            int id = connectionId;
-            if (id == 1) {
-                layoutGrid = (System.Windows.Controls.Grid)target;
-                return;
-            }
-            contentLoaded = true;
         }
     }
 }

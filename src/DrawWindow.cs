@@ -18,7 +18,7 @@ namespace App
     using System.Windows.Media.Animation;
     
     
-    public class DrawWindow : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
+    public partial class DrawWindow : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector
     {
         [System.Runtime.InteropServices.DllImport("USER32.DLL", EntryPoint = "SetForegroundWindow", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         private static extern bool SetForegroundWindow(System.IntPtr hWnd);
@@ -138,10 +138,10 @@ namespace App
             if (inputBox.Text.Trim() == "")
             {
                 isShowingMessage = true;
-                bool savedFlag = AppConfig.StateFlag;
-                AppConfig.StateFlag = false;
+                bool savedFlag = AppConfig.HideDialog;
+                AppConfig.HideDialog = false;
                 new ActivationChecker().ShowMessageBox(titleMessage, true);
-                AppConfig.StateFlag = savedFlag;
+                AppConfig.HideDialog = savedFlag;
                 isShowingMessage = false;
                 System.Windows.Input.Keyboard.Focus(inputBox);
                 return;
@@ -294,107 +294,10 @@ namespace App
         
         private System.DateTime lastEnterTime;
         
-        internal DrawWindow rootWindow;
-        
-        internal HoverIconControl drawControl;
-        
-        internal System.Windows.Controls.Border frameBorder;
-        
-        internal System.Windows.Controls.TextBox inputBox;
-        
-        internal System.Windows.Controls.TextBlock titleText;
-        
-        internal System.Windows.Controls.TextBox countBox;
-        
-        internal System.Windows.Controls.TextBlock countLabel;
-        
-        internal System.Windows.Controls.Image incrementImage;
-        
-        internal System.Windows.Controls.Image decrementImage;
-        
-        private bool isInitialized;
-
-        /// <summary>
-        /// InitializeComponent
-        /// </summary>
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (isInitialized)
-            {
-                return;
-            }
-            isInitialized = true;
-            System.Uri resourceLocater = new System.Uri(ResourceStrings2.GetResourceString(18998), System.UriKind.Relative);
-
-            System.Windows.Application.LoadComponent(this, resourceLocater);
-        }
-        
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         internal System.Delegate CreateEventDelegate(System.Type delegateType, string handler) {
             return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            switch (connectionId)
-            {
-                default:
-                {
-                    isInitialized = true;
-                }
-                break;
-                
-                case 1:
-                rootWindow = (DrawWindow)(target);
-                rootWindow.Loaded += new System.Windows.RoutedEventHandler(Window_Loaded);
-                rootWindow.GotFocus += new System.Windows.RoutedEventHandler(inputman_GotFocus);
-                rootWindow.KeyUp += new System.Windows.Input.KeyEventHandler(inputman_KeyUp);
-                rootWindow.KeyDown += new System.Windows.Input.KeyEventHandler(inputman_KeyDown);
-                rootWindow.PreviewKeyUp += new System.Windows.Input.KeyEventHandler(inputman_PreviewKeyUp);
-                rootWindow.PreviewKeyDown += new System.Windows.Input.KeyEventHandler(inputman_PreviewKeyDown);
-                break;
-                
-                case 2:
-                drawControl = (HoverIconControl)(target);
-                break;
-                
-                case 3:
-                frameBorder = ((System.Windows.Controls.Border)(target));
-                break;
-                
-                case 4:
-                inputBox = ((System.Windows.Controls.TextBox)(target));
-                inputBox.TextChanged += new System.Windows.Controls.TextChangedEventHandler(content_TextChanged);
-                break;
-                
-                case 5:
-                titleText = ((System.Windows.Controls.TextBlock)(target));
-                break;
-                
-                case 6:
-                countBox = ((System.Windows.Controls.TextBox)(target));
-                break;
-                
-                case 7:
-                countLabel = ((System.Windows.Controls.TextBlock)(target));
-                break;
-                
-                case 8:
-                incrementImage = ((System.Windows.Controls.Image)(target));
-                incrementImage.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(image1_MouseLeftButtonDown);
-                break;
-                
-                case 9:
-                decrementImage = ((System.Windows.Controls.Image)(target));
-                decrementImage.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(image2_MouseLeftButtonDown);
-                break;
-            }
         }
     }
 }

@@ -19,11 +19,7 @@ namespace App {
     using Transitionals.Transitions;
     
     
-    public class FadeTextControl : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
-        
-        internal System.Windows.Controls.TextBlock TextLabel;
-        
-        private bool isInitialized;
+    public partial class FadeTextControl : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
         
         public FadeTextControl() {
             InstanceHolder0252.Invoke(this);
@@ -58,35 +54,6 @@ namespace App {
             FontSizeSetter.Apply(this.TextLabel, ObserverList.Invoke(this));
             LabelStyleSetter.Apply(this.TextLabel, TickerFeed.Invoke(this));
             InstanceHolder12.Apply(this.TextLabel, ControlStyleReader.Invoke(this));
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (this.isInitialized) {
-                return;
-            }
-            this.isInitialized = true;
-            System.Uri resourceLocater = InstanceHolder106.Invoke(ResourceStrings2.GetResourceString(44152), System.UriKind.Relative);
-            ResourceLoader.Invoke(this, resourceLocater);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            int contextLoc = connectionId;
-            switch (contextLoc) {
-                case 1:
-                    InstanceHolder0922.Apply(((FadeTextControl)(target)), new System.Windows.RoutedEventHandler(this.UserControl_Loaded));
-                    return;
-                case 2:
-                    this.TextLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                default:
-                    this.isInitialized = true;
-                    return;
-            }
         }
     }
 }

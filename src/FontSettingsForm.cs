@@ -25,7 +25,7 @@ namespace App
         {
             // Localized captions replace the designer texts only when localization is on.
             // Otherwise the designer resource strings stay.
-            if (AppConfig.IsLocalized)
+            if (AppConfig.UseLanguageFile)
             {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(35501));
                 gridGroupBox.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(35508));
@@ -334,7 +334,7 @@ namespace App
                 return;
             }
             // The statement is built by concatenation. Font and rotation texts go through
-            // EscapeSqlValue, and colours go through ColorToString. The numbers are inserted as
+            // EscapeSqlValue, and colours go through ToHexString. The numbers are inserted as
             // decimals, and the flags as "True" or "False".
             string query = string.Concat(new object[] {
                 ResourceStrings2.GetResourceString(36631),
@@ -354,11 +354,11 @@ namespace App
                 ResourceStrings2.GetResourceString(36771),
                 EscapeSqlValue(barcodeFontComboBox.Text),
                 ResourceStrings2.GetResourceString(36792),
-                errorLogger.ColorToString(barcodeColorLabel.BackColor),
+                errorLogger.ToHexString(barcodeColorLabel.BackColor),
                 ResourceStrings2.GetResourceString(36823),
                 EscapeSqlValue(templateFontComboBox.Text),
                 ResourceStrings2.GetResourceString(36846),
-                errorLogger.ColorToString(templateColorLabel.BackColor),
+                errorLogger.ToHexString(templateColorLabel.BackColor),
                 ResourceStrings2.GetResourceString(36879),
                 EscapeSqlValue(textFontComboBox.Text),
                 ResourceStrings2.GetResourceString(36906),
@@ -366,7 +366,7 @@ namespace App
                 ResourceStrings2.GetResourceString(36939),
                 advancedCheckBox.Checked.ToString(),
                 ResourceStrings2.GetResourceString(36968),
-                errorLogger.ColorToString(textColorLabel.BackColor),
+                errorLogger.ToHexString(textColorLabel.BackColor),
                 ResourceStrings2.GetResourceString(3454) });
             // The dialog closes with OK only after the write and the confirmation message. Every
             // earlier return leaves the form open with its edits.

@@ -43,6 +43,7 @@ namespace App
         private Random random = new Random(); // 随机
         private bool showWinEffect = true; // 是否显示中奖效果
         private string startBtn = ""; // 开始按钮
+        private Window ownerWindow; // 所属窗口
         #endregion
 
         public GameBoard()
@@ -109,6 +110,14 @@ namespace App
         {
             get { return dtStartTimes; }
             set { dtStartTimes = value; }
+        }
+        /// <summary>
+        /// 获取设置所属窗口
+        /// </summary>
+        public Window OwnerWindow
+        {
+            get { return ownerWindow; }
+            set { ownerWindow = value; }
         }
         #endregion
 
@@ -248,28 +257,28 @@ namespace App
                 //设置尺寸
                 pai.Width = tileWidth;
                 pai.Height = tileHeight;
-                pai.PaiWidth = tileWidth;
-                pai.PaiHeight = tileHeight;
+                pai.Paiwidth = tileWidth;
+                pai.Paiheight = tileHeight;
                 //设置背景与边框
                 pai.Background = tileBrush;
                 pai.BorderBrush = MainBrush;
                 //设置文字
-                pai.FontSize = textBlock.FontSize;
-                pai.FontFamily = textBlock.FontFamily;
-                pai.FontWeight = textBlock.FontWeight;
-                pai.Foreground = textBlock.Foreground;
-                pai.TextSize = textSize;
+                pai.FtSize = textBlock.FontSize;
+                pai.FtFamily = textBlock.FontFamily;
+                pai.FtWeight = textBlock.FontWeight;
+                pai.FtColor = textBlock.Foreground;
+                pai.Ss = textSize;
                 pai.WinjxName = WinjxName;
                 pai.WinJpPic = WinJpPic;
                 //随机奖项
                 int index = random.Next(0, table.Rows.Count);
                 DataRow row = table.Rows[index];
-                pai.PaiName = row[ResourceStrings2.GetResourceString(7432)].ToString();
+                pai.Jxname = row[ResourceStrings2.GetResourceString(7432)].ToString();
                 if (string.Equals(row[ResourceStrings2.GetResourceString(7384)].ToString().Replace(ResourceStrings2.GetResourceString(28084), "").Replace(ResourceStrings2.GetResourceString(1906), ""), ""))
                 {
-                    pai.PaiImage = errorLogger.GetDefaultImage();
+                    pai.Jppic = errorLogger.GetDefaultImage();
                 }
-                pai.PaiImage = errorLogger.LoadImageFromPathOrDefault(AppConfig.BasePath + ResourceStrings2.GetResourceString(1906) + row[ResourceStrings2.GetResourceString(7384)].ToString(), errorLogger.GetDefaultImage());
+                pai.Jppic = errorLogger.LoadImageFromPathOrDefault(AppConfig.BasePath + ResourceStrings2.GetResourceString(1906) + row[ResourceStrings2.GetResourceString(7384)].ToString(), errorLogger.GetDefaultImage());
                 table.Rows.RemoveAt(index);
                 pai.Dtstart = Dtstart;
                 pai.DtstartTimes = DtstartTimes;
@@ -278,7 +287,7 @@ namespace App
                 pai.ItemChanged += new PaiControl.ItemChangedHandler(pai_ItemChanged);
                 // A confirmed choice is handled the same way as a changed one.
                 pai.ItemConfirmed += new PaiControl.ItemChangedHandler(pai_ItemChanged);
-                pai.StartClicked += new PaiControl.StartClickedHandler(pai_StartClicked);
+                pai.startclicked += new PaiControl.StartClickedHandler(pai_StartClicked);
                 pai.StartTouched += new PaiControl.StartClickedHandler(pai_StartClicked);
                 pai.MouseEnter += new MouseEventHandler(pai_MouseEnter);
                 // MouseMove also reselects, so a tile that lost its highlight through
@@ -372,17 +381,17 @@ namespace App
                 while (index < gridCanvas.Children.Count)
                 {
                     pai = gridCanvas.Children[index] as PaiControl;
-                    // If several tiles share the old prize name, the last match wins.
-                    if (string.Equals(pai.PaiName, sender.OldPaiName))
+                    // If several tiles carry the winning prize name, the last match wins.
+                    if (string.Equals(pai.Jxname, sender.WinjxName))
                     {
                         target = gridCanvas.Children[index] as PaiControl;
                     }
                     index++;
                 }
-                // The sender's prize moves to the tile that held its old name, which swaps the two
-                // prizes.
-                target.PaiName = sender.PaiName;
-                target.PaiImage = sender.PaiImage;
+                // The sender's own prize moves to the tile that held the winning prize, which swaps
+                // the two prizes.
+                target.Jxname = sender.Jxname;
+                target.Jppic = sender.Jppic;
                 int lastIndex = 0;
                 string senderName = sender.Name;
                 string prefix = ResourceStrings2.GetResourceString(33880);
@@ -398,14 +407,14 @@ namespace App
                     lastIndex = gridCanvas.Children.Count - 1;
                 }
                 PaiControl lastPai = gridCanvas.Children[lastIndex] as PaiControl;
-                // Without the win effect, completion is raised at once. The Notified subscription
+                // Without the win effect, completion is raised at once. The cd2notzhong subscription
                 // below is still added.
                 if (!showWinEffect)
                 {
                     complete();
                 }
-                // With the win effect on, completion is raised when this tile reports Notified.
-                lastPai.Notified += new PaiControl.NotifiedHandler(pai_Notified);
+                // With the win effect on, completion is raised when this tile raises cd2notzhong.
+                lastPai.cd2notzhong += new PaiControl.NotifiedHandler(pai_Notified);
                 int i = 0;
                 while (i < gridCanvas.Children.Count)
                 {
@@ -443,7 +452,7 @@ namespace App
             while (index < gridCanvas.Children.Count)
             {
                 PaiControl pai = gridCanvas.Children[index] as PaiControl;
-                if (string.Equals(pai.PaiName, name))
+                if (string.Equals(pai.Jxname, name))
                 {
                     notFound = false;
                     message = "";

@@ -98,7 +98,7 @@ namespace App
 
         private void Hyperlink_Click_9(object sender, RoutedEventArgs e)
         {
-            Process.Start(AppConfig.HomepageUrl);
+            Process.Start(AppConfig.WebsiteUrl);
         }
 
         private void Hyperlink_Click_93(object sender, RoutedEventArgs e)
@@ -266,10 +266,10 @@ namespace App
         public void ResetState()
         {
             MainWindow2.IsDebugMode = true;
-            MainWindow2.NeedsReload = true;
-            MainWindow2.NeedsRefresh = true;
-            MainWindow2.IsRunning = false;
-            MainWindow2.IsPaused = false;
+            MainWindow2.IsTestMode = true;
+            MainWindow2.IsLogEnabled = true;
+            MainWindow2.IsAdminMode = false;
+            MainWindow2.IsRestarting = false;
         }
 
         public void ClearCache()

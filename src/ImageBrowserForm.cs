@@ -154,7 +154,7 @@ namespace App
 
         private void LoadScreen(object sender, EventArgs e)
         {
-            if (AppConfig.UseLocalizedText)
+            if (AppConfig.UseLanguageFile)
             {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(18386));
                 chkRetry.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(18393));

@@ -41,7 +41,7 @@ namespace App
 
         public void LoadSettings()
         {
-            if (string.Equals(AppConfig.RunMode, ResourceStrings2.GetResourceString(1609)))
+            if (string.Equals(AppConfig.Edition, ResourceStrings2.GetResourceString(1609)))
             {
                 return;
             }

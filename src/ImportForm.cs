@@ -86,7 +86,7 @@ namespace App
         // 窗体加载事件
         private void ImportForm_Load(object sender, EventArgs e)
         {
-            if (AppConfig.IsMultiLanguage)
+            if (AppConfig.UseLanguageFile)
             {
                 chkSpecial.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19659));
                 chkEnableOptions.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19666));

@@ -119,7 +119,7 @@ public class LoginForm: System.Windows.Forms.Form {
 	}
 	
 	private void OnLoginFormLoad(object sender, System.EventArgs e) {
-		if(AppConfig.IsLocalized) {
+		if(AppConfig.UseLanguageFile) {
 			yesButton.Text=ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(31285));
 			noButton.Text=ResourceStrings.ReadResourceByPath("4");
 			chkRetry.Text=ResourceStrings.ReadResourceByPath("<\u0017W\u000067\u81f15%WaH57\u2a08ZE#=^DH");

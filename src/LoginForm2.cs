@@ -167,9 +167,9 @@ namespace App
         }
         private void OnFormLoad(object sender, System.EventArgs e)
         {
-            // Captions set in InitializeComponent are kept unless AppConfig.UseLocalizedText is
+            // Captions set in InitializeComponent are kept unless AppConfig.UseLanguageFile is
             // true, when every caption is replaced from resource paths.
-            if (AppConfig.UseLocalizedText)
+            if (AppConfig.UseLanguageFile)
             {
                 Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(6203));
                 chkEnableOptions.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(6210));

@@ -87,7 +87,7 @@ namespace App
             var bottom = this.LayoutCanvas.Margin.Bottom;
             this.LayoutCanvas.Margin = new Thickness(left, top, right, bottom);
 
-            this.UserLabel.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(6601)) + ResourceStrings2.GetResourceString(1509) + AppConfig.ProductVersion + ResourceStrings2.GetResourceString(1509) + AppConfig.ProductEdition;
+            this.UserLabel.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(6601)) + ResourceStrings2.GetResourceString(1509) + AppConfig.SoftVersion + ResourceStrings2.GetResourceString(1509) + AppConfig.EditionName;
             try
             {
                 ActivateRunningInstance();

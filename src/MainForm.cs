@@ -24,7 +24,7 @@ namespace App {
 
         void OnFormLoad(object sender, EventArgs e) {
             lblSelectedName.Text = "";
-            if (AppConfig.UseAlternateLanguage) {
+            if (AppConfig.UseLanguageFile) {
                 Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(38934));
                 grpPrizes.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(38941));
                 grpDisplay.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(38948));
@@ -95,7 +95,7 @@ namespace App {
                         errorLogger.ReadVolumeInfo();
                         errorLogger.CheckRegistration();
                         errorLogger.ReportValidationWithKey();
-                        AppConfig.LicenseStatus = ResourceStrings.ReadResourceById(10087);
+                        AppConfig.LicenseState = ResourceStrings.ReadResourceById(10087);
                     } else {
                         errorLogger.CollectMachineId();
                         errorLogger.LoadSystemInfo();
@@ -103,7 +103,7 @@ namespace App {
                         errorLogger.ReadVolumeInfo();
                         errorLogger.CheckRegistration();
                         errorLogger.ReportValidation();
-                        AppConfig.LicenseStatus = ResourceStrings.ReadResourceById(10086);
+                        AppConfig.LicenseState = ResourceStrings.ReadResourceById(10086);
                     }
                 } catch (Exception ex) {
                     errorLogger.LogException(ex);
@@ -303,7 +303,7 @@ namespace App {
         }
 
         void OnSearchClick(object sender, EventArgs e) {
-            if (AppConfig.LicenseKey.Trim() == ResourceStrings2.GetResourceString(17435)) {
+            if (AppConfig.LicenseState.Trim() == ResourceStrings2.GetResourceString(17435)) {
                 if (errorLogger.PromptSave(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(17462)), "")) {
                     Process.Start(AppConfig.PurchaseUrl);
                 }

@@ -21,7 +21,7 @@ private void HandleFormLoad( object sender,  System.EventArgs e
                // In the localized case every caption and grid header is replaced from resources,
                // and the help page uses the localized path. The grid column indexes 0 to 3 and 1
                // to 2 must exist in the designer layout.
-               if(AppConfig.IsLocalized)
+               if(AppConfig.UseLanguageFile)
                 {
 ItemHolder110.SetText(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15056)));
 ItemHolder110.SetText(this.gridGroup, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15063)));

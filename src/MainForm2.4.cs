@@ -18,7 +18,7 @@ namespace App
             {
                 string sql = ResourceStrings2.GetResourceString(15485);
 
-                DataSet m_ds = dataAccess.GetDataSet(sql);
+                DataSet m_ds = database.QueryDataSet(sql);
                 this.detailGrid.Rows.Clear();
                 int i = 0;
                 string ResultCode;
@@ -136,7 +136,7 @@ namespace App
                 // because all its values have already been copied into the grid.
                 sql = ResourceStrings2.GetResourceString(15869);
 
-                m_ds = dataAccess.GetDataSet(sql);
+                m_ds = database.QueryDataSet(sql);
 
                 // Rows from the first query occupy the grid indices 0 to qcount-1, so each row of
                 // the second query is written at qcount + k. For example, with 4 rows from the
@@ -160,7 +160,7 @@ namespace App
             }
             catch (Exception ex)
             {
-                errorLogger.WriteLog(ex);
+                amountConverter.LogException(ex);
             }
         }
     }

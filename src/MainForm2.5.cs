@@ -154,7 +154,7 @@ namespace App
                     amountConverter.GetMachineCode();
                     amountConverter.GetHardwareId();
                     amountConverter.GetVolumeSerial();
-                    amountConverter.GetAdapterAddress();
+                    amountConverter.GetMacAddress();
                     amountConverter.RefreshMachineInfo();
                     amountConverter.ReportValidationWithKey();
                     AppConfig.LicenseState = ResourceStrings.ReadResourceById(10087);
@@ -164,7 +164,7 @@ namespace App
                     amountConverter.GetMachineCode();
                     amountConverter.GetHardwareId();
                     amountConverter.GetVolumeSerial();
-                    amountConverter.GetAdapterAddress();
+                    amountConverter.GetMacAddress();
                     amountConverter.RefreshMachineInfo();
                     amountConverter.ReportValidation();
                     AppConfig.LicenseState = ResourceStrings.ReadResourceById(10086);
@@ -181,7 +181,7 @@ namespace App
             setParts[0] = ResourceStrings2.GetResourceString(16117);
             setParts[1] = amountConverter.EncryptText(inputBox.Text.Trim());
             setParts[2] = ResourceStrings2.GetResourceString(16136);
-            setParts[3] = amountConverter.FormatWithSuffix(inputBox.Text.Trim());
+            setParts[3] = amountConverter.FormatDecimalPlaces(Convert.ToDecimal(inputBox.Text.Trim()));
             setParts[4] = ResourceStrings2.GetResourceString(3454);
             helper.UpdateValueInTransaction(tableName, string.Concat(setParts), string.Concat(ResourceStrings2.GetResourceString(16159), customerBox.Text.Replace(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15478)), "").Replace("'", "''"), ResourceStrings2.GetResourceString(3454)));
             amountConverter.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(16196)), string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(16196)), customerBox.Text, inputBox.Text));

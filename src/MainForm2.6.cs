@@ -46,7 +46,7 @@ namespace App
                 iArray[0] = ResourceStrings2.GetResourceString(16117);
                 iArray[1] = amountConverter.EncryptText(o_um_iPrice.ToString());
                 iArray[2] = ResourceStrings2.GetResourceString(16136);
-                iArray[3] = amountConverter.FormatWithSuffix(o_um_iPrice.ToString());
+                iArray[3] = amountConverter.FormatDecimalPlaces(o_um_iPrice);
                 iArray[4] = ResourceStrings2.GetResourceString(3454);
 
                 database.UpdateValueInTransaction(iTable, string.Concat(iArray),
@@ -206,6 +206,11 @@ namespace App
             ShowLookupDialog();
         }
 
+        private void OnFirstActionClick(object sender, EventArgs e)
+        {
+            ExportData();
+        }
+
         /// <summary>
         /// 打开目录窗口
         /// </summary>
@@ -239,7 +244,7 @@ namespace App
         /// </summary>
         private void ProcessKeyInput(string key)
         {
-            if (AppConfig.RunMode.ToUpper().Equals(ResourceStrings2.GetResourceString(12765).ToUpper()))
+            if (AppConfig.Edition.ToUpper().Equals(ResourceStrings2.GetResourceString(12765).ToUpper()))
             {
                 closeButton.Enabled = false;
                 return;

@@ -63,7 +63,7 @@ namespace App
 
         private void MainForm3_Load(object sender, EventArgs e)
         {
-            if (AppConfig.UseResourceText)
+            if (AppConfig.UseLanguageFile)
             {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(3276));
                 yesButton.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(3283));
@@ -100,7 +100,7 @@ namespace App
                         ResourceStrings2.GetResourceString(3457));
                     // Both branches read the same items in the same order. They differ only in
                     // which report call runs and which resource id becomes the licence state.
-                    if (!errorLogger.ValidateLicense(licenseCode, AppConfig.RegisterKey))
+                    if (!errorLogger.ValidateLicense(licenseCode, AppConfig.LicenseKey))
                     {
                         errorLogger.ReadMachineCode();
                         errorLogger.ReadRegisterCode();

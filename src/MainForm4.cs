@@ -47,7 +47,7 @@ namespace App
         }
         private void OnFormLoad(object sender, EventArgs e)
         {
-            if (AppConfig.UseLocalizedText) {
+            if (AppConfig.UseLanguageFile) {
                 yesButton.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(28));
                 noButton.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29594));
                 btnOk.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29601));

@@ -365,7 +365,7 @@ namespace App {
         }
 
         private void OnFormLoad( object sender , EventArgs e ) {
-            if ( AppConfig.IsEnglish ) {
+            if ( AppConfig.UseLanguageFile ) {
                 this.Text = ResourceStrings.ReadResourceByPath( ResourceStrings2.GetResourceString( 41438 ) );
                 groupBoxMode.Text = ResourceStrings.ReadResourceByPath( ResourceStrings2.GetResourceString( 41445 ) );
                 groupBoxContent.Text = ResourceStrings.ReadResourceByPath( ResourceStrings2.GetResourceString( 41452 ) );
@@ -442,7 +442,7 @@ namespace App {
                 radioButtonMode5.Checked = true;
             }
 
-            if ( Convert.ToString( AppConfig.Edition ) == ResourceStrings2.GetResourceString( 17435 ) ) {
+            if ( Convert.ToString( AppConfig.LicenseState ) == ResourceStrings2.GetResourceString( 17435 ) ) {
                 radioButtonMode4.Enabled = false;
                 radioButtonMode3.Enabled = false;
                 radioButtonMode2.Enabled = false;
@@ -517,10 +517,10 @@ namespace App {
             if ( radioButtonMode5.Checked ) {
                 mode = ResourceStrings2.GetResourceString( 28739 );
             }
-            if ( Convert.ToString( AppConfig.Edition ) == ResourceStrings2.GetResourceString( 17435 ) ) {
+            if ( Convert.ToString( AppConfig.LicenseState ) == ResourceStrings2.GetResourceString( 17435 ) ) {
                 if ( !radioButtonMode1.Checked ) {
                     if ( errorLogger.PromptSave( ResourceStrings.ReadResourceByPath( ResourceStrings2.GetResourceString( 17462 ) ) , "" ) ) {
-                        Process.Start( AppConfig.BuyUrl );
+                        Process.Start( AppConfig.PurchaseUrl );
                     }
                     return;
                 }

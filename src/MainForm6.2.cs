@@ -72,6 +72,10 @@ namespace App {
             UpdateLayout();
         }
 
+        private void OnSecondEventRaised(object sender, EventArgs e) {
+            UpdateLayout();
+        }
+
         private void CheckEntryOnModeSelect(object sender, EventArgs e) {
             // A match anywhere in the combo text counts, not only an exact match.
             if (comboMode.Text.IndexOf(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(22094))) != -1) {

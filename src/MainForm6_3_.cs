@@ -47,17 +47,34 @@ namespace App {
         private System.Windows.Forms.ComboBox snoozeBox;
         private System.Windows.Forms.Label hintLabel;
         private System.Windows.Forms.Label messageLabel;
+        private System.Windows.Forms.DateTimePicker lblSource;
+        private System.Windows.Forms.Label lblTarget;
+        private System.Windows.Forms.TextBox lblFormat;
+        private System.Windows.Forms.TextBox lblName;
+        private System.Windows.Forms.TextBox lblCount;
+        private System.Windows.Forms.DateTimePicker lblPages;
+        private System.Windows.Forms.DateTimePicker lblUser;
+        private System.Windows.Forms.DateTimePicker lblOwner;
+        private System.Windows.Forms.Panel panelTop;
+        private System.Windows.Forms.Panel panelFixed;
+        private System.Windows.Forms.Panel panelVariable;
+        private System.Windows.Forms.Panel panelFooter;
         #endregion
 
-        private ActivationChecker dataAccess;
-        private SqliteHelper controlBinder;
+        private ActivationChecker dataAccess = new ActivationChecker();
+        private SqliteHelper controlBinder = new SqliteHelper();
+        private System.Drawing.Color accentColor = FieldMap.GetBackColor();
+
+        public MainForm6() {
+            InitializeComponent();
+        }
 
         /// <summary>
         /// Sets captions and option lists when localization is enabled, then fills the time
         /// pickers. On some loads it also runs the licence check.
         /// </summary>
         private void OnFormLoad(object sender, EventArgs args) {
-            if (AppConfig.LocalizeInterface) {
+            if (AppConfig.UseLanguageFile) {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(21912));
                 optionsGroup.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(21919));
                 saveButton.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(21926));
@@ -180,10 +197,10 @@ namespace App {
                         // Both branches query the same machine details and registration. They
                         // differ only in which report call is made and which licence state string
                         // is stored.
-                        if (!dataAccess.ValidateLicense(shopsnames, AppConfig.LicenseCode)) {
+                        if (!dataAccess.ValidateLicense(shopsnames, AppConfig.LicenseKey)) {
                             string url = dataAccess.GetMachineInfo();
                             dataAccess.GetProcessorInfo();
-                            string x = dataAccess.GetDiskInfo();
+                            string x = dataAccess.GetDiskSerial();
                             dataAccess.GetBoardInfo();
                             bool val = dataAccess.CheckRegistration();
                             dataAccess.ReportValidationWithKey();
@@ -194,7 +211,7 @@ namespace App {
                         else {
                             dataAccess.GetMachineInfo();
                             string x = dataAccess.GetProcessorInfo();
-                            string x2 = dataAccess.GetDiskInfo();
+                            string x2 = dataAccess.GetDiskSerial();
                             string x1 = dataAccess.GetBoardInfo();
                             bool val = dataAccess.CheckRegistration();
                             dataAccess.ReportValidation();

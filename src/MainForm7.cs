@@ -34,7 +34,7 @@ namespace App
 		private void MainForm7_Load(object sender,
 		                            EventArgs e)
 		{
-			if (AppConfig.Localized)
+			if (AppConfig.UseLanguageFile)
 			{
 				Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(39891));
 

@@ -246,7 +246,7 @@ namespace App
 
         private void LuckDrawForm_Load(object sender, EventArgs e)
         {
-            if (AppConfig.UseLocalizedText)
+            if (AppConfig.UseLanguageFile)
             {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(43024));
                 yesButton.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(43031));

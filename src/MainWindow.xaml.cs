@@ -441,8 +441,8 @@ namespace App
             shareImgOp(4);
             MainWindow2 exportExcel = new MainWindow2();
             exportExcel.Owner = this;
-            // The same window serves two tiles, and isXAML tells the two modes apart.
-            exportExcel.isXAML = true;
+            // The same window serves two tiles, and IsSetMode tells the two modes apart.
+            exportExcel.IsSetMode = true;
             exportExcel.ShowDialog();
         }
         /// <summary>
@@ -482,7 +482,7 @@ namespace App
             CarouselPage catchValueYunDonating = new CarouselPage();
             SplashWindow2 CatchValue1 = new SplashWindow2();
             CatchValue1.Owner = this;
-            CatchValue1.Content = catchValueYunDonating;
+            CatchValue1.ContentPanel = catchValueYunDonating;
             CatchValue1.ShowDialog();
         }
         /// <summary>
@@ -748,7 +748,7 @@ namespace App
         }
         private void Hyperlink_Click_6(object sender, RoutedEventArgs e)
         {
-            openUrl(AppConfig.SiteUrl + ResourceStrings2.GetResourceString(56283));
+            openUrl(AppConfig.WebsiteUrl + ResourceStrings2.GetResourceString(56283));
         }
         private void Hyperlink_Click_7(object sender, RoutedEventArgs e)
         {
@@ -767,18 +767,18 @@ namespace App
         private void Hyperlink_Click_8(object sender, RoutedEventArgs e)
         {
             UserControl panel;
-            // The same click opens ActivationView for admin logins and HelpPanel for everyone
-            // else. The text of both links is changed in initLayout.
+            // The same click opens HelpPanel, the licence activation panel, for admin logins and
+            // for everyone else. The text of both links is changed in initLayout.
             if (AppConfig.isLoginAdmin)
             {
-                panel = new ActivationView();
+                panel = new HelpPanel();
             }
             else
             {
                 panel = new HelpPanel();
             }
             SplashWindow2 popWin = new SplashWindow2();
-            popWin.Content = panel;
+            popWin.ContentPanel = panel;
             popWin.ShowDialog();
         }
         /// <summary>

@@ -11,23 +11,6 @@ namespace App
 {
     public partial class MainWindow2 : System.Windows.Window, System.Windows.Markup.IComponentConnector
     {
-        bool initialized = false;
-        bool isLoaded = false;
-        DateTime lastSyncTime;
-        int firstSessionLimit = 3;
-        DateTime firstSessionStart;
-        int pageIndex = 3;
-        bool isEditing = false;
-        bool isBusy3 = false;
-        ViewState currentState;
-        bool isDetached = false;
-        internal PulseTextControl LoadingPanel;
-        SqliteHelper dataLoader;
-        Random random = null;
-        ActivationChecker errorLogger;
-        string currentUser;
-        int refreshThreshold;
-        private int refreshCount;
 
         private void gcenterbtn_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -40,9 +23,9 @@ namespace App
             try
             {
                 LoadingPanel.IsHitTestVisible = false;
-                if (currentState != ViewState.Browse)
+                if (currentState != ViewState.Idle)
                 {
-                    // Outside Browse state the handler is removed first, so a repeat click cannot
+                    // Outside Idle state the handler is removed first, so a repeat click cannot
                     // re-enter while this one runs.
                     LoadingPanel.MouseLeftButtonDown -= gcenterbtn_MouseLeftButtonDown;
                 }
@@ -108,16 +91,16 @@ namespace App
                                 if (System.Windows.Application.Current.Windows[index].GetType() == typeof(SplashWindow2))
                                 {
                                     SplashWindow2 splash = System.Windows.Application.Current.Windows[index] as SplashWindow2;
-                                    if (splash.PopupContent.GetType() == typeof(DrawWindow))
+                                    if (splash.ContentPanel.GetType() == typeof(DrawWindow))
                                         return;
                                 }
                                 ++index;
                             }
-                            // RefreshView runs once refreshCount reaches refreshThreshold, and
-                            // that happens before the currentUser check.
+                            // The participant window opens once refreshCount reaches
+                            // refreshThreshold, and that happens before the currentUser check.
                             if (this.refreshCount >= this.refreshThreshold)
                             {
-                                this.RefreshView(null, null);
+                                this.selman_Click(null, null);
                             }
 
                             // An empty currentUser stops the click here. The panel is made
@@ -157,12 +140,12 @@ namespace App
                     {
                         System.Windows.Controls.UserControl content;
                         if (AppConfig.UseActivationView)
-                            content = new ActivationView();
+                            content = new HelpPanel();
                         else
                             content = new HelpPanel();
                         SplashWindow2 popup = new SplashWindow2();
-                        popup.PopupContent = content;
-                        popup.IsCloseButtonEnabled = true;
+                        popup.ContentPanel = content;
+                        popup.IsDone = true;
                         popup.ShowDialog();
                         this.isDetached = true;
                         return;
@@ -202,10 +185,10 @@ namespace App
                 isBusy3 = false;
                 LoadingPanel.IsHitTestVisible = true;
                 LoadingPanel.Focus();
-                // Handlers are re-wired only for detached exits outside Browse state. A click that
+                // Handlers are re-wired only for detached exits outside Idle state. A click that
                 // completes normally leaves the handler removed.
                 if (this.isDetached && currentState !=
-                    ViewState.Browse)
+                    ViewState.Idle)
                     this.WireMouseHandlers();
 
             }

@@ -13,7 +13,7 @@ namespace App
 			try
 			{
 				string text = ResourceStrings2.GetResourceString(28669);
-				DataSet ds = dataLoader.GetDataSet(text);
+				DataSet ds = dataLoader.QueryDataSet(text);
 				// An empty result table throws here. The outer catch only logs it, so every
 				// setting below keeps its previous value.
 				DataRow firstOrDefault = ds.Tables[0].Rows[0];
@@ -53,8 +53,8 @@ namespace App
 						// pendingSelection is set before Load, so it keeps the path even when
 						// loading fails.
 						pendingSelection = string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(28802), text3);
-						dataSource.FilePath = pendingSelection;
-						dataSource.Load();
+						dataSource.Text = pendingSelection;
+						dataSource.OpenMedia();
 						shouldSaveData = true;
 					}
 					catch
@@ -79,10 +79,10 @@ namespace App
 					}
 				}
 				string q = ResourceStrings2.GetResourceString(3364);
-				DataSet dataSet = dataLoader.GetDataSet(q);
+				DataSet dataSet = dataLoader.QueryDataSet(q);
 				DataRow firstOrDefault2 = dataSet.Tables[0].Rows[0];
 				isDirty = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(28838)]);
-				showBanner = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(28881)]);
+				isBusy = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(28881)]);
 				isExpanded = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(28906)]);
 				AppConfig.NoIndex = Convert.ToInt32(firstOrDefault2[ResourceStrings2.GetResourceString(28931)]);
 				isEnabled = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(28958)]);
@@ -114,8 +114,8 @@ namespace App
 				Top = 0.0;
 				if (isExpanded)
 				{
-					ChildHost.Text = string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(29265), firstOrDefault2[ResourceStrings2.GetResourceString(29284)].ToString());
-					ChildHost.RefreshContent();
+					ChildHost.FileName = string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(29265), firstOrDefault2[ResourceStrings2.GetResourceString(29284)].ToString());
+					ChildHost.InitializeAnimation();
 				}
 				isLocked = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(29305)]);
 				isCommandBlocked = Convert.ToBoolean(firstOrDefault2[ResourceStrings2.GetResourceString(29340)]);
@@ -140,25 +140,25 @@ namespace App
 			}
 			try
 			{
-				DisplayGrid.Stop();
+				DisplayGrid.PhotoHost.Stop();
 				currentContext = new DrawWindow();
-				currentContext.Title = windowTitle;
+				currentContext.TitMsg = windowTitle;
 				SplashWindow2 splashWindow = new SplashWindow2();
-				splashWindow.TargetWindow = currentContext;
+				splashWindow.ContentPanel = currentContext;
 				splashWindow.Owner = this;
-				currentContext.ShowInTaskbar = true;
+				currentContext.IsShowed = true;
 				splashWindow.ShowDialog();
-				if (!currentContext.IsConfirmed)
+				if (!currentContext.IsDone)
 				{
 					return;
 				}
 				// Single quotes in the selected name are doubled so the name stays a single string
 				// literal inside the query text.
-				string text = string.Concat(ResourceStrings2.GetResourceString(29388), (currentContext.SelectedName ?? string.Empty).Replace("'", "''"), ResourceStrings2.GetResourceString(3454));
-				DataSet ds = dataLoader.GetDataSet(text);
+				string text = string.Concat(ResourceStrings2.GetResourceString(29388), (currentContext.SelectedMan ?? string.Empty).Replace("'", "''"), ResourceStrings2.GetResourceString(3454));
+				DataSet ds = dataLoader.QueryDataSet(text);
 				// A confirmation is needed once earlier records reach the draw limit. With Limit 3
 				// and three matching rows it asks. With two rows it goes straight on.
-				if (ds.Tables[0].Rows.Count >= currentContext.Limit)
+				if (ds.Tables[0].Rows.Count >= currentContext.NeedChouTimes)
 				{
 					string selEqual = ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(7395)].ToString();
 					// With more than one matching row, the message shows the row count in place of
@@ -167,7 +167,7 @@ namespace App
 					{
 						selEqual = ds.Tables[0].Rows.Count + ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29463));
 					}
-					if (!errorLogger.Confirm(currentContext.SelectedName + string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29470)), ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(28602)].ToString(), selEqual)))
+					if (!errorLogger.PromptSave(currentContext.SelectedMan + string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29470)), ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(28602)].ToString(), selEqual)))
 					{
 						// Declining leaves the current user, counters and detail text as they
 						// were.
@@ -175,16 +175,16 @@ namespace App
 					}
 				}
 				// Each confirmed draw starts a fresh count against its own limit.
-				refreshThreshold = currentContext.Limit;
+				refreshThreshold = currentContext.NeedChouTimes;
 				refreshCount = 0;
-				currentUser = currentContext.SelectedName;
+				currentUser = currentContext.SelectedMan;
 				DetailText.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29477)) + currentUser;
 			}
 			finally
 			{
 				// Runs on every exit, including cancel and decline, so the draw window never keeps
 				// its taskbar entry after this handler.
-				currentContext.ShowInTaskbar = false;
+				currentContext.IsShowed = false;
 			}
 		}
 
@@ -206,7 +206,7 @@ namespace App
 			// toggling the handlers.
 			if (currentContext != null && currentContext.IsVisible)
 			{
-				currentContext.Activate();
+				currentContext.Focus();
 				return;
 			}
 			if (!inputHandlers.IsMouseOver && inputHandlers.IsLoaded)

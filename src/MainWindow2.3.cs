@@ -34,7 +34,7 @@ namespace App
                 // After the font dialog, each panel that lays out its own children is refreshed so
                 // they pick up the new font. The result panel returns early because none of the
                 // later checks apply to it.
-                case MainWindow4.PageSection.Font:
+                case MainWindow4.PageSection.Item1:
                     errorLogger.ShowFontDialog(selectedElement);
                     if (selectedElement.Name == FooterPanel.Name)
                     {
@@ -55,7 +55,7 @@ namespace App
                     }
                     break;
 
-                case MainWindow4.PageSection.Background:
+                case MainWindow4.PageSection.Item2:
                     {
                         // Answering yes clears the background instead of opening the colour
                         // picker, so the panel falls back to the background it inherits.
@@ -80,7 +80,7 @@ namespace App
                         return;
                     }
 
-                case MainWindow4.PageSection.Image:
+                case MainWindow4.PageSection.Item3:
                     {
                         // The image setting is stored per element name, so an existing row is
                         // updated and a missing row is inserted, which keeps one row per panel.
@@ -98,7 +98,7 @@ namespace App
                         return;
                     }
 
-                case MainWindow4.PageSection.ImageFile:
+                case MainWindow4.PageSection.Item4:
                     {
                         var dialog = new System.Windows.Forms.OpenFileDialog();
                         if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
@@ -136,7 +136,7 @@ namespace App
                         break;
                     }
 
-                case MainWindow4.PageSection.Text:
+                case MainWindow4.PageSection.Item5:
                     {
                         // The cast assumes the Text section is only offered for TextBlock panels;
                         // any other element leaves tipBox null and the next line throws.
@@ -162,7 +162,7 @@ namespace App
                         break;
                     }
 
-                case MainWindow4.PageSection.Edit:
+                case MainWindow4.PageSection.Settings:
                     {
                         // Each panel type opens its own editor dialog, hosted in MainWindow7, and
                         // reloads its data only when the dialog returns OK. Cancel leaves the
@@ -241,14 +241,14 @@ namespace App
                             }
                             var gallery = new GalleryView();
                             var splash = new SplashWindow2();
-                            splash.Content = gallery;
+                            splash.ContentPanel = gallery;
                             splash.Owner = this;
                             splash.ShowDialog();
-                            // An empty ImageFile means nothing was chosen in the gallery, so the
+                            // An empty SelectDHName means nothing was chosen in the gallery, so the
                             // current animation is kept.
-                            if (gallery.ImageFile != "")
+                            if (gallery.SelectDHName != "")
                             {
-                                ChildHost.ImageFile = gallery.ImageFile;
+                                ChildHost.FileName = gallery.SelectDHName;
                                 ChildHost.InitializeAnimation();
                                 ChildHost.Restart();
                             }
@@ -285,7 +285,7 @@ namespace App
                 // Delete only collapses the panel, so the element stays in the tree and can be
                 // shown again. Its adorner is removed from the layer and from entries, and the
                 // selection state is reset so later actions do not target the hidden panel.
-                case MainWindow4.PageSection.Delete:
+                case MainWindow4.PageSection.Item6:
                     selectedElement.Visibility = Visibility.Collapsed;
                     adornerLayer.Remove(activeThumb);
                     // The loop keeps counting up after RemoveAt, so the item that moves into slot
@@ -299,7 +299,7 @@ namespace App
                         }
                     }
                     ContentBorder.Visibility = Visibility.Hidden;
-                    currentItem.ResetSelection();
+                    currentItem.ApplyViewState();
                     selectedElement = null;
                     activeThumb = null;
                     break;

@@ -183,7 +183,7 @@ namespace App
                                                       this.targetTable), i),
                                           ResourceStrings2.GetResourceString(23290)));
                 }
-                this.BindTables();
+                this.refreshMembersOnNewer();
                 this.UpdateView();
                 // When validation fails, the method returns here. State, panel visibility, the
                 // logger reset and the mouse handlers are then left as they were.

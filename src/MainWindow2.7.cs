@@ -79,7 +79,7 @@ namespace App {
                     checkIndex = 0;
                     while (checkIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
                         checkSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26614), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26728));
-                        checkSet = dataLoader.Query(checkSql);
+                        checkSet = dataLoader.QueryDataSet(checkSql);
                         if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(checkSet), 0)), 0), 0)) == 0) {
                             ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex);
                             checkIndex--;
@@ -91,7 +91,7 @@ namespace App {
                     closedIndex = 0;
                     while (closedIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
                         closedSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26761), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26858));
-                        closedSet = dataLoader.Query(closedSql);
+                        closedSet = dataLoader.QueryDataSet(closedSql);
                         if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(closedSet), 0)), 0), 0)) == 0) {
                             ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex);
                             closedIndex--;
@@ -137,7 +137,7 @@ namespace App {
                         pickIndex++;
                     }
                     sql = ResourceStrings2.GetResourceString(15485);
-                    ruleSet = dataLoader.Query(sql);
+                    ruleSet = dataLoader.QueryDataSet(sql);
                     candidate = "";
                     matched = false;
                     ruleEnumerator = EnumeratorFactory.GetEnumerator(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(ruleSet), 0)));
@@ -153,7 +153,7 @@ namespace App {
                             if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8943))))) {
                                 if (ItemHolder095.Equal(searchText, "")) {
                                     now1 = InstanceHolder1332.Now();
-                                    elapsed1 = TimeDifference.Subtract(now1, startTime);
+                                    elapsed1 = TimeDifference.Subtract(now1, windowActiveTime);
                                     elapsedValue1 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed1)));
                                     if (elapsedValue1 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && elapsedValue1 != 0) {
                                         chance1 = InstanceHolder1122.Next(random, 0, 100);
@@ -174,7 +174,7 @@ namespace App {
                                         }
                                         if (matched) {
                                             sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
-                                            prizeSet1 = dataLoader.Query(sql);
+                                            prizeSet1 = dataLoader.QueryDataSet(sql);
                                             day1 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now1, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
                                             parts[0] = ResourceStrings2.GetResourceString(26945);
@@ -186,7 +186,7 @@ namespace App {
                                             parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet1), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                             parts[6] = ResourceStrings2.GetResourceString(3454);
                                             sql = InstanceHolder1393.Concat(parts);
-                                            drawnSet1 = dataLoader.Query(sql);
+                                            drawnSet1 = dataLoader.QueryDataSet(sql);
                                             drawnCount1 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet1), 0)));
                                             string listText1 = searchText;
                                             separators = new char[1];
@@ -207,7 +207,7 @@ namespace App {
                             }
                             if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8948))))) {
                                 sql = ResourceStrings2.GetResourceString(27084);
-                                countSet2 = dataLoader.Query(sql);
+                                countSet2 = dataLoader.QueryDataSet(sql);
                                 drawCount2 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet2), 0)), 0), 0));
                                 if (drawCount2 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && drawCount2 > 0) {
                                     chance2 = InstanceHolder1122.Next(random, 0, 100);
@@ -246,7 +246,7 @@ namespace App {
                             if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8953))))) {
                                 if (ItemHolder095.Equal(searchText, "")) {
                                     now3 = InstanceHolder1332.Now();
-                                    elapsed3 = TimeDifference.Subtract(now3, startTime);
+                                    elapsed3 = TimeDifference.Subtract(now3, windowActiveTime);
                                     elapsedValue3 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed3)));
                                     if (elapsedValue3 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && elapsedValue3 != 0) {
                                         chance3 = InstanceHolder1122.Next(random, 0, 100);
@@ -267,7 +267,7 @@ namespace App {
                                         }
                                         if (matched) {
                                             sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
-                                            prizeSet3 = dataLoader.Query(sql);
+                                            prizeSet3 = dataLoader.QueryDataSet(sql);
                                             day3 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now3, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
                                             parts[0] = ResourceStrings2.GetResourceString(26945);
@@ -279,7 +279,7 @@ namespace App {
                                             parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet3), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                             parts[6] = ResourceStrings2.GetResourceString(3454);
                                             sql = InstanceHolder1393.Concat(parts);
-                                            drawnSet3 = dataLoader.Query(sql);
+                                            drawnSet3 = dataLoader.QueryDataSet(sql);
                                             drawnCount3 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet3), 0)));
                                             string listText3 = searchText;
                                             separators = new char[1];
@@ -300,7 +300,7 @@ namespace App {
                             }
                             if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8958))))) {
                                 sql = ResourceStrings2.GetResourceString(27084);
-                                countSet4 = dataLoader.Query(sql);
+                                countSet4 = dataLoader.QueryDataSet(sql);
                                 drawCount4 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet4), 0)), 0), 0));
                                 if (drawCount4 + 1 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && drawCount4 > 0) {
                                     chance4 = InstanceHolder1122.Next(random, 0, 100);
@@ -363,7 +363,7 @@ namespace App {
                                     }
                                     if (matched) {
                                         sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
-                                        prizeSet5 = dataLoader.Query(sql);
+                                        prizeSet5 = dataLoader.QueryDataSet(sql);
                                         parts = new string[7];
                                         parts[0] = ResourceStrings2.GetResourceString(26945);
                                         parts[1] = InstanceHolder0283.Format(ref start5, ResourceStrings2.GetResourceString(14197));
@@ -373,7 +373,7 @@ namespace App {
                                         parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet5), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                         parts[6] = ResourceStrings2.GetResourceString(3454);
                                         sql = InstanceHolder1393.Concat(parts);
-                                        drawnSet5 = dataLoader.Query(sql);
+                                        drawnSet5 = dataLoader.QueryDataSet(sql);
                                         drawnCount5 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet5), 0)));
                                         string listText5 = searchText;
                                         separators = new char[1];
@@ -415,7 +415,7 @@ namespace App {
                                 }
                                 if (matched) {
                                     sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
-                                    prizeSet6 = dataLoader.Query(sql);
+                                    prizeSet6 = dataLoader.QueryDataSet(sql);
                                     parts = new string[5];
                                     parts[0] = ResourceStrings2.GetResourceString(27180);
                                     parts[1] = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839)));
@@ -423,7 +423,7 @@ namespace App {
                                     parts[3] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet6), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                     parts[4] = ResourceStrings2.GetResourceString(3454);
                                     sql = InstanceHolder1393.Concat(parts);
-                                    drawnSet6 = dataLoader.Query(sql);
+                                    drawnSet6 = dataLoader.QueryDataSet(sql);
                                     drawnCount6 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet6), 0)), 0), 0));
                                     if (limit <= drawnCount6) {
                                         matched = false;
@@ -454,7 +454,7 @@ namespace App {
                         winner = candidate;
                     }
                     if (InstanceHolder115.NotEqual(lastInput, "")) {
-                        errorLogger.AddLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27271)), MessageBuilder.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27278)), winner, lastInput), false);
+                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27271)), MessageBuilder.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27278)), winner, lastInput), false);
                         winner = lastInput;
                     }
                     searchText = PageUrlBuilder.Join(searchText, winner, ResourceStrings2.GetResourceString(1420));
@@ -463,12 +463,12 @@ namespace App {
                 separators[0] = ',';
                 searchText = InstanceHolder33.TrimEnd(searchText, separators);
                 if (ItemHolder095.Equal(searchText, "")) {
-                    errorLogger.WriteLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)));
+                    errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)));
                     errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9008)));
                     return false;
                 }
                 recordSql = ResourceStrings2.GetResourceString(27285);
-                recordSet = dataLoader.Query(recordSql);
+                recordSet = dataLoader.QueryDataSet(recordSql);
                 Records = TableCloner.CloneOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(recordSet), 0));
                 string winnerText = searchText;
                 separators = new char[1];
@@ -476,14 +476,14 @@ namespace App {
                 winners = InstanceHolder0764.Split(winnerText, separators);
                 for (winnerIndex = 0; winnerIndex < winners.Length; winnerIndex++) {
                     recordSql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
-                    prizeSet = dataLoader.Query(recordSql);
+                    prizeSet = dataLoader.QueryDataSet(recordSql);
                     newRow = SlotHolder137.NewRow(Records);
                     prizeRow = CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet), 0)), 0);
                     unavailable = false;
-                    stockValue = DecimalParser.Parse(errorLogger.CleanNumber(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    stockValue = DecimalParser.Parse(errorLogger.NormalizeNumericText(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
                     remainingStock = SaltBox.Subtract(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))), InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(27704))));
                     checkPrizeSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(27721), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings2.GetResourceString(3454));
-                    prizeTable = SlotHolder023.TableAt(ItemHolder041.TablesOf(dataLoader.Query(checkPrizeSql)), 0);
+                    prizeTable = SlotHolder023.TableAt(ItemHolder041.TablesOf(dataLoader.QueryDataSet(checkPrizeSql)), 0);
                     if (ItemHolder076.Compare(remainingStock, new decimal(0))) {
                         unavailable = true;
                     }
@@ -494,11 +494,11 @@ namespace App {
                     }
                     lastInput = "";
                     if (unavailable) {
-                        errorLogger.WriteLog(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringFormatter2.Concat(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
+                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringFormatter2.Concat(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
                         errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9023)));
                         return false;
                     }
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14576), errorLogger.CleanNumber(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14576), errorLogger.NormalizeNumericText(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
                     InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14520), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))));
                     InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7432), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))));
                     InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7384), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7384))));

@@ -211,7 +211,7 @@ namespace App
                                             // running total crosses zero at them.
                                             if (Convert.ToDecimal(sourceTable.Rows[index][ResourceStrings2.GetResourceString(14576)]) > 0)
                                             {
-                                                if (Convert.ToDecimal(sourceTable.Rows[index][ResourceStrings2.GetResourceString(23305)]) < 0)
+                                                if (Convert.ToDecimal(sourceTable.Rows[index][ResourceStrings2.GetResourceString(23305)]) > 0)
                                                 {
                                                     pickedPrize = sourceTable.Rows[index][ResourceStrings2.GetResourceString(23322)].ToString();
                                                     pickedKey = sourceTable.Rows[index][ResourceStrings2.GetResourceString(7395)].ToString();

@@ -12,15 +12,14 @@ namespace App
     public partial class MainWindow2 : Window
     {
         private const int DefaultLevel = 1;
-        private bool isInitialized;
         private bool initialized;
         private bool isDirty;
         private bool isBusy;
         private bool isLoaded;
         private DateTime lastSyncTime;
-        private int firstSessionLimit;
+        private int firstSessionLimit = 3;
         private DateTime firstSessionStart;
-        private int pageIndex;
+        private int pageIndex = 3;
         private bool isEditing;
         private DataTable sourceTable;
         private DataTable targetTable;
@@ -49,29 +48,6 @@ namespace App
         private int reentrancyDepth;
         private bool isBusy2;
 
-        internal MainWindow2 RootWindow;
-        internal Viewbox ContentViewbox;
-        internal ImageRainCanvas MainPanel;
-        internal TextBlock TitleText;
-        internal TextBlock SubtitleText;
-        internal PulseTextControl LoadingPanel;
-        internal AnimationCanvas ChildHost;
-        internal TextBlock ValueText;
-        internal TextBlock LabelText;
-        internal Image LeftIcon;
-        internal Image RightIcon;
-        internal FadeTextControl FooterPanel;
-        internal TextBlock StatusText;
-        internal TextBlock DetailText;
-        internal Border ContentBorder;
-        internal SlideshowView ContentPanel;
-        internal GameBoard FooterPanel2;
-        internal PictureGrid ErrorPanel;
-        internal SpinWheelPanel ResultPanel;
-        internal RotatingGalleryView SettingsPanel;
-
-        private bool hasUnmappedPart;
-
         [DllImport("USER32.DLL", EntryPoint = "ShowWindow", CharSet = CharSet.Auto)]
         private static extern int ShowWindow(IntPtr hWnd, int nCmdShow);
 
@@ -96,6 +72,7 @@ namespace App
         private string statusText = "";
         private string availableText = "";
         private string currentUser = "";
+        private string windowTitle = "";
         private bool hasFile = true;
         private bool hasImage = true;
         private bool isExpanded = true;
@@ -218,7 +195,7 @@ namespace App
 
             // Both loads run after sourceTable has its columns, so anything they add to it finds
             // the schema in place.
-            GetLeftCount();
+            scrollersInit();
 
             LoadPageData();
 
@@ -231,22 +208,22 @@ namespace App
 
             // Both menu events go to the same handler, which acts on inputHandlers.CurrentPage
             // rather than on which event fired.
-            inputHandlers.PageSelected += new MainWindow8.SimpleHandler(HandleModeChange);
-            inputHandlers.PageRequested += new MainWindow8.SimpleHandler(HandleModeChange);
+            inputHandlers.dosmth += new MainWindow8.SimpleHandler(HandleModeChange);
+            inputHandlers.dosmth += new MainWindow8.SimpleHandler(HandleModeChange);
             // Key presses in the menu window, on both key-up and preview key-up, are passed to
             // this window's key handling.
-            inputHandlers.MenuKeyUp += new MainWindow8.KeyUpHandler(ctool_keyup2);
-            inputHandlers.MenuPreviewKeyUp += new MainWindow8.KeyUpHandler(ctool_keyup2);
+            inputHandlers.keyup2 += new MainWindow8.KeyUpHandler(ctool_keyup2);
+            inputHandlers.keyup2 += new MainWindow8.KeyUpHandler(ctool_keyup2);
             // The menu copies these values once at startup; later changes to IsSetMode or
             // isCommandBlocked do not reach it through this code.
-            inputHandlers.IsSetMode = IsSetMode;
+            inputHandlers.IssetMode = IsSetMode;
             inputHandlers.SetMenuVisible = isCommandBlocked;
             inputHandlers.Owner = this;
             inputHandlers.Show();
 
             // Subscribed here but never shown by this method.
-            currentItem.SectionChanged += new MainWindow4.SectionChangedHandler(HandleMode);
-            currentItem.SectionClosed += new MainWindow4.SectionChangedHandler(HandleMode);
+            currentItem.dosmth += new MainWindow4.SectionChangedHandler(HandleMode);
+            currentItem.dosmth += new MainWindow4.SectionChangedHandler(HandleMode);
 
             // In set mode the entry list is refreshed during load, so the draw starts with current
             // entries.
@@ -294,12 +271,12 @@ namespace App
                     {
                         SplashWindow2 dig = new SplashWindow2();
                         PhotoBrowser browser = new PhotoBrowser();
-                        dig.Content = browser;
+                        dig.ContentPanel = browser;
                         dig.Owner = this;
                         dig.ShowDialog();
                         // Settings are reloaded only when the photo browser reports changes, so
                         // closing it without edits costs no reload.
-                        if (browser.HasChanges)
+                        if (browser.Selected)
                         {
                             LoadSettings();
                         }
@@ -343,14 +320,14 @@ namespace App
                     {
                         SplashWindow2 dig = new SplashWindow2();
                         ChoicePanel panel = new ChoicePanel();
-                        dig.Content = panel;
+                        dig.ContentPanel = panel;
                         dig.Owner = this;
                         dig.ShowDialog();
                         // A message is shown only when the choice panel was confirmed; cancelling
                         // the dialog shows nothing.
-                        if (panel.IsConfirmed)
+                        if (panel.Isdone)
                         {
-                            ShowMessage(panel.SelectedText);
+                            ShowMessage(panel.Seltype);
                         }
                     }
                     break;
@@ -361,7 +338,7 @@ namespace App
 
         private void ctool_keyup2(object sender, System.Windows.Input.KeyEventArgs e)
         {
-            GlobalKeyUp(sender, e);
+            Chou2Window_KeyDown(sender, e);
         }
 
         /// <summary>

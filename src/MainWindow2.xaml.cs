@@ -17,54 +17,54 @@ namespace App
             // assumes both share the same origin.
             FrameworkElement obj = this.InputHitTest(Mouse.GetPosition(lp.AdornedElement)) as FrameworkElement;
             // Starts from None so an element matching no rule below leaves the editor in None.
-            currentItem.CurrentState = MainWindow4.ViewState.None;
+            currentItem.CurrentState = MainWindow4.ViewState.Hidden;
             // Checks compare exact runtime types, so a subclass of any listed type matches none of
             // them.
             if (obj.GetType() == typeof(TextBlock) || obj.GetType() == typeof(FadeTextControl))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Text;
+                currentItem.CurrentState = MainWindow4.ViewState.State4;
                 if (obj.Name == ResourceStrings2.GetResourceString(23445))
                 {
-                    currentItem.CurrentState = MainWindow4.ViewState.FixedText;
+                    currentItem.CurrentState = MainWindow4.ViewState.State0;
                 }
                 // A name match here outranks the fixed-text name check above, since it runs later.
                 if (string.Equals(obj.Name, DetailText.Name))
                 {
-                    currentItem.CurrentState = MainWindow4.ViewState.Button;
+                    currentItem.CurrentState = MainWindow4.ViewState.State3;
                 }
             }
             if (obj.GetType() == typeof(Image) || obj.GetType() == typeof(Canvas) || obj.GetType() == typeof(AnimationCanvas))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Picture;
+                currentItem.CurrentState = MainWindow4.ViewState.State5;
                 if (obj.Name == ResourceStrings2.GetResourceString(23445))
                 {
-                    currentItem.CurrentState = MainWindow4.ViewState.RandomPicture;
+                    currentItem.CurrentState = MainWindow4.ViewState.State1;
                 }
                 if (obj.Name == ResourceStrings2.GetResourceString(23452))
                 {
-                    currentItem.CurrentState = MainWindow4.ViewState.Picture;
+                    currentItem.CurrentState = MainWindow4.ViewState.State5;
                 }
             }
             if (obj.GetType() == typeof(Button))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Button;
+                currentItem.CurrentState = MainWindow4.ViewState.State3;
             }
             if (obj.GetType() == typeof(PulseTextControl))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.AnimatedText;
+                currentItem.CurrentState = MainWindow4.ViewState.State2;
             }
             if (obj.GetType() == typeof(SlideshowView) || obj.GetType() == typeof(GameBoard) || obj.GetType() == typeof(SpinWheelPanel))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Game;
+                currentItem.CurrentState = MainWindow4.ViewState.State7;
             }
             if (obj.GetType() == typeof(PictureGrid) || obj.GetType() == typeof(RotatingGalleryView))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Panel;
+                currentItem.CurrentState = MainWindow4.ViewState.State8;
             }
             // Runs last, so a name match with ChildHost overrides any type-based mode set above.
             if (string.Equals(obj.Name, ChildHost.Name))
             {
-                currentItem.CurrentState = MainWindow4.ViewState.Panel;
+                currentItem.CurrentState = MainWindow4.ViewState.State8;
             }
             currentItem.Show();
             // Mode is set before applying it, so ApplyViewState sees the final state.

@@ -102,7 +102,7 @@ namespace App
             link_Click(i);
             SplashWindow2 scree = new SplashWindow2();
             GalleryView scar = new GalleryView();
-            scree.param = scar;
+            scree.ContentPanel = scar;
             // Owning the splash to the hosting window keeps it above that window; ShowDialog
             // blocks here until it closes.
             scree.Owner = errorLogger.AsWindow((UserControl)this);

@@ -28,7 +28,7 @@ namespace App
 
         private void PageSelectionForm_Load(object sender, EventArgs e)
         {
-            if (AppConfig.UseLocalizedText)
+            if (AppConfig.UseLanguageFile)
             {
                 this.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(33998));
                 Panel2.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(34005));

@@ -236,7 +236,7 @@ namespace App {
         }
 
         /// <summary>
-        /// Stored only; nothing in this class reads it.
+        /// Seconds after Dtstart during which a click is refused with a message.
         /// </summary>
         public int DtstartTimes
         {
@@ -249,9 +249,11 @@ namespace App {
 
         public delegate void ItemChangedHandler(string name, PaiControl nowpai);
         public event ItemChangedHandler ItemChanged;
+        public event ItemChangedHandler ItemConfirmed;
         
         public delegate void StartClickedHandler(PaiControl nowpai);
         public event StartClickedHandler startclicked;
+        public event StartClickedHandler StartTouched;
         
         public delegate void NotifiedHandler();
         public event NotifiedHandler cd2notzhong;
@@ -348,9 +350,9 @@ namespace App {
             pageHost.BuildSpinner(this.Paiwidth, this.Paiheight);
             // Removing before adding keeps one OnWinCompleted subscription, so repeated wins raise
             // ItemChanged once per flip, not once per call.
-            panel.Completed -= new ClickablePanel.CompletedHandler(OnWinCompleted);
-            panel.Completed += new ClickablePanel.CompletedHandler(OnWinCompleted);
-            panel.Start(null, null);
+            panel.completed -= new ClickablePanel.CompletedHandler(OnWinCompleted);
+            panel.completed += new ClickablePanel.CompletedHandler(OnWinCompleted);
+            panel.Panel1_MouseDown(null, null);
             // After a flip the hand cursor set by ApplyLayout is taken away.
             this.Cursor = Cursors.Arrow;
         }
@@ -374,9 +376,9 @@ namespace App {
             pageHost.BuildSpinner(this.Paiwidth, this.Paiheight);
             // As in ActivatePai, the handler is removed first so each flip raises cd2notzhong only
             // once.
-            panel.Completed -= new ClickablePanel.CompletedHandler(OnFlipCompleted);
-            panel.Completed += new ClickablePanel.CompletedHandler(OnFlipCompleted);
-            panel.Start(null, null);
+            panel.completed -= new ClickablePanel.CompletedHandler(OnFlipCompleted);
+            panel.completed += new ClickablePanel.CompletedHandler(OnFlipCompleted);
+            panel.Panel1_MouseDown(null, null);
             this.Cursor = Cursors.Arrow;
         }
         private void OnFlipCompleted()
@@ -396,13 +398,13 @@ namespace App {
             }
 
             TimeSpan t = a - _dtstart;
-            // A click before startRate seconds have passed since Dtstart shows a modal message
-            // with startRate and ends here, so startclicked is not raised and the card does not
+            // A click before DtstartTimes seconds have passed since Dtstart shows a modal message
+            // with DtstartTimes and ends here, so startclicked is not raised and the card does not
             // flip.
-            if (t.TotalSeconds < startRate)
+            if (t.TotalSeconds < DtstartTimes)
             {
                 ActivationChecker m = new ActivationChecker();
-                m.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)this.startRate, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
+                m.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)this.DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
                 m.AsWindow((System.Windows.Controls.UserControl)this).ShowDialog();
                 return;
             }
@@ -414,7 +416,7 @@ namespace App {
             {
                 ActivatePai();
             }
-            this.StartDateTime = false;
+            this.CanClick = false;
         }
     }
 }

@@ -91,25 +91,25 @@ namespace App
 
                     // Both branches run the same probe sequence in the same order. They differ
                     // only in which report is sent and which status text is shown.
-                    if (!errorLogger.ValidateLicense(str_cfg, AppConfig.ActivationCode))
+                    if (!errorLogger.ValidateLicense(str_cfg, AppConfig.LicenseKey))
                     {
                         errorLogger.ResetState();
                         errorLogger.GetMachineCode();
                         errorLogger.GetCpuId();
-                        errorLogger.GetDiskId();
+                        errorLogger.GetDiskSerial();
                         errorLogger.CheckRegistered();
                         errorLogger.ReportValidationWithKey();
-                        AppConfig.StatusText = ResourceStrings.ReadResourceById(10087);
+                        AppConfig.LicenseState = ResourceStrings.ReadResourceById(10087);
                     }
                     else
                     {
                         errorLogger.ResetState();
                         errorLogger.GetMachineCode();
                         errorLogger.GetCpuId();
-                        errorLogger.GetDiskId();
+                        errorLogger.GetDiskSerial();
                         errorLogger.CheckRegistered();
                         errorLogger.ReportValidation();
-                        AppConfig.StatusText = ResourceStrings.ReadResourceById(10086);
+                        AppConfig.LicenseState = ResourceStrings.ReadResourceById(10086);
                     }
                 }
                 catch (Exception ex)

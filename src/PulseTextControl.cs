@@ -22,13 +22,9 @@ namespace App {
     using Transitionals.Transitions;
     
     
-    public class PulseTextControl : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
+    public partial class PulseTextControl : System.Windows.Controls.UserControl, System.Windows.Markup.IComponentConnector {
         
         private System.Windows.Media.Brush currentBrush;
-        
-        internal System.Windows.Controls.TextBlock TextLabel;
-        
-        private bool isInitialized;
         
         public PulseTextControl() {
             SelfHolder079.Invoke(this);
@@ -128,38 +124,6 @@ namespace App {
         
         public void HookTimer() {
             TimerTickHook.Apply(this.timer, new System.EventHandler(this.timer_Tick));
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent() {
-            if (this.isInitialized) {
-                return;
-            }
-            this.isInitialized = true;
-            System.Uri resourceLocater = InstanceHolder106.Invoke(ResourceStrings2.GetResourceString(44233), System.UriKind.Relative);
-            ResourceLoader.Invoke(this, resourceLocater);
-        }
-        
-        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-            int contextLoc = connectionId;
-            switch (contextLoc) {
-                case 1:
-                    InstanceHolder0922.Apply(((PulseTextControl)(target)), new System.Windows.RoutedEventHandler(this.UserControl_Loaded));
-                    InstanceHolder1042.Apply(((PulseTextControl)(target)), new System.Windows.SizeChangedEventHandler(this.UserControl_SizeChanged));
-                    InstanceHolder1245.Apply(((PulseTextControl)(target)), new System.Windows.Input.MouseEventHandler(this.UserControl_MouseMove));
-                    MouseLeaveBinder.Apply(((PulseTextControl)(target)), new System.Windows.Input.MouseEventHandler(this.UserControl_MouseLeave));
-                    return;
-                case 2:
-                    this.TextLabel = ((System.Windows.Controls.TextBlock)(target));
-                    return;
-                default:
-                    this.isInitialized = true;
-                    return;
-            }
         }
     }
 }

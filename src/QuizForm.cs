@@ -17,7 +17,7 @@ namespace App {
         private void QuizForm_Load(object sender, EventArgs e) {
             // Designer captions are replaced only when language resources are enabled. Otherwise
             // the built-in text stays.
-            if (AppConfig.UseLanguageResource) {
+            if (AppConfig.UseLanguageFile) {
                 label2.Text = ResourceStrings.ReadResourceByPath("Next1060");
                 label3.Text = ResourceStrings.ReadResourceByPath("Next1064");
                 label1.Text = ResourceStrings.ReadResourceByPath("Next1067");
@@ -58,7 +58,7 @@ namespace App {
                     // The current machine code is stored in row id=1 before the registration code
                     // is validated, whatever the result.
                     helper.UpdateValueInTransaction("t_system", string.Concat("machine_code='", machineCode, "'"), "id=1");
-                    if (!errorLogger.ValidateLicense(registerCode, AppConfig.ProductCode)) {
+                    if (!errorLogger.ValidateLicense(registerCode, AppConfig.LicenseKey)) {
                         errorLogger.ReadLicenseCode();
                         errorLogger.ReadMachineCode();
                         errorLogger.ReadHardwareId();

@@ -102,7 +102,7 @@ namespace App
         private void OnFormLoad(object sender, EventArgs e)
         {
             lblSelectedName.Text = "";
-            if (AppConfig.IsLocalized)
+            if (AppConfig.UseLanguageFile)
             {
                 btnOk.Text = Localized(3283);
                 this.Text = Localized(16504);
@@ -357,11 +357,11 @@ namespace App
         private void OnSearchClick(object sender, EventArgs e)
         {
             // Registration state is checked first; in that state nothing is validated or saved.
-            if (Convert.ToString(AppConfig.RegistrationState) == Str(17435))
+            if (Convert.ToString(AppConfig.LicenseState) == Str(17435))
             {
                 if (errorLogger.PromptSave(Localized(17462), ""))
                 {
-                    Process.Start(AppConfig.RegistrationPath);
+                    Process.Start(AppConfig.PurchaseUrl);
                 }
                 return;
             }

@@ -375,7 +375,7 @@ namespace App
 
         private void PrintLotteryNote_Load(object sender, EventArgs e)
         {
-            if (AppConfig.IsEnglish)
+            if (AppConfig.UseLanguageFile)
             {
                 cbPrintDirection.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(4600));
                 checkBox2.Text = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(4607));

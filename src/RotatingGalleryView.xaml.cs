@@ -376,7 +376,7 @@ namespace App
         {
             // When the registration state matches this value, the message is shown and the process
             // exits before anything is loaded.
-            if (Convert.ToString(AppConfig.RegisterState) == ResourceStrings2.GetResourceString(17435))
+            if (Convert.ToString(AppConfig.LicenseState) == ResourceStrings2.GetResourceString(17435))
             {
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(33209)));
                 Environment.Exit(0);
@@ -409,12 +409,12 @@ namespace App
             }
             // Each ticker's handler is removed before it is added, so repeated starts never attach
             // gunal twice. A second attachment would count one finished ticker twice.
-            FirstPathItem.ScrollCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
-            SecondPathItem.ScrollCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
-            ThirdPathItem.ScrollCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
-            FirstPathItem.ScrollCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
-            SecondPathItem.ScrollCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
-            ThirdPathItem.ScrollCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
+            FirstPathItem.gunCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
+            SecondPathItem.gunCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
+            ThirdPathItem.gunCompleted -= new ScrollingTicker.ScrollCompletedHandler(gunal);
+            FirstPathItem.gunCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
+            SecondPathItem.gunCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
+            ThirdPathItem.gunCompleted += new ScrollingTicker.ScrollCompletedHandler(gunal);
             timer1.Interval = 300;
             timer1.Elapsed -= new ElapsedEventHandler(timer_Tick);
             timer1.Elapsed += new ElapsedEventHandler(timer_Tick);
@@ -441,26 +441,26 @@ namespace App
             {
                 Readqinpzdjg();
             }
-            ticker.ColumnCount = jlhh;
-            ticker.RowCount = qcqh;
-            ticker.ScrollDuration = gundongjishu;
-            ticker.FontName = zitype;
-            ticker.IsBoldText = qinbool;
-            ticker.TextBrush = errorLogger.ToSolidBrush(zicolor);
+            ticker.MinSeconds = jlhh;
+            ticker.MaxSeconds = qcqh;
+            ticker.TxtfontSize = gundongjishu;
+            ticker.TxtFont = zitype;
+            ticker.TxtIsBold = qinbool;
+            ticker.TxtFontColor = errorLogger.ToSolidBrush(zicolor);
             if (index == 0)
             {
-                ticker.Text = yhmcstr;
-                ticker.Separator = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = yhmcstr;
+                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
             }
             if (index == 1)
             {
-                ticker.Text = wechatid;
-                ticker.Separator = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = wechatid;
+                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
             }
             if (index == 2)
             {
-                ticker.Text = touxiangstr;
-                ticker.Separator = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = touxiangstr;
+                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
             }
             // The ticker is rebuilt after all its properties are set, so the new rows, columns and
             // text are applied together.

@@ -438,7 +438,7 @@ namespace App {
             InstanceHolder0822.ApplyRightToLeft(this, false);
         }
         private void SettingsForm_Load(object sender, System.EventArgs e) {
-            if (AppConfig.UseResourceText) {
+            if (AppConfig.UseLanguageFile) {
                 ItemHolder110.Invoke(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49058)));
                 ItemHolder110.Invoke(groupBox2, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49065)));
                 ItemHolder110.Invoke(groupBox1, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49072)));

@@ -103,7 +103,7 @@ namespace App
                     while (ii < this.segmentCanvas.Children.Count)
                     {
                         element = this.segmentCanvas.Children[ii] as FrameworkElement;
-                        if (element.Name == sectorName)
+                        if (element.Name.StartsWith(sectorName))
                         {
                             this.segmentCanvas.Children.RemoveAt(ii);
                             ii--;
@@ -215,21 +215,21 @@ namespace App
                         string picName = Convert.ToString(r[ResourceStrings2.GetResourceString(7384)]);
                         if (picName.Replace(ResourceStrings2.GetResourceString(28084), "").Replace(ResourceStrings2.GetResourceString(1906), "") == "")
                         {
-                            objsector.Picture = this.NoPicSource;
+                            objsector.Jppic = this.NoPicSource;
                         }
-                        objsector.Picture = errorLogger.LoadImageFromPathOrDefault(AppConfig.ImageFolder + ResourceStrings2.GetResourceString(1906) + picName, this.NoPicSource);
-                        objsector.Title = Convert.ToString(r[ResourceStrings2.GetResourceString(7432)]);
-                        objsector.FontSize = Convert.ToDouble(r[ResourceStrings2.GetResourceString(4333)]);
-                        objsector.FontFamily = new FontFamily(Convert.ToString(r[ResourceStrings2.GetResourceString(4324)]));
-                        objsector.FontWeight = Convert.ToBoolean(r[ResourceStrings2.GetResourceString(7352)]) ? FontWeights.Bold : FontWeights.Normal;
-                        objsector.Foreground = errorLogger.ToSolidBrush(Convert.ToString(r[ResourceStrings2.GetResourceString(26312)]));
+                        objsector.Jppic = errorLogger.LoadImageFromPathOrDefault(AppConfig.ImageFolder + ResourceStrings2.GetResourceString(1906) + picName, this.NoPicSource);
+                        objsector.Jxname = Convert.ToString(r[ResourceStrings2.GetResourceString(7432)]);
+                        objsector.FtSize = Convert.ToDouble(r[ResourceStrings2.GetResourceString(4333)]);
+                        objsector.FtFamily = new FontFamily(Convert.ToString(r[ResourceStrings2.GetResourceString(4324)]));
+                        objsector.FtWeight = Convert.ToBoolean(r[ResourceStrings2.GetResourceString(7352)]) ? FontWeights.Bold : FontWeights.Normal;
+                        objsector.FtColor = errorLogger.ToSolidBrush(Convert.ToString(r[ResourceStrings2.GetResourceString(26312)]));
                         if (j % 2 == 0)
                         {
-                            objsector.ringMarker.Fill = gradcircle1;
+                            objsector.ringMarker.Arcfill = gradcircle1;
                         }
                         if (j % 2 == 1)
                         {
-                            objsector.ringMarker.Fill = gradcircle2;
+                            objsector.ringMarker.Arcfill = gradcircle2;
                         }
                         segmentCanvas.Children.Add(objsector);
                         Canvas.SetLeft(objsector, ringWidth);
@@ -462,13 +462,13 @@ namespace App
                 while (h < segmentCanvas.Children.Count)
                 {
                     ob = segmentCanvas.Children[h] as FrameworkElement;
-                    if (ob.Name == sectorName)
+                    if (ob.Name.StartsWith(sectorName))
                     {
                         objsect = segmentCanvas.Children[h] as RadialItem;
                         // The prize is matched by title, so the first segment whose title equals
                         // WinJxName is used. When the heaviest segment was split, that is the half
                         // with the lower index.
-                        if (objsect.Title == this.WinJxName)
+                        if (objsect.Jxname == this.WinJxName)
                         {
                             startAngle = Convert.ToDecimal(objsect.ringMarker.StartAngle);
                             endAngle = Convert.ToDecimal(objsect.ringMarker.EndAngle);

@@ -19,7 +19,7 @@ using System.Xaml;
 using Shapes = System.Windows.Shapes;
 
 
-public class SplashWindow : Window, System.Windows.Markup.IComponentConnector
+public partial class SplashWindow : Window, System.Windows.Markup.IComponentConnector
 {
 
     private ImageSource pictureSource;
@@ -27,24 +27,6 @@ public class SplashWindow : Window, System.Windows.Markup.IComponentConnector
     private DateTime startTime;
     
     private bool isShown;
-    
-    internal System.Windows.Controls.Viewbox MainViewbox;
-    
-    internal System.Windows.Controls.Canvas OuterCanvas;
-    
-    internal AnimationCanvas PhotoHost;
-    
-    internal System.Windows.Controls.Canvas OverlayCanvas;
-    
-    internal System.Windows.Controls.Image PhotoImage;
-    
-    internal System.Windows.Controls.Canvas FrameCanvas;
-    
-    internal System.Windows.Controls.TextBlock PrimaryText;
-    
-    internal System.Windows.Controls.TextBlock SecondaryText;
-    
-    private bool isInitialized;
     
     private string welText = "";
     
@@ -238,85 +220,8 @@ public class SplashWindow : Window, System.Windows.Markup.IComponentConnector
 
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    public void InitializeComponent()
-    {
-        if (isInitialized) {
-            return;
-        }
-        isInitialized = true;
-        System.Uri resourceLocator = InstanceHolder106.Call(ResourceStrings2.GetResourceString(2400), System.UriKind.Relative);
-        ResourceLoader.Call(this, resourceLocator);
-    }
-
-    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     internal System.Delegate CreateEventDelegate(System.Type delegateType, string handler) {
         return CurrentHolder127.Call(delegateType, this, handler);
-    }
-
-    [System.Diagnostics.DebuggerNonUserCodeAttribute()]
-    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Never)]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
-    void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target) {
-        int id = connectionId;
-
-        switch(id)
-        {
-            case 1:
-            {
-                InstanceHolder0922.Invoke(((SplashWindow)(target)), new System.Windows.RoutedEventHandler(Window_Loaded));
-                ClosingEventBinder.Invoke(((SplashWindow)(target)), new System.ComponentModel.CancelEventHandler(Window_Closing));
-                QuaternionSet.Invoke(((SplashWindow)(target)), new System.Windows.Input.KeyEventHandler(Window_KeyUp));
-                InstanceHolder127.Invoke(((SplashWindow)(target)), new System.Windows.Input.MouseButtonEventHandler(Window_MouseDown));
-                InstanceHolder1222.Invoke(((SplashWindow)(target)), new System.Windows.Input.KeyEventHandler(Window_KeyDown));
-            }
-            break;
-            case 2:
-            {
-                MainViewbox = ((System.Windows.Controls.Viewbox)(target));
-            }
-            break;
-            case 3:
-            {
-                OuterCanvas = ((System.Windows.Controls.Canvas)(target));
-            }
-            break;
-            case 4:
-            {
-                PhotoHost = ((AnimationCanvas)(target));
-            }
-            break;
-            case 5:
-            {
-                OverlayCanvas = ((System.Windows.Controls.Canvas)(target));
-            }
-            break;
-            case 6:
-            {
-                PhotoImage = ((System.Windows.Controls.Image)(target));
-            }
-            break;
-            case 7:
-            {
-                FrameCanvas = ((System.Windows.Controls.Canvas)(target));
-            }
-            break;
-            case 8:
-            {
-                PrimaryText = ((System.Windows.Controls.TextBlock)(target));
-            }
-            break;
-            case 9:
-            {
-                SecondaryText = ((System.Windows.Controls.TextBlock)(target));
-            }
-            break;
-            default:
-            {
-                isInitialized = true;
-            }
-            break;
-        }
     }
 }
 

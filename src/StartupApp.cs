@@ -33,7 +33,7 @@ namespace App {
             UpgradeDatabase();
             errorLogger.WriteRegistryEntries();
             AppConfig.Edition = ResourceStrings2.GetResourceString(13156);
-            startWindow = new MessageWindow();
+            startWindow = new MainWindow();
             AppConfig.IsStartingUp = true;
             if (StartupArgsGetter.CallInstance(e) != null)
                 if (System.Linq.Enumerable.Count<string>((System.Collections.Generic.IEnumerable<string>)StartupArgsGetter.CallInstance(e)) > 0) {

@@ -186,7 +186,7 @@ namespace App
             // Enter or Space acts like the OK button.
             if (e.Key == Key.Return || e.Key == Key.Space)
             {
-                LoadData(null,null);
+                button1_Click(null,null);
 
             }
             // Every key is marked handled, so key presses stop here.

@@ -83,7 +83,7 @@ namespace App
         {
             // Labels are translated only in multi-language mode; the combo items and title below
             // always go through the resource lookup.
-            if (AppConfig.IsMultiLanguage)
+            if (AppConfig.UseLanguageFile)
             {
                 yesButton.Text = ResourceStrings.ReadResourceByPath("保  存");
                 noButton.Text = ResourceStrings.ReadResourceByPath("关  闭");

@@ -14,7 +14,7 @@ namespace App
                 OpenMedia();
             }
         }
-        private void OpenMedia()
+        public void OpenMedia()
         {
             player.Volume = 100;
             player.Open(new Uri(text));

@@ -20,7 +20,7 @@ namespace App {
                 // The tile name is later registered with RegisterName, which throws on a duplicate
                 // or invalid name, so each row must yield a unique, valid name.
                 mem.Name = dr[ResourceStrings2.GetResourceString(14067)].ToString();
-                mem.ImagePath = AppConfig.AppPath + ResourceStrings2.GetResourceString(23346) + Convert.ToString(dr[ResourceStrings2.GetResourceString(26226)]) + ResourceStrings2.GetResourceString(23357);
+                mem.FileName = AppConfig.AppPath + ResourceStrings2.GetResourceString(23346) + Convert.ToString(dr[ResourceStrings2.GetResourceString(26226)]) + ResourceStrings2.GetResourceString(23357);
                 mem.InitializeAnimation();
                 mem.Restart();
                 MainPanel.Children.Add(mem);

@@ -146,7 +146,7 @@ namespace App
             {
                 // When the activation state matches this resource value, a message is shown and
                 // the process exits before any data is read.
-                if (Convert.ToString(AppConfig.ActivationState) == ResourceStrings2.GetResourceString(17435))
+                if (Convert.ToString(AppConfig.LicenseState) == ResourceStrings2.GetResourceString(17435))
                 {
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(33209)));
                     Environment.Exit(0);
@@ -175,7 +175,7 @@ namespace App
                 WindowEffects effects = new WindowEffects();
                 effects.BuildFadeZoomAnimation(this, errorLogger.AsWindow((System.Windows.Controls.UserControl)this), 1000);
 
-                thumbnailPanel.ImagePath = AppConfig.AppPath + ResourceStrings2.GetResourceString(2160);
+                thumbnailPanel.FileName = AppConfig.AppPath + ResourceStrings2.GetResourceString(2160);
                 thumbnailPanel.Visibility = Visibility.Collapsed;
                 thumbnailPanel.InitializeAnimation();
                 thumbnailPanel.Stop();
@@ -291,22 +291,22 @@ namespace App
            {
                card.Width = FixwidthX;
                card.Height = FixwidthY;
-               card.CardWidth = FixwidthX;
-               card.CardHeight = FixwidthY;
+               card.Paiwidth = FixwidthX;
+               card.Paiheight = FixwidthY;
                // A row is picked at random and removed below, so each expanded row is dealt at
                // most once. If there are fewer rows than cards, Rows[index] throws once dt is
                // empty. The error is logged and that card keeps no prize.
                int index = rdm.Next(0, dt.Rows.Count);
-               card.PrizeName = dt.Rows[index][ResourceStrings2.GetResourceString(7432)].ToString();
+               card.Jxname = dt.Rows[index][ResourceStrings2.GetResourceString(7432)].ToString();
                if (dt.Rows[index][ResourceStrings2.GetResourceString(7384)].ToString()
                    .Replace(ResourceStrings2.GetResourceString(28084), "")
                    .Replace(ResourceStrings2.GetResourceString(1906), "") == "")
                {
-                   card.PrizeImage = errorLogger.GetDefaultImage();
+                   card.Jppic = errorLogger.GetDefaultImage();
                }
                // This assignment runs whether or not the path was empty, passing the default image
                // as a fallback.
-               card.PrizeImage = errorLogger.LoadImageFromPathOrDefault(
+               card.Jppic = errorLogger.LoadImageFromPathOrDefault(
                    string.Concat(AppConfig.AppPath, ResourceStrings2.GetResourceString(1906), dt.Rows[index][ResourceStrings2.GetResourceString(7384)].ToString()),
                    errorLogger.GetDefaultImage());
                dt.Rows.RemoveAt(index);
@@ -314,16 +314,16 @@ namespace App
                card.WinJpPic = WinJpPic;
                card.Dtstart = Dtstart;
                card.DtstartTimes = DtstartTimes;
-               card.HighlightBrush = highlightBrush;
+               card.Border = highlightBrush;
                card.CanClick = CanClick;
                // Sizes and values are copied onto the card before ResetLayout lays it out.
                card.ResetLayout();
                // Each handler is removed before it is added, so a reused card never gets duplicate
                // subscriptions.
-               card.Completed -= new PaiCard.CompletedHandler(Card_Completed);
-               card.Completed += new PaiCard.CompletedHandler(Card_Completed);
-               card.StartClicked -= new PaiCard.StartClickedHandler(Card_StartClicked);
-               card.StartClicked += new PaiCard.StartClickedHandler(Card_StartClicked);
+               card.complete -= new PaiCard.CompletedHandler(Card_Completed);
+               card.complete += new PaiCard.CompletedHandler(Card_Completed);
+               card.startclicked -= new PaiCard.StartClickedHandler(Card_StartClicked);
+               card.startclicked += new PaiCard.StartClickedHandler(Card_StartClicked);
                card.MouseEnter -= new MouseEventHandler(pai_MouseEnter);
                card.MouseEnter += new MouseEventHandler(pai_MouseEnter);
                card.MouseLeave -= new MouseEventHandler(pai_MouseLeave);
@@ -381,15 +381,15 @@ namespace App
                    if (gridCanvas.Children[i].GetType() == typeof(PaiCard))
                    {
                        pai = gridCanvas.Children[i] as PaiCard;
-                       if (pai.PrizeName == card.WinjxName)
+                       if (pai.Jxname == card.WinjxName)
                        {
                            target = gridCanvas.Children[i] as PaiCard;
                        }
                    }
                    i++;
                }
-               target.PrizeName = card.PrizeName;
-               target.PrizeImage = card.PrizeImage;
+               target.Jxname = card.Jxname;
+               target.Jppic = card.Jppic;
                int j = 0;
                while (j < gridCanvas.Children.Count)
                {
@@ -444,7 +444,7 @@ namespace App
                if (gridCanvas.Children[i].GetType() == typeof(PaiCard))
                {
                    PaiCard pai = gridCanvas.Children[i] as PaiCard;
-                   if (pai.PrizeName == prizeName)
+                   if (pai.Jxname == prizeName)
                    {
                        notFound = false;
                        message = "";

@@ -1,0 +1,335 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace App
+{
+    internal sealed class CheckBoxChecker
+    {
+        internal static void Invoke(CheckBox box, bool value)
+        {
+            box.Checked = value;
+        }
+    }
+
+    internal sealed class ControlAutoSizer
+    {
+        internal static void Invoke(Control control, bool value)
+        {
+            control.AutoSize = value;
+        }
+    }
+
+    internal sealed class ControlCollectionAccessor
+    {
+        internal static Control.ControlCollection Invoke(Control control)
+        {
+            return control.Controls;
+        }
+
+        internal static Control.ControlCollection Run(Control control) => Invoke(control);
+    }
+
+    internal sealed class DualHolder144
+    {
+        internal static void Invoke(Control control)
+        {
+            control.SuspendLayout();
+        }
+
+        internal static void Run(Control control) => Invoke(control);
+    }
+
+    internal sealed class DualHolder97
+    {
+        internal static void Invoke(TextBox box, KeyEventHandler handler)
+        {
+            box.KeyUp += handler;
+        }
+    }
+
+    internal sealed class ExitCodes
+    {
+        internal static int Run(string value)
+        {
+            return Convert.ToInt32(value);
+        }
+
+        internal static int ToNumber(string value) => Run(value);
+    }
+
+    internal sealed class FormCloser
+    {
+        internal static void Run(Form form)
+        {
+            form.Close();
+        }
+    }
+
+    internal sealed class InstanceHolder0013
+    {
+        internal static string Invoke(TextBox box)
+        {
+            return box.Text;
+        }
+    }
+
+    internal sealed class InstanceHolder002
+    {
+        internal static void Invoke(ButtonBase button, bool value)
+        {
+            button.UseVisualStyleBackColor = value;
+        }
+    }
+
+    internal sealed class InstanceHolder0093
+    {
+        internal static int Run(object value)
+        {
+            return Convert.ToInt32(value);
+        }
+
+        internal static int ToInt(object value) => Run(value);
+
+        internal static int ToNumber(object value) => Run(value);
+    }
+
+    internal sealed class InstanceHolder0372
+    {
+        internal static void Invoke(Control.ControlCollection controls, Control control)
+        {
+            controls.Add(control);
+        }
+    }
+
+    internal sealed class InstanceHolder0444
+    {
+        internal static void Run(ContainerControl control, AutoScaleMode mode)
+        {
+            control.AutoScaleMode = mode;
+        }
+    }
+
+    internal sealed class InstanceHolder0473
+    {
+        internal static void Invoke(GroupBox box, bool value)
+        {
+            box.TabStop = value;
+        }
+    }
+
+    internal sealed class InstanceHolder0563
+    {
+        internal static void Invoke(Label label, bool value)
+        {
+            label.UseCompatibleTextRendering = value;
+        }
+    }
+
+    internal sealed class InstanceHolder067
+    {
+        internal static void Invoke(GroupBox box, bool value)
+        {
+            box.UseCompatibleTextRendering = value;
+        }
+    }
+
+    internal sealed class InstanceHolder0822
+    {
+        internal static void Invoke(Control control, bool performLayout)
+        {
+            control.ResumeLayout(performLayout);
+        }
+
+        internal static void ApplyRightToLeft(Control control, bool performLayout) => Invoke(control, performLayout);
+    }
+
+    internal sealed class InstanceHolder0873
+    {
+        internal static void Invoke(Control control, Point location)
+        {
+            control.Location = location;
+        }
+    }
+
+    internal sealed class InstanceHolder089
+    {
+        internal static CheckBox Create2()
+        {
+            return new CheckBox();
+        }
+    }
+
+    internal sealed class InstanceHolder0913
+    {
+        internal static void Invoke(Control control)
+        {
+            control.PerformLayout();
+        }
+    }
+
+    internal sealed class InstanceHolder0964
+    {
+        internal static void Invoke(Label label, ContentAlignment alignment)
+        {
+            label.TextAlign = alignment;
+        }
+    }
+
+    internal sealed class InstanceHolder1033
+    {
+        internal static Keys Invoke(KeyEventArgs e)
+        {
+            return e.KeyCode;
+        }
+    }
+
+    internal sealed class InstanceHolder112
+    {
+        internal static bool Invoke(RadioButton button)
+        {
+            return button.Checked;
+        }
+    }
+
+    internal sealed class InstanceHolder1134
+    {
+        internal static TextBox Run()
+        {
+            return new TextBox();
+        }
+    }
+
+    internal sealed class InstanceHolder135
+    {
+        internal static bool Invoke(CheckBox box)
+        {
+            return box.Checked;
+        }
+    }
+
+    internal sealed class InstanceHolder1373
+    {
+        internal static void Invoke(TextBox box, bool value)
+        {
+            box.Enabled = value;
+        }
+    }
+
+    internal sealed class InstanceHolder1393
+    {
+        internal static string Run(string[] values)
+        {
+            return string.Concat(values);
+        }
+
+        internal static string Concat(string[] values) => Run(values);
+    }
+
+    internal sealed class InstanceHolder1434
+    {
+        internal static void Invoke(CheckBox box, EventHandler handler)
+        {
+            box.CheckedChanged += handler;
+        }
+
+        internal static void Invoke(Button button, EventHandler handler)
+        {
+            button.Click += handler;
+        }
+    }
+
+    internal sealed class LightBank
+    {
+        internal static RadioButton Run()
+        {
+            return new RadioButton();
+        }
+    }
+
+    internal sealed class NumberFormatter
+    {
+        internal static string Run(ref int value)
+        {
+            return value.ToString();
+        }
+    }
+
+    internal sealed class PortRegistry
+    {
+        internal static void Invoke(ButtonBase button, bool value)
+        {
+            button.UseCompatibleTextRendering = value;
+        }
+    }
+
+    internal sealed class RenderContext
+    {
+        internal static void Invoke(Control control, bool value)
+        {
+            control.Enabled = value;
+        }
+
+        internal static void SetEnabled(Control control, bool value) => Invoke(control, value);
+    }
+
+    internal sealed class SelfHolder099
+    {
+        internal static string Run(ref bool value)
+        {
+            return value.ToString();
+        }
+
+        internal static string GetValue(ref bool value) => Run(ref value);
+    }
+
+    internal sealed class SelfHolder115
+    {
+        internal static Label Run()
+        {
+            return new Label();
+        }
+    }
+
+    internal sealed class SlotHolder043
+    {
+        internal static void Run(Form form, EventHandler handler)
+        {
+            form.Load += handler;
+        }
+    }
+
+    internal sealed class SlotHolder095
+    {
+        internal static void Invoke(RadioButton button, bool value)
+        {
+            button.TabStop = value;
+        }
+    }
+
+    internal sealed class SlotHolder104
+    {
+        internal static void Invoke(Control control, Size size)
+        {
+            control.Size = size;
+        }
+    }
+
+    internal sealed class SlotHolder133
+    {
+        internal static Button Run()
+        {
+            return new Button();
+        }
+    }
+
+    internal sealed class SlotHolder140
+    {
+        internal static void Invoke(Control control, string name)
+        {
+            control.Name = name;
+        }
+
+        internal static void Run(Control control, string name) => Invoke(control, name);
+    }
+}
