@@ -650,8 +650,7 @@ namespace App
 
         internal static void Invoke(PulseTextControl control, object sender, System.Windows.SizeChangedEventArgs e)
         {
-            ((System.Windows.SizeChangedEventHandler)System.Delegate.CreateDelegate(
-                typeof(System.Windows.SizeChangedEventHandler), control, "UserControl_SizeChanged"))(sender, e);
+            control.UserControl_SizeChanged(sender, e);
         }
     }
     internal sealed class ItemHolder103
@@ -805,8 +804,7 @@ namespace App
 
         internal static void Invoke(MainWindow2 window, object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            ((System.Windows.Input.MouseButtonEventHandler)System.Delegate.CreateDelegate(
-                typeof(System.Windows.Input.MouseButtonEventHandler), window, "gcenterbtn_MouseLeftButtonDown"))(sender, e);
+            window.gcenterbtn_MouseLeftButtonDown(sender, e);
         }
 
         internal static void Call(MainWindow2 window, object sender, System.Windows.Input.MouseButtonEventArgs e) => Invoke(window, sender, e);
@@ -890,31 +888,6 @@ namespace App
     internal sealed class ItemHolder145
     {
         internal static ItemHolder145 Default;
-
-        /// <summary>
-        /// Form.Dispose(bool) is called without virtual dispatch, as the base call of a form's own
-        /// Dispose override; a virtual call would run that override again.
-        /// </summary>
-        private static readonly System.Action<System.Windows.Forms.Form, bool> BaseDispose = CreateBaseDispose();
-
-        internal static void Run(System.Windows.Forms.Form form, bool disposing)
-        {
-            BaseDispose(form, disposing);
-        }
-
-        private static System.Action<System.Windows.Forms.Form, bool> CreateBaseDispose()
-        {
-            System.Reflection.MethodInfo dispose = typeof(System.Windows.Forms.Form).GetMethod("Dispose",
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, new[] { typeof(bool) }, null);
-            System.Reflection.Emit.DynamicMethod call = new System.Reflection.Emit.DynamicMethod("Dispose", null,
-                new[] { typeof(System.Windows.Forms.Form), typeof(bool) }, typeof(System.Windows.Forms.Form), true);
-            System.Reflection.Emit.ILGenerator il = call.GetILGenerator();
-            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
-            il.Emit(System.Reflection.Emit.OpCodes.Ldarg_1);
-            il.Emit(System.Reflection.Emit.OpCodes.Call, dispose);
-            il.Emit(System.Reflection.Emit.OpCodes.Ret);
-            return (System.Action<System.Windows.Forms.Form, bool>)call.CreateDelegate(typeof(System.Action<System.Windows.Forms.Form, bool>));
-        }
     }
     /// <summary>
     /// Like ItemHolder031, this type has two independent static slots of its own type, and each

@@ -12,7 +12,7 @@ namespace App
     public partial class MainWindow2 : System.Windows.Window, System.Windows.Markup.IComponentConnector
     {
 
-        private void gcenterbtn_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        internal void gcenterbtn_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // This is cleared on every click. Each early exit below sets it again so the finally
             // block can put the handlers back.

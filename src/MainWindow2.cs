@@ -206,13 +206,12 @@ namespace App
                 DisplayGrid.LoadPageData();
             }
 
-            // Both menu events go to the same handler, which acts on inputHandlers.CurrentPage
-            // rather than on which event fired.
+            // The menu event goes to this handler, which acts on inputHandlers.CurrentPage.
+            // Removing before adding keeps one subscription, so a choice runs once.
+            inputHandlers.dosmth -= new MainWindow8.SimpleHandler(HandleModeChange);
             inputHandlers.dosmth += new MainWindow8.SimpleHandler(HandleModeChange);
-            inputHandlers.dosmth += new MainWindow8.SimpleHandler(HandleModeChange);
-            // Key presses in the menu window, on both key-up and preview key-up, are passed to
-            // this window's key handling.
-            inputHandlers.keyup2 += new MainWindow8.KeyUpHandler(ctool_keyup2);
+            // Key releases in the menu window are passed to this window's key handling.
+            inputHandlers.keyup2 -= new MainWindow8.KeyUpHandler(ctool_keyup2);
             inputHandlers.keyup2 += new MainWindow8.KeyUpHandler(ctool_keyup2);
             // The menu copies these values once at startup; later changes to IsSetMode or
             // isCommandBlocked do not reach it through this code.
@@ -222,7 +221,7 @@ namespace App
             inputHandlers.Show();
 
             // Subscribed here but never shown by this method.
-            currentItem.dosmth += new MainWindow4.SectionChangedHandler(HandleMode);
+            currentItem.dosmth -= new MainWindow4.SectionChangedHandler(HandleMode);
             currentItem.dosmth += new MainWindow4.SectionChangedHandler(HandleMode);
 
             // In set mode the entry list is refreshed during load, so the draw starts with current

@@ -90,7 +90,7 @@ namespace App {
             }
         }
 
-        private void UserControl_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
+        internal void UserControl_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
             InstanceHolder141.Apply(this.TextLabel, InstanceHolder142.Invoke(this));
             double height = 0;
             System.Windows.Thickness margin = new System.Windows.Thickness();

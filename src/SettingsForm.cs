@@ -59,7 +59,7 @@ namespace App {
                     InstanceHolder1282.Invoke(components);
                 }
             }
-            ItemHolder145.Run(this, disposing);
+            base.Dispose(disposing);
         }
         private void InitializeComponent() {
             checkBox1 = InstanceHolder089.Create2();

@@ -27,7 +27,7 @@ namespace App {
             return null;
         }
         protected override void OnStartup(System.Windows.StartupEventArgs e) {
-            BaseStartupCaller.CallStatic(this, e);
+            base.OnStartup(e);
             System.Windows.Window startWindow = null;
             AppConfig.UseLanguageFile = false;
             UpgradeDatabase();

@@ -1,11 +1,11 @@
-using System;
 using System.Globalization;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media;
 using System.Windows.Media.Animation;
+using System.Windows.Media;
 using System.Windows.Threading;
+using System.Windows;
+using System;
 
 namespace App
 {

@@ -1,7 +1,7 @@
-using System;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Media;
+using System;
 
 namespace App
 {

@@ -1,28 +1,16 @@
-using System;
 using System.Collections;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Management;
 using System.Text;
-using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
+using System.Windows;
+using System;
 
 namespace App
 {
-    internal sealed class BaseStartupCaller
-    {
-        internal static void CallStatic(StartupApp app, StartupEventArgs e)
-        {
-            // base.OnStartup(e): Application.OnStartup is called without virtual dispatch, so the
-            // override in StartupApp is not entered again.
-            IntPtr method = typeof(Application).GetMethod("OnStartup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).MethodHandle.GetFunctionPointer();
-            Action<StartupEventArgs> onStartup = (Action<StartupEventArgs>)Activator.CreateInstance(typeof(Action<StartupEventArgs>), app, method);
-            onStartup(e);
-        }
-    }
-
     internal sealed class ChannelMux
     {
         internal static DispatcherOperationStatus CallInstance(DispatcherOperation operation)

@@ -1,17 +1,40 @@
-using System;
 using System.Data;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Media.Effects;
+using System.Windows.Media;
 using System.Windows;
+using System;
 
 namespace App
 {
+    internal sealed class ActualWidthReader
+    {
+        internal static double Invoke(FrameworkElement element)
+        {
+            return element.ActualWidth;
+        }
+
+        internal static double Apply(FrameworkElement element) => Invoke(element);
+    }
+
     internal sealed class AnchorSet
     {
         internal static object Call(Microsoft.Office.Interop.Excel.Sheets sheets, int index)
         {
             return sheets[index];
+        }
+    }
+
+    internal sealed class AssemblyProvider
+    {
+        internal static Assembly Call()
+        {
+            return typeof(ResourceStrings2).Assembly;
         }
     }
 
@@ -23,6 +46,16 @@ namespace App
         }
 
         internal static FontWeight Call() => InvokeStatic();
+    }
+
+    internal sealed class CanvasLeftSetter
+    {
+        internal static void Call(UIElement element, double length)
+        {
+            Canvas.SetLeft(element, length);
+        }
+
+        internal static void Invoke(UIElement element, double length) => Call(element, length);
     }
 
     internal sealed class CatalogIndex
@@ -93,6 +126,22 @@ namespace App
         internal static System.Windows.Forms.DataGridViewColumnCollection GetColumns(System.Windows.Forms.DataGridView grid) => Call(grid);
     }
 
+    internal sealed class ColumnOffsetSetter
+    {
+        internal static void Call(UIElement element, double length)
+        {
+            Canvas.SetTop(element, length);
+        }
+    }
+
+    internal sealed class Config
+    {
+        internal static void ApplySkin(UserControl control, string title)
+        {
+            control.Tag = title;
+        }
+    }
+
     internal sealed class Converter
     {
         internal static string Invoke(string value)
@@ -107,6 +156,38 @@ namespace App
         internal static string Normalize(string value) => Invoke(value);
     }
 
+    internal sealed class CurrentHolder111
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
+        }
+    }
+
+    internal sealed class CurrentHolder119
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.RotateTransition();
+        }
+    }
+
+    internal sealed class CurrentHolder125
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
+    }
+
+    internal sealed class CurrentHolder127
+    {
+        internal static Delegate Call(Type delegateType, object target, string handler)
+        {
+            return Delegate.CreateDelegate(delegateType, target, handler);
+        }
+    }
+
     internal sealed class CurrentHolder16
     {
         internal static System.Windows.Media.FontFamily InvokeStatic(string familyName)
@@ -115,6 +196,14 @@ namespace App
         }
 
         internal static System.Windows.Media.FontFamily Call(string familyName) => InvokeStatic(familyName);
+    }
+
+    internal sealed class CurrentHolder45
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
     }
 
     internal sealed class DefaultColorProvider
@@ -143,6 +232,16 @@ namespace App
         }
     }
 
+    internal sealed class DualHolder15
+    {
+        internal static void Invoke(UIElement element, Visibility value)
+        {
+            element.Visibility = value;
+        }
+
+        internal static void SetVisibility(UIElement element, Visibility value) => Invoke(element, value);
+    }
+
     internal sealed class EncodingProvider
     {
         internal static Encoding Invoke()
@@ -151,11 +250,27 @@ namespace App
         }
     }
 
+    internal sealed class EventQueue
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.RotateTransition();
+        }
+    }
+
     internal sealed class FileStreamOpener
     {
         internal static FileStream Invoke(string path, FileMode mode, FileAccess access)
         {
             return new FileStream(path, mode, access);
+        }
+    }
+
+    internal sealed class FilterChain
+    {
+        internal static Stream Invoke(Assembly assembly, string name)
+        {
+            return assembly.GetManifestResourceStream(name);
         }
     }
 
@@ -199,11 +314,35 @@ namespace App
         }
     }
 
+    internal sealed class FrameBuffer
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
+    }
+
+    internal sealed class Indexer
+    {
+        internal static Window Call(Window window)
+        {
+            return window.Owner;
+        }
+    }
+
     internal sealed class InstanceHolder001
     {
         internal static void Call(System.Windows.Forms.FileDialog dialog, string fileName)
         {
             dialog.FileName = fileName;
+        }
+    }
+
+    internal sealed class InstanceHolder0012
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
         }
     }
 
@@ -225,6 +364,14 @@ namespace App
         }
     }
 
+    internal sealed class InstanceHolder0112
+    {
+        internal static void Invoke(Image image, ImageSource value)
+        {
+            image.Source = value;
+        }
+    }
+
     internal sealed class InstanceHolder015
     {
         internal static void Invoke(string sourceFileName, string destFileName)
@@ -243,6 +390,14 @@ namespace App
         internal static int Call(string value) => Invoke(value);
 
         internal static int CallInstance(string value) => Invoke(value);
+    }
+
+    internal sealed class InstanceHolder0184
+    {
+        internal static string Call(string str0, string str1, string str2, string str3)
+        {
+            return string.Concat(str0, str1, str2, str3);
+        }
     }
 
     internal sealed class InstanceHolder0253
@@ -293,6 +448,14 @@ namespace App
         }
     }
 
+    internal sealed class InstanceHolder0373
+    {
+        internal static void Call(UIElement element, EventHandler handler)
+        {
+            element.LayoutUpdated -= handler;
+        }
+    }
+
     internal sealed class InstanceHolder0384
     {
         internal static string Call(Exception exception)
@@ -306,6 +469,14 @@ namespace App
         internal static System.Windows.Forms.DataGridViewRowCollection Call(System.Windows.Forms.DataGridView grid)
         {
             return grid.Rows;
+        }
+    }
+
+    internal sealed class InstanceHolder0394
+    {
+        internal static Encoding Call()
+        {
+            return Encoding.UTF8;
         }
     }
 
@@ -343,6 +514,22 @@ namespace App
         }
     }
 
+    internal sealed class InstanceHolder0602
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder0654
+    {
+        internal static void Invoke(AnimationCanvas canvas, string value)
+        {
+            canvas.FileName = value;
+        }
+    }
+
     internal sealed class InstanceHolder0784
     {
         internal static object Call(System.Windows.Forms.DataGridViewCell cell)
@@ -359,11 +546,51 @@ namespace App
         }
     }
 
+    internal sealed class InstanceHolder082
+    {
+        internal static void Invoke(AnimationCanvas canvas, Stretch value)
+        {
+            canvas.Stre = value;
+        }
+    }
+
+    internal sealed class InstanceHolder083
+    {
+        internal static void Call(Window window)
+        {
+            window.Hide();
+        }
+    }
+
     internal sealed class InstanceHolder0842
     {
         internal static bool InvokeStatic(Type left, Type right)
         {
             return left == right;
+        }
+    }
+
+    internal sealed class InstanceHolder0862
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.ScaleTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder0883
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder0922
+    {
+        internal static void Apply(FrameworkElement element, RoutedEventHandler handler)
+        {
+            element.Loaded += handler;
         }
     }
 
@@ -375,6 +602,42 @@ namespace App
         }
 
         internal static Type Invoke(RuntimeTypeHandle handle) => InvokeStatic(handle);
+    }
+
+    internal sealed class InstanceHolder1002
+    {
+        internal static double Invoke(FrameworkElement element)
+        {
+            return element.ActualHeight;
+        }
+
+        internal static double Apply(FrameworkElement element) => Invoke(element);
+    }
+
+    internal sealed class InstanceHolder1004
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.FadeTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder106
+    {
+        internal static Uri Invoke(string uriString, UriKind uriKind)
+        {
+            return new Uri(uriString, uriKind);
+        }
+
+        internal static Uri CallStatic(string uriString, UriKind uriKind) => Invoke(uriString, uriKind);
+    }
+
+    internal sealed class InstanceHolder107
+    {
+        internal static string Invoke()
+        {
+            return System.Windows.Forms.Application.StartupPath;
+        }
     }
 
     internal sealed class InstanceHolder1122
@@ -397,6 +660,44 @@ namespace App
         internal static Random Run() => InvokeStatic();
     }
 
+    internal sealed class InstanceHolder1215
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.ScaleTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder1233
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.TranslateTransition();
+        }
+    }
+
+    internal sealed class InstanceHolder1253
+    {
+        internal static bool Call(object value)
+        {
+            return Convert.ToBoolean(value);
+        }
+
+        internal static bool Invoke(object value) => Call(value);
+
+        internal static bool Run(object value) => Call(value);
+
+        internal static bool ToBoolean(object value) => Call(value);
+    }
+
+    internal sealed class InstanceHolder127
+    {
+        internal static void Invoke(UIElement element, MouseButtonEventHandler handler)
+        {
+            element.MouseDown += handler;
+        }
+    }
+
     internal sealed class InstanceHolder1272
     {
         internal static string Invoke(string value, int startIndex, int length)
@@ -407,11 +708,37 @@ namespace App
         internal static string CallInstance(string value, int startIndex, int length) => Invoke(value, startIndex, length);
     }
 
+    internal sealed class InstanceHolder129
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.ScaleTransition();
+        }
+    }
+
     internal sealed class InstanceHolder1312
     {
         internal static Process Invoke(int processId)
         {
             return Process.GetProcessById(processId);
+        }
+    }
+
+    internal sealed class InstanceHolder1332
+    {
+        internal static DateTime Call()
+        {
+            return DateTime.Now;
+        }
+
+        internal static DateTime Now() => Call();
+    }
+
+    internal sealed class InstanceHolder1352
+    {
+        internal static byte[] Call(string s)
+        {
+            return Convert.FromBase64String(s);
         }
     }
 
@@ -431,11 +758,29 @@ namespace App
         }
     }
 
+    internal sealed class InstanceHolder141
+    {
+        internal static void Invoke(FrameworkElement element, double value)
+        {
+            element.Width = value;
+        }
+
+        internal static void Apply(FrameworkElement element, double value) => Invoke(element, value);
+    }
+
     internal sealed class InstanceHolder1412
     {
         internal static Type Invoke(object value)
         {
             return value.GetType();
+        }
+    }
+
+    internal sealed class InstanceHolder143
+    {
+        internal static void Invoke(DropShadowEffect effect, double value)
+        {
+            effect.ShadowDepth = value;
         }
     }
 
@@ -477,11 +822,43 @@ namespace App
         }
     }
 
+    internal sealed class LeadTextReader
+    {
+        internal static string Call(SplashWindow window)
+        {
+            return window.Weltxt;
+        }
+    }
+
+    internal sealed class LedgerBook
+    {
+        internal static Key Invoke(KeyEventArgs e)
+        {
+            return e.Key;
+        }
+    }
+
     internal sealed class MatrixPool
     {
         internal static Microsoft.Office.Interop.Excel.Workbooks Call(Microsoft.Office.Interop.Excel.Application application)
         {
             return application.Workbooks;
+        }
+    }
+
+    internal sealed class NormalWeightValue
+    {
+        internal static FontWeight Call()
+        {
+            return FontWeights.Normal;
+        }
+    }
+
+    internal sealed class PictureReader
+    {
+        internal static ImageSource Call(SplashWindow window)
+        {
+            return window.Jppic;
         }
     }
 
@@ -511,6 +888,16 @@ namespace App
         }
     }
 
+    internal sealed class ResourceLoader
+    {
+        internal static void Invoke(object component, Uri resourceLocator)
+        {
+            Application.LoadComponent(component, resourceLocator);
+        }
+
+        internal static void CallStatic(object component, Uri resourceLocator) => Invoke(component, resourceLocator);
+    }
+
     internal sealed class SaveDialogFactory
     {
         internal static System.Windows.Forms.SaveFileDialog Invoke()
@@ -537,11 +924,37 @@ namespace App
         }
     }
 
+    internal sealed class SelfHolder033
+    {
+        internal static void Invoke(FrameworkElement element, double value)
+        {
+            element.Height = value;
+        }
+
+        internal static void Apply(FrameworkElement element, double value) => Invoke(element, value);
+    }
+
     internal sealed class SelfHolder037
     {
         internal static void Call(StreamWriter writer)
         {
             writer.Close();
+        }
+    }
+
+    internal sealed class SelfHolder040
+    {
+        internal static double Call(string value)
+        {
+            return Convert.ToDouble(value);
+        }
+    }
+
+    internal sealed class SelfHolder051
+    {
+        internal static void Invoke(DropShadowEffect effect, double value)
+        {
+            effect.Direction = value;
         }
     }
 
@@ -553,6 +966,14 @@ namespace App
         }
     }
 
+    internal sealed class SelfHolder059
+    {
+        internal static void Call(UIElement element, EventHandler handler)
+        {
+            element.LayoutUpdated += handler;
+        }
+    }
+
     internal sealed class SelfHolder066
     {
         internal static string c8e9ab8ec67db7cfad1ebfc2b6ef85091(string format, string arg0, string arg1, string arg2)
@@ -561,11 +982,35 @@ namespace App
         }
     }
 
+    internal sealed class SelfHolder075
+    {
+        internal static void Invoke(UIElement element, Effect value)
+        {
+            element.Effect = value;
+        }
+    }
+
+    internal sealed class SelfHolder084
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.RotateTransition();
+        }
+    }
+
     internal sealed class SelfHolder089
     {
         internal static System.Windows.Forms.DataGridViewRow Call(System.Windows.Forms.DataGridViewRowCollection rows, int index)
         {
             return rows[index];
+        }
+    }
+
+    internal sealed class SelfHolder096
+    {
+        internal static void Invoke(DropShadowEffect effect, double value)
+        {
+            effect.BlurRadius = value;
         }
     }
 
@@ -590,6 +1035,22 @@ namespace App
         internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
         {
             return color.G;
+        }
+    }
+
+    internal sealed class ShadowEffectFactory
+    {
+        internal static DropShadowEffect Call()
+        {
+            return new DropShadowEffect();
+        }
+    }
+
+    internal sealed class ShadowValueSetter
+    {
+        internal static void Invoke(DropShadowEffect effect, double value)
+        {
+            effect.Opacity = value;
         }
     }
 
@@ -657,6 +1118,14 @@ namespace App
         }
     }
 
+    internal sealed class SlotHolder070
+    {
+        internal static string Call(string str)
+        {
+            return string.Intern(str);
+        }
+    }
+
     internal sealed class SlotHolder083
     {
         internal static bool Invoke(System.Drawing.Font font)
@@ -683,6 +1152,14 @@ namespace App
         internal static System.Windows.Forms.DataGridViewColumn ItemAt(System.Windows.Forms.DataGridViewColumnCollection columns, int index) => Call(columns, index);
     }
 
+    internal sealed class SlotHolder123
+    {
+        internal static void Invoke(UIElement element)
+        {
+            element.InvalidateVisual();
+        }
+    }
+
     internal sealed class SlotHolder128
     {
         internal static System.Drawing.Color InvokeStatic(string htmlColor)
@@ -705,6 +1182,34 @@ namespace App
         {
             return workbooks.Open(fileName, updateLinks, readOnly, format, password, writeResPassword, ignoreReadOnlyRecommended, origin, delimiter, editable, notify, converter, addToMru, local, corruptLoad);
         }
+    }
+
+    internal sealed class StreamBytes
+    {
+        internal static byte[] ReadAll(Stream stream)
+        {
+            using (MemoryStream memory = new MemoryStream())
+            {
+                stream.CopyTo(memory);
+                return memory.ToArray();
+            }
+        }
+    }
+
+    internal sealed class StreamReader2
+    {
+        internal static object Invoke(DataRow row, string columnName)
+        {
+            return row[columnName];
+        }
+
+        internal static object CallInstance(DataRow row, string columnName) => Invoke(row, columnName);
+
+        internal static object GetCell(DataRow row, string columnName) => Invoke(row, columnName);
+
+        internal static object GetValue(DataRow row, string columnName) => Invoke(row, columnName);
+
+        internal static object ValueOf(DataRow row, string columnName) => Invoke(row, columnName);
     }
 
     internal sealed class StringFormatter
@@ -736,6 +1241,72 @@ namespace App
         internal static void Call(StreamWriter writer, string value)
         {
             writer.WriteLine(value);
+        }
+    }
+
+    internal sealed class TextEncodingProvider
+    {
+        internal static Encoding Call()
+        {
+            return Encoding.UTF8;
+        }
+    }
+
+    internal sealed class TimeDifference
+    {
+        internal static TimeSpan Call(DateTime d1, DateTime d2)
+        {
+            return d1 - d2;
+        }
+
+        internal static TimeSpan Subtract(DateTime d1, DateTime d2) => Call(d1, d2);
+    }
+
+    internal sealed class TimeSpanSeconds
+    {
+        internal static double Call(ref TimeSpan span)
+        {
+            return span.TotalSeconds;
+        }
+    }
+
+    internal sealed class TitleTextReader
+    {
+        internal static string Call(SplashWindow window)
+        {
+            return window.Jxnametxt;
+        }
+    }
+
+    internal sealed class TransitionFactory07
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.ScaleTransition();
+        }
+    }
+
+    internal sealed class TransitionFactory10
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.RotateTransition();
+        }
+    }
+
+    internal sealed class TransitionFactory18
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.RotateTransition();
+        }
+    }
+
+    internal sealed class TransitionFactory19
+    {
+        internal static Transitionals.Transition Create()
+        {
+            return new Transitionals.Transitions.ScaleTransition();
         }
     }
 
