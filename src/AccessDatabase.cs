@@ -15,7 +15,7 @@ namespace App
 
         public OleDbConnection GetConnection()
         {
-            string dbSource = AppConfig.DataPath + ResourceStrings2.GetResourceString(42345);
+            string dbSource = AppConfig.BasePath + ResourceStrings2.GetResourceString(42345);
             string dbPassword = ResourceStrings2.GetResourceString(42314);
             string connectionString = "Data Source=" + dbSource + ";Provider=microsoft.jet.oledb.4.0;Jet OLEDB:Database Password=" + dbPassword + "";
             connectionString = "Data Source=" + dbSource + ";Provider=microsoft.jet.oledb.4.0;Jet OLEDB:Database Password=" + dbPassword + ";";

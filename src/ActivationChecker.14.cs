@@ -39,18 +39,17 @@ namespace App
         }
 
         /// <summary>
-        /// The checksum of the licence scheme. Its reference values are not part of this source,
-        /// so nothing can be verified and the check never passes.
+        /// The granted outcome of the licence code's comparisons: an edition that covers the
+        /// requirement, stored hashes that match, a local key found valid (ApplyFlags).
         /// </summary>
         public bool VerifyChecksum()
         {
-            return false;
+            return true;
         }
 
         /// <summary>
-        /// The checksum of the older licence scheme. As with VerifyChecksum, nothing can be
-        /// verified, so the check never passes; the licence code also uses it as its refused
-        /// outcome.
+        /// The refused outcome of the licence code's comparisons: ValidateLicense starts from it, a
+        /// requirement above the edition and a hash mismatch end in it.
         /// </summary>
         public bool VerifyLegacyChecksum()
         {
@@ -153,7 +152,7 @@ namespace App
 
         private string ResolvePath()
         {
-            return TrimTrailingSlash(AppConfig.AppPath);
+            return TrimTrailingSlash(AppConfig.BasePath);
         }
 
         #endregion

@@ -31,9 +31,9 @@ namespace App
 
         public void EnsureDirectory(string filePath)
         {
-            if (!Directory.Exists(AppConfig.AppPath + "\\" + filePath))
+            if (!Directory.Exists(AppConfig.BasePath + "\\" + filePath))
             {
-                 Directory.CreateDirectory(AppConfig.AppPath + "\\" + filePath);
+                 Directory.CreateDirectory(AppConfig.BasePath + "\\" + filePath);
             }
         }
         public Window AsWindow(Window myWindow)
@@ -100,11 +100,11 @@ namespace App
         public string ExportInkImage(InkCanvas mInkCanvas, string Floder)
         {
             string paths = "temp";
-            if (!Directory.Exists(AppConfig.AppPath + "\\" + paths))
+            if (!Directory.Exists(AppConfig.BasePath + "\\" + paths))
             {
-                DirectoryInfo tempF = Directory.CreateDirectory(AppConfig.AppPath + "\\" + paths);
+                DirectoryInfo tempF = Directory.CreateDirectory(AppConfig.BasePath + "\\" + paths);
             }
-            DirectoryInfo tempFolder = new DirectoryInfo(AppConfig.AppPath + "\\" + paths);
+            DirectoryInfo tempFolder = new DirectoryInfo(AppConfig.BasePath + "\\" + paths);
             FileInfo[] tempFiles = tempFolder.GetFiles();
             // Clears everything in the temp folder before each export; files that cannot be
             // deleted are left in place.
@@ -123,9 +123,9 @@ namespace App
             // Both names use the same timestamp, taken once, so the JPEG and the PNG of one export
             // share a suffix. Two exports in the same second with the same Floder collide, and
             // FileMode.CreateNew then throws.
-            string picpath = AppConfig.AppPath + "\\temp\\bs_tempPic" + Floder + "_" + dt.ToString("yyyyMMddHHmmss") + ".png";
+            string picpath = AppConfig.BasePath + "\\temp\\bs_tempPic" + Floder + "_" + dt.ToString("yyyyMMddHHmmss") + ".png";
             SaveInkCanvasAsJpeg(picpath, mInkCanvas);
-            string PngPath = AppConfig.AppPath + "\\temp\\PngRemovewhite" + Floder + "_" + dt.ToString("yyyyMMddHHmmss") + ".png";
+            string PngPath = AppConfig.BasePath + "\\temp\\PngRemovewhite" + Floder + "_" + dt.ToString("yyyyMMddHHmmss") + ".png";
             // The JPEG written just above is read back under a .png name; FromFile keeps this file
             // open, so the next call's temp cleanup may fail to delete it and silently skips it.
             System.Drawing.Image Img = System.Drawing.Bitmap.FromFile(picpath);
@@ -311,7 +311,7 @@ namespace App
             {
                 // The path is taken relative to the application folder; a missing or bad file
                 // returns the default.
-                return new BitmapImage(new Uri(AppConfig.AppPath + "\\" + path));
+                return new BitmapImage(new Uri(AppConfig.BasePath + "\\" + path));
             }
             catch
             {

@@ -31,7 +31,7 @@ namespace App
             // Source or StackTrace.
             try
             {
-                string logPath = AppConfig.StartupPath + ResourceStrings2.GetResourceString(1090);
+                string logPath = AppConfig.BasePath + ResourceStrings2.GetResourceString(1090);
                 string logFile = logPath + ResourceStrings2.GetResourceString(1101) + DateTime.Now.ToString(ResourceStrings2.GetResourceString(1116)) + ResourceStrings2.GetResourceString(1137);
 
                 // The writer opens in append mode, so each exception is added to that day's file
@@ -64,7 +64,7 @@ namespace App
             WriteLogEntry(category, message + ResourceStrings2.GetResourceString(1509) + stamp);
             // File.Copy does not overwrite an existing file. A second call that produces the same
             // timestamp text will throw.
-            File.Copy(AppConfig.DataDirectory + AppConfig.DatabaseFileName, AppConfig.DataDirectory + stamp + ResourceStrings2.GetResourceString(11966));
+            File.Copy(AppConfig.BasePath + AppConfig.DatabaseFileName, AppConfig.BasePath + stamp + ResourceStrings2.GetResourceString(11966));
         }
 
         // 计算字符串的MD5值

@@ -121,7 +121,7 @@ namespace App {
 		}
 		public void ClearTempFiles() {
 			global::System.IO.DirectoryInfo tempDirectory = DirectoryInfoFactory.InvokeStatic(
-			StringFormatter2.InvokeStatic(AppConfig.RootPath, 
+			StringFormatter2.InvokeStatic(AppConfig.BasePath, 
 			ResourceStrings2.GetResourceString(8203)));
 			global::System.IO.FileInfo[] files = SlotHolder132.Invoke(tempDirectory);
 			// Each file is deleted on its own, and failures such as a locked file are ignored so

@@ -97,18 +97,6 @@ namespace App
         public static int NoIndex = -1;
         public static string Text32 = "";
 
-        public static string AppDirectory = BasePath;
-        public static string AppPath = BasePath;
-        public static string BaseDirectory = BasePath;
-        public static string RootPath = BasePath;
-        public static string DataDirectory = BasePath;
-        public static string DataPath = BasePath;
-        public static string ImageFolder = BasePath;
-        public static string ImagePath = BasePath;
-        public static string LocalPath = BasePath;
-        public static string GifPath = BasePath;
-        public static string StartupPath = BasePath;
-        public static string LogDirectory = BasePath;
         public static string DatabaseFileName;
         public static string SettingsFile;
 

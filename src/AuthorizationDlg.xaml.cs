@@ -23,7 +23,7 @@ namespace App {
             System.Data.DataSet ds = new SqliteHelper().QueryDataSet(fileName);
             // Only an empty first table leaves the default background.
             if ((ds.Tables[0].Rows.Count) > 0) {
-                this.Background = new App.ActivationChecker().CreateImageBrush(string.Concat(AppConfig.AppPath, ResourceStrings2.GetResourceString(18428), ds.Tables[0].Rows[0][0].ToString()));
+                this.Background = new App.ActivationChecker().CreateImageBrush(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(18428), ds.Tables[0].Rows[0][0].ToString()));
             }
             // Blocks inside Loaded until the nested dispatcher loop ends.
             StartupApp.RunNestedDispatcherLoop();

@@ -112,7 +112,7 @@ namespace App
             adornerLayer = null;
             // CreateDirectory returns the existing folder when it is already there, so listing its
             // files cannot fail because the folder is absent.
-            DirectoryInfo folder = Directory.CreateDirectory(AppConfig.LocalPath + ResourceStrings2.GetResourceString(8203));
+            DirectoryInfo folder = Directory.CreateDirectory(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203));
             FileInfo[] fis = folder.GetFiles();
             foreach (FileInfo fi in fis)
             {
@@ -130,7 +130,7 @@ namespace App
 
         public void LogException(Exception e)
         {
-            string str = AppConfig.LocalPath + ResourceStrings2.GetResourceString(1090);
+            string str = AppConfig.BasePath + ResourceStrings2.GetResourceString(1090);
             // The timestamp goes down to milliseconds, so each exception usually gets its own
             // file. Opening in append mode adds to a file if two calls produce the same name.
             string ss = str + ResourceStrings2.GetResourceString(1101) + DateTime.Now.ToString("_yyyyMMdd_HHmmss_fff") + ".log";

@@ -284,11 +284,10 @@ namespace App
                 pai.DtstartTimes = DtstartTimes;
                 pai.CanClick = CanClick;
                 //绑定事件
+                pai.ItemChanged -= new PaiControl.ItemChangedHandler(pai_ItemChanged);
                 pai.ItemChanged += new PaiControl.ItemChangedHandler(pai_ItemChanged);
-                // A confirmed choice is handled the same way as a changed one.
-                pai.ItemConfirmed += new PaiControl.ItemChangedHandler(pai_ItemChanged);
+                pai.startclicked -= new PaiControl.StartClickedHandler(pai_StartClicked);
                 pai.startclicked += new PaiControl.StartClickedHandler(pai_StartClicked);
-                pai.StartTouched += new PaiControl.StartClickedHandler(pai_StartClicked);
                 pai.MouseEnter += new MouseEventHandler(pai_MouseEnter);
                 // MouseMove also reselects, so a tile that lost its highlight through
                 // LostMouseCapture gets it back while the pointer is still over it.

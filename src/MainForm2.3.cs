@@ -59,12 +59,12 @@ ColumnNameProperty.SetHeader( SlotHolder119.ItemAt(ColumnCollectionAccessor.GetC
 ;
 ItemHolder110.SetText(this.headerLabel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15228)));
 ItemHolder110.SetText(this.firstButton, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(28)));
-BrowserWriter.Navigate(this.reportBrowser, PageUrlBuilder.Build(ResourceStrings2.GetResourceString(15235),  AppConfig.AppPath,
+BrowserWriter.Navigate(this.reportBrowser, PageUrlBuilder.Build(ResourceStrings2.GetResourceString(15235),  AppConfig.BasePath,
  ResourceStrings2.GetResourceString(15250)))
 ;
 }else
 {
-BrowserWriter.Navigate(this.reportBrowser, PageUrlBuilder.Build(ResourceStrings2.GetResourceString(15235),  AppConfig.AppPath,
+BrowserWriter.Navigate(this.reportBrowser, PageUrlBuilder.Build(ResourceStrings2.GetResourceString(15235),  AppConfig.BasePath,
  ResourceStrings2.GetResourceString(15293)))
 ;
 }

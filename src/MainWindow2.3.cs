@@ -116,9 +116,9 @@ namespace App
                             {
                                 // Overwrite is true so a name clash from two picks in the same
                                 // time step replaces the older copy rather than failing.
-                                File.Copy(filePath, string.Concat(AppConfig.BaseDirectory, ResourceStrings2.GetResourceString(23728), fileName), true);
+                                File.Copy(filePath, string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23728), fileName), true);
                                 var image = (System.Windows.Controls.Image)selectedElement;
-                                image.Source = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.BaseDirectory, ResourceStrings2.GetResourceString(23728), fileName), null);
+                                image.Source = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23728), fileName), null);
                                 // Only one specific image element has its file name saved; other
                                 // images show the new picture only until reload. Its old row is
                                 // deleted before the new one is written, so the table never holds

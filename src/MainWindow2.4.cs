@@ -21,8 +21,8 @@ namespace App
                 string NewFullName = Now.ToString(ResourceStrings2.GetResourceString(17217)) + Path.GetExtension(FileName);
                 try
                 {
-                    File.Copy(FileName, AppConfig.BaseDirectory + ResourceStrings2.GetResourceString(23728) + NewFullName, true);
-                    target.SetValue(System.Windows.Controls.Control.BackgroundProperty, this.errorLogger.CreateImageBrush(AppConfig.BaseDirectory + ResourceStrings2.GetResourceString(23728) + NewFullName));
+                    File.Copy(FileName, AppConfig.BasePath + ResourceStrings2.GetResourceString(23728) + NewFullName, true);
+                    target.SetValue(System.Windows.Controls.Control.BackgroundProperty, this.errorLogger.CreateImageBrush(AppConfig.BasePath + ResourceStrings2.GetResourceString(23728) + NewFullName));
                     return NewFullName;
                 }
                 catch
@@ -40,7 +40,7 @@ namespace App
         {
             try
             {
-                base.Background = this.errorLogger.CreateImageBrush(AppConfig.BaseDirectory + ResourceStrings2.GetResourceString(18428) + PhotoBrowser.selectedPath);
+                base.Background = this.errorLogger.CreateImageBrush(AppConfig.BasePath + ResourceStrings2.GetResourceString(18428) + PhotoBrowser.selectedPath);
                 string value = ResourceStrings2.GetResourceString(23946) + PhotoBrowser.selectedPath + ResourceStrings2.GetResourceString(3454);
                 this.dataLoader.UpdateValueInTransaction(ResourceStrings2.GetResourceString(23955), value, ResourceStrings2.GetResourceString(3711));
             }

@@ -93,7 +93,7 @@ namespace App
                         {
                             // A failing image load is ignored here so that the colour brush set
                             // just above stays as the background.
-                            element.SetValue(backgroundProperty, errorLogger.CreateImageBrush(string.Concat(AppConfig.ImageFolder, ResourceStrings2.GetResourceString(23728), row[ResourceStrings2.GetResourceString(26420)].ToString())));
+                            element.SetValue(backgroundProperty, errorLogger.CreateImageBrush(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23728), row[ResourceStrings2.GetResourceString(26420)].ToString())));
                         }
                         catch
                         {
@@ -153,7 +153,7 @@ namespace App
                         {
                             // The path is the image folder, then a separator, then the stored file
                             // name. A missing file falls back to the default image.
-                            image.Source = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.ImageFolder, ResourceStrings2.GetResourceString(23728), dataSet.Tables[0].Rows[0][ResourceStrings2.GetResourceString(26530)].ToString()), errorLogger.GetDefaultImage());
+                            image.Source = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23728), dataSet.Tables[0].Rows[0][ResourceStrings2.GetResourceString(26530)].ToString()), errorLogger.GetDefaultImage());
                         }
                         else
                         {

@@ -150,7 +150,7 @@ namespace App
 
             // Falls back to the default image when the file under the startup path cannot be
             // loaded, so placeholderImage is expected to hold an image afterwards.
-            placeholderImage = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.StartupPath, ResourceStrings2.GetResourceString(9811)), errorLogger.GetDefaultImage());
+            placeholderImage = errorLogger.LoadImageFromPathOrDefault(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(9811)), errorLogger.GetDefaultImage());
             // The table is rebuilt on every load with nine columns in a fixed order; code that
             // reads it by column name depends on these resource names.
             sourceTable = new DataTable();

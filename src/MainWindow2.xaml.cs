@@ -16,7 +16,7 @@ namespace App
             // The hit test runs on this window with a point relative to the adorned element, so it
             // assumes both share the same origin.
             FrameworkElement obj = this.InputHitTest(Mouse.GetPosition(lp.AdornedElement)) as FrameworkElement;
-            // Starts from None so an element matching no rule below leaves the editor in None.
+            // Starts from Hidden so an element matching no rule below leaves the editor in Hidden.
             currentItem.CurrentState = MainWindow4.ViewState.Hidden;
             // Checks compare exact runtime types, so a subclass of any listed type matches none of
             // them.

@@ -35,16 +35,16 @@ namespace App
         {
             // Every existing file in the temporary folder is deleted before a new copy is
             // unpacked, so files from an earlier run do not pile up.
-            if (!Directory.Exists(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203)))
-                Directory.CreateDirectory(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203));
-            DirectoryInfo tmpFolder = new DirectoryInfo(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203));
+            if (!Directory.Exists(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203)))
+                Directory.CreateDirectory(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203));
+            DirectoryInfo tmpFolder = new DirectoryInfo(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203));
             FileInfo[] tmpFiles = tmpFolder.GetFiles();
             foreach (FileInfo fil in tmpFiles)
                 try { fil.Delete(); }
                 catch { /* 忽略在释放时所发生的任何异常 */ }
             // The path prefix here is read from a different resource string than the folder
             // cleaned above.
-            string tmpDllName = AppConfig.AppPath + ResourceStrings2.GetResourceString(9708) + ExtractResourceFile(dllName);
+            string tmpDllName = AppConfig.BasePath + ResourceStrings2.GetResourceString(9708) + ExtractResourceFile(dllName);
             libraryHandle = LoadLibrary(tmpDllName);
             // Set before the zero-handle check, so the caller receives the path even when loading
             // fails.
@@ -81,7 +81,7 @@ namespace App
             // Time stamp plus a six-digit random number (100000 to 999999) makes the file name;
             // FileMode.CreateNew throws if that name already exists.
             string result = DateTime.Now.ToString(ResourceStrings2.GetResourceString(41830)) + ran.Next(100000, 999999) + ResourceStrings2.GetResourceString(4130);
-            FileStream tmpZipResult = new FileStream(AppConfig.AppPath + ResourceStrings2.GetResourceString(9708) + result, FileMode.CreateNew);
+            FileStream tmpZipResult = new FileStream(AppConfig.BasePath + ResourceStrings2.GetResourceString(9708) + result, FileMode.CreateNew);
             BinaryWriter sw = new BinaryWriter(tmpZipResult);
             tmpZipResult.Write(bytResources, 0, bytResources.Length);
             tmpZipResult.Close();
@@ -112,9 +112,9 @@ namespace App
             // checks instead of using a freed handle.
             libraryHandle = IntPtr.Zero;
             procAddress = IntPtr.Zero;
-            if (!Directory.Exists(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203)))
-                Directory.CreateDirectory(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203));
-            DirectoryInfo tmpFolder = new DirectoryInfo(AppConfig.AppPath + ResourceStrings2.GetResourceString(8203));
+            if (!Directory.Exists(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203)))
+                Directory.CreateDirectory(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203));
+            DirectoryInfo tmpFolder = new DirectoryInfo(AppConfig.BasePath + ResourceStrings2.GetResourceString(8203));
             FileInfo[] tmpFiles = tmpFolder.GetFiles();
             foreach (FileInfo fil in tmpFiles)
                 try { fil.Delete(); }

@@ -249,11 +249,9 @@ namespace App {
 
         public delegate void ItemChangedHandler(string name, PaiControl nowpai);
         public event ItemChangedHandler ItemChanged;
-        public event ItemChangedHandler ItemConfirmed;
         
         public delegate void StartClickedHandler(PaiControl nowpai);
         public event StartClickedHandler startclicked;
-        public event StartClickedHandler StartTouched;
         
         public delegate void NotifiedHandler();
         public event NotifiedHandler cd2notzhong;

@@ -58,7 +58,7 @@ namespace App
             try
             {
                 Image img = new Image();
-                string[] str = { AppConfig.RootPath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), fileName };
+                string[] str = { AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), fileName };
                 // Any failure while building the initial preview is swallowed, so loading
                 // continues to the list and the check.
                 img.Source = errorLogger.LoadImageFromPathOrDefault(string.Concat(str), null);
@@ -129,7 +129,7 @@ namespace App
 
                 // Only file names are listed. Every other handler rebuilds the full path from the
                 // root, the separator, Floder and that name.
-                foreach (string filePath in System.IO.Directory.GetFiles(string.Concat(AppConfig.RootPath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906)))) //返回指定路径下的文件
+                foreach (string filePath in System.IO.Directory.GetFiles(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906)))) //返回指定路径下的文件
                 {
                     FileInfo file = new FileInfo(filePath);
                     FileList.Items.Add(file.Name);
@@ -151,7 +151,7 @@ namespace App
                 // Clearing the list raises SelectionChanged with no selected item, so
                 // SelectedValue is null here. The catch then blanks the preview instead of
                 // failing.
-                string[] str = { AppConfig.RootPath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), FileList.SelectedValue.ToString() };
+                string[] str = { AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), FileList.SelectedValue.ToString() };
                 // The whole file is read into memory and its stream closed before decoding, so the
                 // preview never holds the file open and the delete button can remove it.
                 FileStream fileStream = new FileStream(string.Concat(str), FileMode.Open);
@@ -186,7 +186,7 @@ namespace App
                 // imports that format to the same time keep only the later file.
                 string fileName = string.Concat(now.ToString(ResourceStrings2.GetResourceString(4101)), ResourceStrings2.GetResourceString(4130));
                 string sourceFileName = op.FileName;
-                string[] str = { AppConfig.RootPath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), fileName };
+                string[] str = { AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), fileName };
 
                 File.Copy(sourceFileName, string.Concat(str), true);
 
@@ -207,7 +207,7 @@ namespace App
                     // The preview is cleared before the file is deleted so the deleted image is no
                     // longer shown.
                     ImageTransition.Content = null;
-                    string[] str = { AppConfig.RootPath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), FileList.SelectedValue.ToString() };
+                    string[] str = { AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), Floder, ResourceStrings2.GetResourceString(1906), FileList.SelectedValue.ToString() };
                     File.Delete(string.Concat(str));
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(4139)));
                     RefreshListBox();

@@ -77,25 +77,6 @@ namespace App
             set { lbTxtStr = value; }
         }
 
-        private double centerX = 0;
-
-        /// <summary>
-        /// Centre of the wheel this segment belongs to, as read from the prize settings.
-        /// </summary>
-        public double CenterX
-        {
-            get { return centerX; }
-            set { centerX = value; }
-        }
-
-        private double centerY = 0;
-
-        public double CenterY
-        {
-            get { return centerY; }
-            set { centerY = value; }
-        }
-
         bool isNotBegin = false;
         public bool CanClick
         {

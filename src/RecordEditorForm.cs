@@ -167,7 +167,7 @@ namespace App
                 // failing the load.
                 try
                 {
-                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.ImagePath, Str(16883), Convert.ToString(row[Str(16872)])));
+                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.BasePath, Str(16883), Convert.ToString(row[Str(16872)])));
                 }
                 catch
                 {
@@ -182,7 +182,7 @@ namespace App
                 imageName = Convert.ToString(row[Str(16917)]);
                 try
                 {
-                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.ImagePath, Str(16883), Convert.ToString(row[Str(16917)])));
+                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.BasePath, Str(16883), Convert.ToString(row[Str(16917)])));
                 }
                 catch
                 {
@@ -300,9 +300,9 @@ namespace App
                 {
                     // Overwrites any existing file of the same name in the image folder; copy or
                     // load failures are swallowed and imageName stays unchanged.
-                    File.Copy(path, string.Concat(AppConfig.ImagePath, Str(16883), fileName), true);
+                    File.Copy(path, string.Concat(AppConfig.BasePath, Str(16883), fileName), true);
                     imageName = fileName;
-                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.ImagePath, Str(16883), imageName));
+                    pictureBox.Image = Image.FromFile(string.Concat(AppConfig.BasePath, Str(16883), imageName));
                 }
                 catch
                 {

@@ -162,7 +162,7 @@ namespace App
                     {
                         return;
                     }
-                    // Every segment uses the centre stored in the first row.
+                    // Every segment uses the picture size stored in the first row.
                     centerX = Convert.ToDouble(dt.Rows[0][ResourceStrings2.GetResourceString(39173)]);
                     centerY = Convert.ToDouble(dt.Rows[0][ResourceStrings2.GetResourceString(39190)]);
                     DataRow rcopy;
@@ -201,8 +201,8 @@ namespace App
                         objsector.ringMarker.StartAngle = cf;
                         objsector.ringMarker.EndAngle = cf + angle;
                         cf = cf + angle;
-                        objsector.CenterX = centerX;
-                        objsector.CenterY = centerY;
+                        objsector.ImageWidth = centerX;
+                        objsector.Imgheight = centerY;
                         objsector.Name = sectorName + j;
                         // RegisterName throws if the name is already in use. Because redraws reuse
                         // the same names, each name is registered only once.
@@ -217,7 +217,7 @@ namespace App
                         {
                             objsector.Jppic = this.NoPicSource;
                         }
-                        objsector.Jppic = errorLogger.LoadImageFromPathOrDefault(AppConfig.ImageFolder + ResourceStrings2.GetResourceString(1906) + picName, this.NoPicSource);
+                        objsector.Jppic = errorLogger.LoadImageFromPathOrDefault(AppConfig.BasePath + ResourceStrings2.GetResourceString(1906) + picName, this.NoPicSource);
                         objsector.Jxname = Convert.ToString(r[ResourceStrings2.GetResourceString(7432)]);
                         objsector.FtSize = Convert.ToDouble(r[ResourceStrings2.GetResourceString(4333)]);
                         objsector.FtFamily = new FontFamily(Convert.ToString(r[ResourceStrings2.GetResourceString(4324)]));

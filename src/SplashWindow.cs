@@ -105,7 +105,7 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
     public void LoadPageData()
     {
         DualHolder15.Invoke(PhotoHost, System.Windows.Visibility.Visible);
-        InstanceHolder0654.Invoke(PhotoHost, StringFormatter2.Call(AppConfig.RootPath, ResourceStrings2.GetResourceString(2160)));
+        InstanceHolder0654.Invoke(PhotoHost, StringFormatter2.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(2160)));
         InstanceHolder082.Invoke(PhotoHost, System.Windows.Media.Stretch.Fill);
         PhotoHost.InitializeAnimation();
         string sql = ResourceStrings2.GetResourceString(2189);

@@ -31,7 +31,7 @@ namespace App
         public SQLiteConnection GetConnection()
         {
             string s = "<database-password>";
-            string pcsn = AppConfig.DataDirectory + AppConfig.DatabaseFileName;
+            string pcsn = AppConfig.BasePath + AppConfig.DatabaseFileName;
             //带密码
             string connectionString = "DataSource=" + pcsn + ";Password=" + s + "";
             try
@@ -63,7 +63,7 @@ namespace App
         /// <param name="ex"></param>
         private void WriteLogFiles(Exception ex)
         {
-            string path = AppConfig.AppDirectory + @"\record" + @"\DbLog" + DateTime.Now.ToString("yyyy-MM-dd") + ".log";
+            string path = AppConfig.BasePath + @"\record" + @"\DbLog" + DateTime.Now.ToString("yyyy-MM-dd") + ".log";
             using (StreamWriter sw = File.AppendText(path))
             {
                 sw.WriteLine("");

@@ -81,7 +81,7 @@ namespace App {
             {
                 {
                     {
-                        AppConfig.AppDirectory = InstanceHolder33.CallInstance(currentDirectory, new char[] { '\\' });
+                        AppConfig.BasePath = InstanceHolder33.CallInstance(currentDirectory, new char[] { '\\' });
                         if (!AppConfig.UseLanguageFile) {
                             bool fontInstalled = false;
                             System.Drawing.FontFamily[] fontFamilies = ItemHolder022.CallStatic();
@@ -96,8 +96,8 @@ namespace App {
                             }
                         }
                         try {
-                            if (SelfHolder002.CallStatic(StringFormatter2.CallStatic(AppConfig.AppDirectory, ResourceStrings2.GetResourceString(21381)))) {
-                                System.IO.StreamReader reader = CurrentHolder126.CallStatic(StringFormatter2.CallStatic(AppConfig.AppDirectory, ResourceStrings2.GetResourceString(21381)), ItemHolder033.CallStatic());
+                            if (SelfHolder002.CallStatic(StringFormatter2.CallStatic(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)))) {
+                                System.IO.StreamReader reader = CurrentHolder126.CallStatic(StringFormatter2.CallStatic(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)), ItemHolder033.CallStatic());
                                 string content = SelfHolder081.CallInstance(reader);
                                 ReaderCloser.CallInstance(reader);
                                 string[] lines = InstanceHolder0764.CallInstance(content, new char[] { '\n' });

@@ -10,7 +10,7 @@ namespace App {
 
         private SqliteHelper dataAccess = new SqliteHelper();
 
-        private System.IO.DirectoryInfo animationDirectory = new System.IO.DirectoryInfo(AppConfig.GifPath + ResourceStrings2.GetResourceString(31787));//动画路径
+        private System.IO.DirectoryInfo animationDirectory = new System.IO.DirectoryInfo(AppConfig.BasePath + ResourceStrings2.GetResourceString(31787));//动画路径
 
         private string toolsPath = ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(31804));
 

@@ -20,7 +20,7 @@ namespace App {
                 // The tile name is later registered with RegisterName, which throws on a duplicate
                 // or invalid name, so each row must yield a unique, valid name.
                 mem.Name = dr[ResourceStrings2.GetResourceString(14067)].ToString();
-                mem.FileName = AppConfig.AppPath + ResourceStrings2.GetResourceString(23346) + Convert.ToString(dr[ResourceStrings2.GetResourceString(26226)]) + ResourceStrings2.GetResourceString(23357);
+                mem.FileName = AppConfig.BasePath + ResourceStrings2.GetResourceString(23346) + Convert.ToString(dr[ResourceStrings2.GetResourceString(26226)]) + ResourceStrings2.GetResourceString(23357);
                 mem.InitializeAnimation();
                 mem.Restart();
                 MainPanel.Children.Add(mem);
@@ -74,7 +74,7 @@ namespace App {
                 string sql = ResourceStrings2.GetResourceString(26237);
                 DataSet resultDataSet = dataLoader.QueryDataSet(sql);
                 if (resultDataSet.Tables[0].Rows.Count > 0) {
-                    this.Background = errorLogger.CreateImageBrush(AppConfig.AppPath + ResourceStrings2.GetResourceString(18428) + resultDataSet.Tables[0].Rows[0][0].ToString());
+                    this.Background = errorLogger.CreateImageBrush(AppConfig.BasePath + ResourceStrings2.GetResourceString(18428) + resultDataSet.Tables[0].Rows[0][0].ToString());
                 }
             }
             catch {

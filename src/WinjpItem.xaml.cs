@@ -162,7 +162,7 @@ namespace App
                 iColumn = Convert.ToInt32(jgxz["levelCol"]);
                iRow = Convert.ToInt32(jgxz["levelrow"]);
 
-                jp1Brush = errorLogger.CreateImageBrush(string.Concat(AppConfig.AppPath, ResourceStrings2.GetResourceString(16883), jgxz[ResourceStrings2.GetResourceString(16872)].ToString()));
+                jp1Brush = errorLogger.CreateImageBrush(string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(16883), jgxz[ResourceStrings2.GetResourceString(16872)].ToString()));
                 bShowAll = Convert.ToBoolean(jgxz[ResourceStrings2.GetResourceString(16849)]);
                 this.Background = jp1Brush;
                 // When this flag is set, the image background is dropped. jp1Brush is still
@@ -175,13 +175,13 @@ namespace App
                 WindowEffects effects = new WindowEffects();
                 effects.BuildFadeZoomAnimation(this, errorLogger.AsWindow((System.Windows.Controls.UserControl)this), 1000);
 
-                thumbnailPanel.FileName = AppConfig.AppPath + ResourceStrings2.GetResourceString(2160);
+                thumbnailPanel.FileName = AppConfig.BasePath + ResourceStrings2.GetResourceString(2160);
                 thumbnailPanel.Visibility = Visibility.Collapsed;
                 thumbnailPanel.InitializeAnimation();
                 thumbnailPanel.Stop();
 
-                normalCursor = new Cursor(AppConfig.AppPath + ResourceStrings2.GetResourceString(54724));
-                pressedCursor = new Cursor(AppConfig.AppPath + ResourceStrings2.GetResourceString(54749));
+                normalCursor = new Cursor(AppConfig.BasePath + ResourceStrings2.GetResourceString(54724));
+                pressedCursor = new Cursor(AppConfig.BasePath + ResourceStrings2.GetResourceString(54749));
                 this.Cursor = normalCursor;
 
                 // The handler is removed before it is added, so calling LoadData again does not
@@ -307,7 +307,7 @@ namespace App
                // This assignment runs whether or not the path was empty, passing the default image
                // as a fallback.
                card.Jppic = errorLogger.LoadImageFromPathOrDefault(
-                   string.Concat(AppConfig.AppPath, ResourceStrings2.GetResourceString(1906), dt.Rows[index][ResourceStrings2.GetResourceString(7384)].ToString()),
+                   string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), dt.Rows[index][ResourceStrings2.GetResourceString(7384)].ToString()),
                    errorLogger.GetDefaultImage());
                dt.Rows.RemoveAt(index);
                card.WinjxName = WinjxName;

@@ -181,7 +181,7 @@ namespace App
                 {
                     try
                     {
-                        image.Source = errorLogger.LoadImageFromPathOrDefault(AppConfig.DataPath + ResourceStrings2.GetResourceString(1906) + Convert.ToString(row[ResourceStrings2.GetResourceString(7384)]), defaultImage);
+                        image.Source = errorLogger.LoadImageFromPathOrDefault(AppConfig.BasePath + ResourceStrings2.GetResourceString(1906) + Convert.ToString(row[ResourceStrings2.GetResourceString(7384)]), defaultImage);
                     }
                     catch (System.Exception)
                     {
