@@ -14,7 +14,7 @@ namespace Transitionals
         /// <summary>Animates oldContent out and newContent in; calls done when the old content may go.</summary>
         protected internal abstract void Begin(UIElement oldContent, UIElement newContent, Action done);
 
-        protected void Animate(UIElement element, DependencyProperty property, double from, double to, Action done)
+        protected void Animate(IAnimatable element, DependencyProperty property, double from, double to, Action done)
         {
             DoubleAnimation animation = new DoubleAnimation(from, to, Duration);
             if (done != null)

@@ -28,16 +28,6 @@ namespace Transitionals.Transitions
             Animate(moveOut, TranslateTransform.XProperty, 0, width, done);
             Animate(moveIn, TranslateTransform.XProperty, -width, 0, null);
         }
-
-        private void Animate(TranslateTransform transform, DependencyProperty property, double from, double to, Action done)
-        {
-            System.Windows.Media.Animation.DoubleAnimation animation = new System.Windows.Media.Animation.DoubleAnimation(from, to, Duration);
-            if (done != null)
-            {
-                animation.Completed += (s, e) => done();
-            }
-            transform.BeginAnimation(property, animation);
-        }
     }
 
     /// <summary>The new content turns in about its centre from a quarter turn while the old one fades out.</summary>
@@ -49,7 +39,7 @@ namespace Transitionals.Transitions
             newContent.RenderTransformOrigin = new Point(0.5, 0.5);
             newContent.RenderTransform = turn;
             Animate(oldContent, UIElement.OpacityProperty, 1, 0, done);
-            turn.BeginAnimation(RotateTransform.AngleProperty, new System.Windows.Media.Animation.DoubleAnimation(90, 0, Duration));
+            Animate(turn, RotateTransform.AngleProperty, 90, 0, null);
         }
     }
 
@@ -62,9 +52,8 @@ namespace Transitionals.Transitions
             newContent.RenderTransformOrigin = new Point(0.5, 0.5);
             newContent.RenderTransform = scale;
             Animate(oldContent, UIElement.OpacityProperty, 1, 0, done);
-            System.Windows.Media.Animation.DoubleAnimation grow = new System.Windows.Media.Animation.DoubleAnimation(0, 1, Duration);
-            scale.BeginAnimation(ScaleTransform.ScaleXProperty, grow);
-            scale.BeginAnimation(ScaleTransform.ScaleYProperty, grow);
+            Animate(scale, ScaleTransform.ScaleXProperty, 0, 1, null);
+            Animate(scale, ScaleTransform.ScaleYProperty, 0, 1, null);
         }
     }
 }
