@@ -81,18 +81,10 @@ namespace App
             return result;
         }
 
-        // 尝试创建目录
+        // 检查文本是否为整数（不创建任何目录）
         public bool TryCreateDirectory(string path)
         {
-            try
-            {
-                Directory.CreateDirectory(path);
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return int.TryParse(path, out _);
         }
 
         // 按小数位数格式化数值

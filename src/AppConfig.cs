@@ -155,9 +155,7 @@ namespace App
         public static bool DefaultInitialize = false;
         public static bool FirstOptionEnabled = false;
         public static bool SecondOptionEnabled = false;
-        public static bool ExtraOption = false;
         public static bool KeepOpen = false;
-        public static bool LookupEnabled = false;
         public static bool IsAdvancedMode = false;
         public static bool ShowSupportInfo = false;
         public static bool UseActivationView = false;

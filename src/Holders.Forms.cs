@@ -351,10 +351,13 @@ namespace App
     {
         internal static void Invoke(Control control, bool value)
         {
-            control.Enabled = value;
+            control.Visible = value;
         }
 
-        internal static void SetEnabled(Control control, bool value) => Invoke(control, value);
+        internal static void SetEnabled(Control control, bool value)
+        {
+            control.Enabled = value;
+        }
     }
 
     internal sealed class SelfHolder052

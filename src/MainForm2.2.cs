@@ -149,9 +149,7 @@ namespace App
             dataGridView.RowTemplate.Height = 23;
             dataGridView.Size = new Size(586, 200);
             dataGridView.TabIndex = 88;
-            // CellEndEdit only fires when a cell leaves edit mode, and with the grid and every
-            // column set ReadOnly it is not raised by normal user editing.
-            dataGridView.CellEndEdit += new DataGridViewCellEventHandler(OnItemsGridRowSelected);
+            dataGridView.CellClick += new DataGridViewCellEventHandler(OnItemsGridRowSelected);
             // Both grids draw extra content after each row is painted; the first grid and the
             // second use different paint handlers.
             dataGridView.RowPostPaint += new DataGridViewRowPostPaintEventHandler(PaintHeaderNumbers);

@@ -219,7 +219,7 @@ namespace App
             amountConverter.GetFirstValue();
             amountConverter.GetSecondValue();
             amountConverter.GetThirdValue();
-            if (!AppConfig.LookupEnabled)
+            if (!AppConfig.IsActivated)
             {
                 return;
             }

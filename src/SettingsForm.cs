@@ -555,7 +555,7 @@ namespace App {
             ItemHolder110.Invoke(textBox1, ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(29032))));
             CheckBoxChecker.Invoke(checkBox9, InstanceHolder1253.Run(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(29213))));
             // The handlers ignore sender and e, so null is passed. Calling them after the boxes
-            // are loaded makes the enabled state of the dependent controls match the stored
+            // are loaded makes the visibility of the dependent controls match the stored
             // values.
             checkBox1_CheckedChanged(null, null);
             checkBox7_CheckedChanged(null, null);
@@ -599,7 +599,7 @@ namespace App {
             InstanceHolder1373.Invoke(textBox6, true);
         }
         /// <summary>
-        /// When checkBox7 is ticked, the whole folder group is disabled. OnSaveClick also skips the
+        /// When checkBox7 is ticked, the whole folder group is hidden. OnSaveClick also skips the
         /// empty-folder check in that case.
         /// </summary>
         private void checkBox7_CheckedChanged(object sender, System.EventArgs e) {
@@ -624,14 +624,14 @@ namespace App {
             RenderContext.Invoke(checkBox10, true);
         }
         private void OnSaveClick(object sender, System.EventArgs e) {
-            // textBox1 is required only while the group it belongs to is enabled.
+            // textBox1 is required only while the group it belongs to is shown.
             if (!InstanceHolder135.Invoke(checkBox7)) {
                 if (ItemHolder095.Run(InstanceHolder0013.Invoke(textBox1), "")) {
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49289)));
                     return;
                 }
             }
-            // Both folders must be creatable. Because || short-circuits, textBox5 is not tried
+            // Both must be whole numbers. Because || short-circuits, textBox5 is not tried
             // when textBox4 fails.
             if (!errorLogger.TryCreateDirectory(InstanceHolder0013.Invoke(textBox4)) || !errorLogger.TryCreateDirectory(InstanceHolder0013.Invoke(textBox5))) {
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49296)));
@@ -732,7 +732,7 @@ namespace App {
                 settingsStatement = InstanceHolder1393.Run(parts);
                 // Updated before the statement runs. If the write below throws, AppConfig already
                 // holds the new value.
-                AppConfig.ExtraOption = InstanceHolder135.Invoke(checkBox11);
+                AppConfig.KeepOpen = InstanceHolder135.Invoke(checkBox11);
                 // The statement is logged before it is applied. A logged statement therefore does
                 // not prove it was written.
                 errorLogger.ExecuteAndLogRecords(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49781)), ResourceStrings2.GetResourceString(3688), ResourceStrings2.GetResourceString(49788), ResourceStrings2.GetResourceString(3420), settingsStatement, true);
@@ -798,7 +798,7 @@ namespace App {
             ItemHolder110.Invoke(textBox8, ValueConverter.Invoke(InstanceHolder1033.Invoke(e)));
         }
         /// <summary>
-        /// While checkBox3 is ticked, the log label and textBox8 are disabled. Their values are
+        /// While checkBox3 is ticked, the log label and textBox8 are hidden. Their values are
         /// still saved.
         /// </summary>
         private void checkBox3_CheckedChanged(object sender, System.EventArgs e) {
@@ -811,8 +811,8 @@ namespace App {
             RenderContext.Invoke(textBox8, true);
         }
         /// <summary>
-        /// checkBox9 is only usable while checkBox1 is ticked. Its value is still saved when it is
-        /// disabled.
+        /// checkBox9 is only shown while checkBox1 is ticked. Its value is still saved when it is
+        /// hidden.
         /// </summary>
         private void checkBox1_CheckedChanged(object sender, System.EventArgs e) {
             if (InstanceHolder135.Invoke(checkBox1)) {
