@@ -58,7 +58,8 @@ namespace App
 
         public bool VerifyLicense()
         {
-            return Validate();
+            AppConfig.IsRegistered = Validate();
+            return AppConfig.IsRegistered;
         }
 
         public bool CheckRegistration()
@@ -73,7 +74,8 @@ namespace App
 
         public bool CheckActivation()
         {
-            return Validate();
+            AppConfig.IsActivated = Validate();
+            return AppConfig.IsActivated;
         }
 
         /// <summary>
@@ -170,7 +172,8 @@ namespace App
 
         public string ReadRegisterCode()
         {
-            return ReadLicenseCode();
+            AppConfig.RegisterCode = ReadLicenseCode();
+            return AppConfig.RegisterCode;
         }
 
         public string ReadSerial()
@@ -306,7 +309,8 @@ namespace App
             string partB = string.Concat(GetMachinePartB(), GetMachinePartC());
             string partC = GetMachinePartD();
             string partD = string.Concat((object)GetMachineNumber(), GetMachinePartA(), AppConfig.MachineSuffix);
-            return string.Concat(partB, partA, partC, partD);
+            AppConfig.MachineCode = string.Concat(partB, partA, partC, partD);
+            return AppConfig.MachineCode;
         }
 
         public string ReadMachineCode()

@@ -119,7 +119,7 @@ namespace App
         public static string Edition = "";
         public static string EditionName;
         public static string SoftName;
-        public static string SoftVersion;
+        public static string SoftVersion = typeof(AppConfig).Assembly.GetName().Version.ToString();
         public static string MachineCode;
         public static string RegisterCode;
         public static string Channel;

@@ -210,8 +210,10 @@ namespace App
         /// <returns></returns>
         public object CallNative(string dllName, string procName, object[] para, Type returnType, Type[] paraTypes, HolderKind[] paraKinds)
         {
-            // dllName is not used; the library loaded by the last ExtractAndLoad is the one
-            // searched.
+            // dllName is loaded when no library is loaded yet; otherwise the library loaded
+            // before (by ExtractAndLoad or an earlier call) is the one searched.
+            if (libraryHandle == IntPtr.Zero)
+                libraryHandle = LoadLibrary(dllName);
             ResolveProcedure(procName);
             object outPara = InvokeNativeFunction(para, paraTypes, paraKinds, returnType);
             return outPara;
