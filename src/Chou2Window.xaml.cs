@@ -100,8 +100,7 @@ namespace App
             currentItem.Close();
             currentContext.StopDrawing();
             LoadingPanel.HookTimer();
-            MainPanel.StartTimer();
-            MainPanel.SubscribeTick();
+            MainPanel.StopTimer();
             ChildHost.Stop();
             ChildHost.Resume();
             DisplayGrid.PhotoHost.Stop();

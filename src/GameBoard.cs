@@ -420,7 +420,7 @@ namespace App
                     PaiControl item = gridCanvas.Children[i] as PaiControl;
                     // After a win every tile becomes unclickable, so only one prize can be drawn.
                     item.CanClick = false;
-                    if (string.Equals(item.Name, name) && showWinEffect)
+                    if (!string.Equals(item.Name, name) && showWinEffect)
                     {
                         item.HighlightPai();
                     }

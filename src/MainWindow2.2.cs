@@ -106,7 +106,7 @@ namespace App
                 adorner.Changed -= new ResizeAdorner.ChangedHandler(OnEntryClosed);
                 adorner.Changed += new ResizeAdorner.ChangedHandler(OnEntryClosed);
                 adornerLayer.Add(entries[entries.Count - 1]);
-                canvas.Tag = string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23346), text, ResourceStrings2.GetResourceString(23357));
+                canvas.FileName = string.Concat(AppConfig.BasePath, ResourceStrings2.GetResourceString(23346), text, ResourceStrings2.GetResourceString(23357));
                 canvas.InitializeAnimation();
                 canvas.Restart();
                 SqliteHelper helper = dataLoader;

@@ -299,7 +299,7 @@ namespace App
                         }
                     }
                     ContentBorder.Visibility = Visibility.Hidden;
-                    currentItem.ApplyViewState();
+                    currentItem.Hide();
                     selectedElement = null;
                     activeThumb = null;
                     break;

@@ -182,15 +182,6 @@ namespace App
                         {
                             if (now < candidateStart)
                             {
-                                // Picks a random point in the total weight, with a resolution of
-                                // 1/9,000,000. totalWeight * 9000000 must fit in an int, or
-                                // Convert.ToInt32 throws.
-                                decimal target = Convert.ToDecimal(random.Next(0, Convert.ToInt32(totalWeight * 9000000)) / 9e+06);
-
-                                // remaining is not reset between attempts, so after the first pass
-                                // it stays at or below zero, and the first positive-weight row
-                                // that passes the filter is picked.
-                                decimal remaining = target;
                                 string pickedPrize = "";
 
                                 string pickedKey = "";
@@ -200,6 +191,11 @@ namespace App
                                 do
                                 {
                                     attempts = attempts + 1;
+                                    // Picks a random point in the total weight, with a resolution of
+                                    // 1/9,000,000. totalWeight * 9000000 must fit in an int, or
+                                    // Convert.ToInt32 throws.
+                                    decimal target = Convert.ToDecimal(random.Next(0, Convert.ToInt32(totalWeight * 9000000)) / 9e+06);
+                                    decimal remaining = target;
 
                                     for (int index = 0; index < sourceTable.Rows.Count; index++)
                                     {

@@ -223,6 +223,7 @@ namespace App
             // Subscribed here but never shown by this method.
             currentItem.dosmth -= new MainWindow4.SectionChangedHandler(HandleMode);
             currentItem.dosmth += new MainWindow4.SectionChangedHandler(HandleMode);
+            currentItem.Owner = this;
 
             // In set mode the entry list is refreshed during load, so the draw starts with current
             // entries.
@@ -230,6 +231,9 @@ namespace App
             {
                 RefreshEntries();
             }
+            MainPanel.LoadSettings();
+            MainPanel.SubscribeTick();
+            MainPanel.StartTimer();
             // The content is made visible only once setup has finished, so a half-built screen is
             // not shown behind the loading notice.
             ContentViewbox.Visibility = Visibility.Visible;
@@ -258,6 +262,7 @@ namespace App
                     FocusMainWindow();
                     break;
                 case MainWindow8.PageChoice.Option2:
+                    IsSetMode = true;
                     RefreshEntries();
                     break;
                 case MainWindow8.PageChoice.Option3:

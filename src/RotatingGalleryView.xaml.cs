@@ -449,18 +449,18 @@ namespace App
             ticker.TxtFontColor = errorLogger.ToSolidBrush(zicolor);
             if (index == 0)
             {
-                ticker.Strall = yhmcstr;
-                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = ResourceStrings2.GetResourceString(8218);
+                ticker.WinStr = yhmcstr;
             }
             if (index == 1)
             {
-                ticker.Strall = wechatid;
-                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = ResourceStrings2.GetResourceString(8218);
+                ticker.WinStr = wechatid;
             }
             if (index == 2)
             {
-                ticker.Strall = touxiangstr;
-                ticker.WinStr = ResourceStrings2.GetResourceString(8218);
+                ticker.Strall = ResourceStrings2.GetResourceString(8218);
+                ticker.WinStr = touxiangstr;
             }
             // The ticker is rebuilt after all its properties are set, so the new rows, columns and
             // text are applied together.

@@ -397,9 +397,9 @@ namespace App
                    {
                        PaiCard other = gridCanvas.Children[j] as PaiCard;
                        other.CanClick = false;
-                       // With bShowAll set, the card named cardName lays out its result images as
-                       // well.
-                       if (other.Name == cardName && bShowAll)
+                       // With bShowAll set, every card other than the one named cardName shows its
+                       // prize picture, faded.
+                       if (other.Name != cardName && bShowAll)
                        {
                            other.ArrangeResultImages();
                        }

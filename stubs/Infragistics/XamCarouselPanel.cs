@@ -16,8 +16,8 @@ namespace Infragistics.Windows.Controls
     /// <summary>
     /// Lays its children out in a row, ItemsPerPage at a time, starting at the first visible
     /// item; children outside the page are not shown. Each child is held by a CarouselPanelItem,
-    /// so Children and Items both hold the containers, while IndexOf and Contains also find a
-    /// child by the element that was added.
+    /// so Children and Items both hold the containers, while IndexOf also finds a child by the
+    /// element that was added.
     /// </summary>
     public class XamCarouselPanel : Panel
     {
@@ -248,11 +248,6 @@ namespace Infragistics.Windows.Controls
                 return base.Add(Wrap(element));
             }
 
-            public override void Insert(int index, UIElement element)
-            {
-                base.Insert(index, Wrap(element));
-            }
-
             public override int IndexOf(UIElement element)
             {
                 for (int i = 0; i < Count; i++)
@@ -264,41 +259,6 @@ namespace Infragistics.Windows.Controls
                     }
                 }
                 return -1;
-            }
-
-            public override bool Contains(UIElement element)
-            {
-                return IndexOf(element) >= 0;
-            }
-
-            public override void Remove(UIElement element)
-            {
-                int index = IndexOf(element);
-                if (index >= 0)
-                {
-                    RemoveAt(index);
-                }
-            }
-
-            public override void RemoveAt(int index)
-            {
-                CarouselPanelItem item = (CarouselPanelItem)this[index];
-                base.RemoveAt(index);
-                item.Content = null;
-            }
-
-            public override void Clear()
-            {
-                List<CarouselPanelItem> items = new List<CarouselPanelItem>();
-                for (int i = 0; i < Count; i++)
-                {
-                    items.Add((CarouselPanelItem)this[i]);
-                }
-                base.Clear();
-                foreach (CarouselPanelItem item in items)
-                {
-                    item.Content = null;
-                }
             }
 
             private static CarouselPanelItem Wrap(UIElement element)
