@@ -76,7 +76,7 @@ namespace App
                                 this.MainPanel.Children.Remove(fe);
                             }
                         }
-                        if (fe.Name == ResourceStrings2.GetResourceString(1909))
+                        if (fe.Name.StartsWith(ResourceStrings2.GetResourceString(1909)))
                         {
                             continue;
                         }

@@ -112,9 +112,9 @@ namespace App
         private void Load_RandomNumber()
         {
             countInvoke++;
-            // Ticks come every 100 ms, so the wait before fading depends on the window width, not
-            // on CloseTimeMiniScends: a width of 800 gives 8 ticks, about 800 ms.
-            if (this.Width <= lenCountInvoke * countInvoke)
+            // Ticks come every 100 ms, so the fade starts once CloseTimeMiniScends has passed:
+            // 800 ms gives 8 ticks.
+            if (randomStart <= lenCountInvoke * countInvoke)
             {
                 timerDelay();
             }
