@@ -238,7 +238,7 @@ namespace App
                 {
                     return;
                 }
-                if (initialized && currentState == ViewState.Loading)
+                if (initialized && currentState == ViewState.Idle)
                 {
                     gcenterbtn_MouseLeftButtonDown(null, null);
                     return;

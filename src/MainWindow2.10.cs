@@ -14,8 +14,8 @@ namespace App
             // A nested call while a round is already switching returns true at once, so the caller
             // sees success and no second toggle happens.
             if (isBusy2) return true;
-            // The depth counter is never decremented, so after the first call it stays above 1 and
-            // every later start takes the branch that sets and replays the pending selection.
+            // The depth counter is never decremented. Every start, the first included, sets and plays
+            // the pending selection (the start music).
             reentrancyDepth++;
             try
             {
@@ -24,7 +24,7 @@ namespace App
                 // shows the result.
                 if (!initialized)
                 {
-                    if (shouldSaveData && reentrancyDepth > 1)
+                    if (shouldSaveData)
                     {
                         dataSource.Text = pendingSelection;
                         dataSource.PlayOnceAndWatch();

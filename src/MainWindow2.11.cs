@@ -174,9 +174,10 @@ namespace App
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and not rethrown. The finally block still restores the
-                // panel.
+                // Exceptions are logged and not rethrown. The exit is marked detached, so the
+                // finally block restores the panel and its handlers.
                 this.errorLogger.LogException(ex);
+                this.isDetached = true;
             }
             finally
             {

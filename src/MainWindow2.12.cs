@@ -15,7 +15,7 @@ namespace App {
              ResourceStrings2.GetResourceString(28547) + EscapeSqlLiteral(record[ResourceStrings2.GetResourceString(7451)].ToString()) +
              ResourceStrings2.GetResourceString(3454);
             DataTable result = dataLoader.QueryDataSet(query).Tables[0];
-            if (result.Rows[0][0].ToString() == ResourceStrings2.GetResourceString(8370)) {
+            if (result.Rows[0][0].ToString() != ResourceStrings2.GetResourceString(8370)) {
                 return;
             }
             Dictionary<string, object> values = new Dictionary<string, object>();

@@ -79,10 +79,9 @@ namespace App
                                 drawFactor = Math.Round(elapsed / totalDraws);
                             }
 
-                            // Fraction of the current slot already gone. Example: (1000 - 900) /
-                            // 900 is about 0.11. Math.Round turns this into 0 or 1, so only the
-                            // <0.1 and >=0.9 branches can apply.
-                            double slotProgress = Math.Round((elapsed - (dueCount - 1) * slotLength) / slotLength);
+                            // Fraction of the current slot already gone, rounded to two places as
+                            // the branch bounds are. Example: (1000 - 900) / 900 gives 0.11.
+                            double slotProgress = Math.Round((elapsed - (dueCount - 1) * slotLength) / slotLength, 2);
 
                             double chance = 0;
 

@@ -21,6 +21,7 @@ namespace App
             if ((currentState == MainWindow2.ViewState.Saving))
             {
                 SelfHolder137.Invoke(this.ResultPanel, this.placeholderImage);
+                this.ResultPanel.StartBtn = this.activeCursorName;
                 this.ResultPanel.SetUpWheel();
                 // The spin handlers are attached only when this check returns false; otherwise the
                 // wheel is set up but spins raise no callbacks here.
