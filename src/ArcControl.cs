@@ -37,19 +37,19 @@ namespace App
 
             pathFigure.IsClosed = true;
             // The offsets use half the width as the radius. For example, with width 100 and a
-            // start angle of 30, num1 = 50*cos30 ≈ 43.3 and num2 = 50*sin30 = 25.
-            double num1 = this.ActualWidth / 2.0 * Math.Cos(this.StartAngle * 3.1415926535897931 / 180.0);
-            double num2 = this.ActualWidth / 2.0 * Math.Sin(this.StartAngle * 3.1415926535897931 / 180.0);
+            // start angle of 30, num1 = 50*sin30 = 25 and num2 = 50*cos30 ≈ 43.3.
+            double num1 = this.ActualWidth / 2.0 * Math.Sin(this.StartAngle * 3.1415926535897931 / 180.0);
+            double num2 = this.ActualWidth / 2.0 * Math.Cos(this.StartAngle * 3.1415926535897931 / 180.0);
             // The y offset is subtracted because screen y grows downward, so angles increase
-            // counterclockwise from the 3 o'clock direction.
+            // clockwise from the 12 o'clock direction.
             pathFigure.StartPoint = new Point(this.ActualWidth / 2.0 + num1, this.ActualHeight / 2.0 - num2);
             LineSegment segment1 = new LineSegment();
             // The outline goes from the start point to the centre and out to the end point, then
             // an arc closes the wedge.
             segment1.Point = new Point(this.ActualWidth / 2.0, this.ActualHeight / 2.0);
             pathFigure.Segments.Add(segment1);
-            double num3 = this.ActualWidth / 2.0 * Math.Cos(this.EndAngle * 3.1415926535897931 / 180.0);
-            double num4 = this.ActualWidth / 2.0 * Math.Sin(this.EndAngle * 3.1415926535897931 / 180.0);
+            double num3 = this.ActualWidth / 2.0 * Math.Sin(this.EndAngle * 3.1415926535897931 / 180.0);
+            double num4 = this.ActualWidth / 2.0 * Math.Cos(this.EndAngle * 3.1415926535897931 / 180.0);
             LineSegment segment2 = new LineSegment();
             segment2.Point = new Point(this.ActualWidth / 2.0 + num3, this.ActualHeight / 2.0 - num4);
             pathFigure.Segments.Add(segment2);

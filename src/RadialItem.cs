@@ -102,24 +102,24 @@ namespace App
             // radius is 90. The offsets are 45 and about 77.9, so the picture's top-centre lands
             // at (145, 22.1).
             double tagAngle = (rotateAngle + ringMarker.StartAngle) * Math.PI / 180;
-            double tagxSpance = ringMarker.ActualHeight / 2 * dwDeta * Math.Sin(tagAngle);
-            double tagySpance = ringMarker.ActualHeight / 2 * dwDeta * Math.Cos(tagAngle);
-            Canvas.SetLeft(itemImage, tagxSpance + ringMarker.ActualHeight / 2 - itemImage.ActualWidth / 2);
-            Canvas.SetTop(itemImage, ringMarker.ActualHeight / 2 - tagySpance);
+            double tagxSpance = ringMarker.Height / 2 * dwDeta * Math.Sin(tagAngle);
+            double tagySpance = ringMarker.Height / 2 * dwDeta * Math.Cos(tagAngle);
+            Canvas.SetLeft(itemImage, tagxSpance + ringMarker.Height / 2 - itemImage.Width / 2);
+            Canvas.SetTop(itemImage, ringMarker.Height / 2 - tagySpance);
 
             itemLabel.Text = Jxname;
             itemLabel.FontFamily = FtFamily;
             itemLabel.FontSize = FtSize;
             itemLabel.Foreground = FtColor;
             itemLabel.FontWeight = FtWeight;
-            itemLabel.Width = itemImage.ActualWidth;
-            itemLabel.Height = itemImage.ActualHeight * 2;
+            itemLabel.Width = itemImage.Width;
+            itemLabel.Height = itemImage.Height * 2;
             // The caption sits one image height plus 10 further toward the centre, along the same
             // radius.
-            double subposx = tagxSpance - (itemImage.ActualHeight + 10) * Math.Sin(tagAngle);
-            double subposy = tagySpance - (itemImage.ActualHeight + 10) * Math.Cos(tagAngle);
-            Canvas.SetLeft(itemLabel, subposx + ringMarker.ActualHeight / 2 - itemLabel.ActualWidth / 2);
-            Canvas.SetTop(itemLabel, ringMarker.ActualHeight / 2 - subposy);
+            double subposx = tagxSpance - (itemImage.Height + 10) * Math.Sin(tagAngle);
+            double subposy = tagySpance - (itemImage.Height + 10) * Math.Cos(tagAngle);
+            Canvas.SetLeft(itemLabel, subposx + ringMarker.Height / 2 - itemLabel.Width / 2);
+            Canvas.SetTop(itemLabel, ringMarker.Height / 2 - subposy);
             // One transform is shared by both elements. Origin (0.5, 0) turns each one about its
             // top-centre, which is the point placed on the radius, so the element stays anchored
             // while lining up with the segment.

@@ -186,7 +186,7 @@ namespace App
                         if (ind1 > dt.Rows.Count) { ind1 = ind1 - dt.Rows.Count; }
                         dt.Rows.InsertAt(rcopy, ind1);
                     }
-                    double ringWidth = this.ActualWidth * 0.062;
+                    double ringWidth = this.Width * 0.062;
                     double cf = 0;
                     int j = 0;
                     while (j < dt.Rows.Count)
@@ -210,8 +210,8 @@ namespace App
                         {
                             win.RegisterName(objsector.Name, objsector);
                         }
-                        objsector.Width = outerRing.ActualWidth - ringWidth * 2;
-                        objsector.Height = outerRing.ActualHeight - ringWidth * 2;
+                        objsector.Width = outerRing.Width - ringWidth * 2;
+                        objsector.Height = outerRing.Height - ringWidth * 2;
                         string picName = Convert.ToString(r[ResourceStrings2.GetResourceString(7384)]);
                         if (picName.Replace(ResourceStrings2.GetResourceString(28084), "").Replace(ResourceStrings2.GetResourceString(1906), "") == "")
                         {
@@ -246,25 +246,25 @@ namespace App
             {
                 // Makes the control square using the smaller side, so the rings and segments stay
                 // circular.
-                double faradius = this.ActualWidth > this.ActualHeight ? this.ActualHeight : this.ActualWidth;
+                double faradius = this.Width > this.Height ? this.Height : this.Width;
                 this.Width = faradius;
                 this.Height = faradius;
-                outerRing.Width = this.ActualWidth;
-                outerRing.Height = this.ActualHeight;
-                innerRing.Width = outerRing.ActualWidth * 0.45;
-                innerRing.Height = outerRing.ActualHeight * 0.45;
-                Canvas.SetLeft(innerRing, (this.ActualWidth - innerRing.ActualWidth) / 2);
-                Canvas.SetTop(innerRing, (this.ActualHeight - innerRing.ActualHeight) / 2);
-                middleImage.Width = outerRing.ActualWidth * 0.25;
-                middleImage.Height = outerRing.ActualHeight * 0.4;
-                Canvas.SetLeft(middleImage, (this.ActualWidth - middleImage.ActualWidth) / 2);
+                outerRing.Width = this.Width;
+                outerRing.Height = this.Height;
+                innerRing.Width = outerRing.Width * 0.45;
+                innerRing.Height = outerRing.Height * 0.45;
+                Canvas.SetLeft(innerRing, (this.Width - innerRing.Width) / 2);
+                Canvas.SetTop(innerRing, (this.Height - innerRing.Height) / 2);
+                middleImage.Width = outerRing.Width * 0.25;
+                middleImage.Height = outerRing.Height * 0.4;
+                Canvas.SetLeft(middleImage, (this.Width - middleImage.Width) / 2);
                 // Places the image above the centre: its top sits 0.68 of its height above the
                 // middle.
-                Canvas.SetTop(middleImage, (this.ActualHeight - middleImage.ActualHeight * 0.68 * 2) / 2);
-                spinButtonImage.Width = middleImage.ActualWidth * 0.7523809523809524;
-                spinButtonImage.Height = spinButtonImage.ActualWidth;
-                Canvas.SetLeft(spinButtonImage, (this.ActualWidth - spinButtonImage.ActualWidth) / 2);
-                Canvas.SetTop(spinButtonImage, (this.ActualHeight - spinButtonImage.ActualHeight) / 2);
+                Canvas.SetTop(middleImage, (this.Height - middleImage.Height * 0.68 * 2) / 2);
+                spinButtonImage.Width = middleImage.Width * 0.7523809523809524;
+                spinButtonImage.Height = spinButtonImage.Width;
+                Canvas.SetLeft(spinButtonImage, (this.Width - spinButtonImage.Width) / 2);
+                Canvas.SetTop(spinButtonImage, (this.Height - spinButtonImage.Height) / 2);
                 resultText.FontFamily = this.FontFamily;
                 resultText.FontSize = this.FontSize;
                 resultText.FontWeight = this.FontWeight;
@@ -272,8 +272,8 @@ namespace App
                 // The result text is centred on its measured size, so it must be measured with the
                 // font that was just copied.
                 Size size = ActivationChecker.MeasureText(resultText.Text, resultText.FontSize, resultText.FontFamily.ToString());
-                Canvas.SetLeft(resultText, (this.ActualWidth - size.Width) / 2);
-                Canvas.SetTop(resultText, (this.ActualHeight - size.Height) / 2);
+                Canvas.SetLeft(resultText, (this.Width - size.Width) / 2);
+                Canvas.SetTop(resultText, (this.Height - size.Height) / 2);
             }
             public void SetUpWheel()
             {
@@ -569,9 +569,8 @@ namespace App
                 // Detaches the click handler so further clicks cannot raise startcj again.
                 // ResetSpin attaches it again once the spin ends.
                 spinButtonImage.MouseLeftButtonDown -= new MouseButtonEventHandler(zhizhengcenterbg_MouseLeftButtonDown);
-                // startcj has no null check, so a subscriber must be attached before the first
-                // click or key press.
-                this.startcj();
+                // startcj is raised only when a subscriber is attached.
+                this.startcj?.Invoke();
             }
 
             #region 回调主界面方法
@@ -598,9 +597,8 @@ namespace App
                     // One second per round: 5 rounds give an animation of 5000 ms.
                     da.Duration = new Duration(TimeSpan.FromMilliseconds(Convert.ToInt32(targ * 1000m)));
                     da.From = 0;
-                    // The end angle is cut to whole degrees, so it can differ from targetAngle by
-                    // less than one degree.
-                    da.To = (double)Convert.ToInt32(targetAngle);
+                    // The turn ends exactly at targetAngle, inside the 0.1 degree edge margins.
+                    da.To = (double)targetAngle;
                     // Acceleration takes the first 20% of the time and deceleration the last 70%,
                     // and the CircleEase ease-out is applied over that, so the wheel coasts slowly
                     // into the prize.

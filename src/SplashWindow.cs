@@ -134,10 +134,10 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
         Window ownerWindow = Indexer.Call(this);
         InstanceHolder141.Invoke(MainViewbox, ActualWidthReader.Invoke(ownerWindow) * 0.8);
         SelfHolder033.Invoke(MainViewbox, InstanceHolder1002.Invoke(ownerWindow) * 0.8);
-        InstanceHolder141.Invoke(PhotoHost, ActualWidthReader.Invoke(MainViewbox) * 1.6);
-        SelfHolder033.Invoke(PhotoHost, InstanceHolder1002.Invoke(MainViewbox) * 1.6);
-        CanvasLeftSetter.Call(PhotoHost, (ActualWidthReader.Invoke(OuterCanvas) - ActualWidthReader.Invoke(PhotoHost) * 0.96) / 2);
-        ColumnOffsetSetter.Call(PhotoHost, (InstanceHolder1002.Invoke(OuterCanvas) - InstanceHolder1002.Invoke(PhotoHost)) / 2);
+        InstanceHolder141.Invoke(PhotoHost, MainViewbox.Width * 1.6);
+        SelfHolder033.Invoke(PhotoHost, MainViewbox.Height * 1.6);
+        CanvasLeftSetter.Call(PhotoHost, (OuterCanvas.Width - PhotoHost.Width * 0.96) / 2);
+        ColumnOffsetSetter.Call(PhotoHost, (OuterCanvas.Height - PhotoHost.Height) / 2);
         DropShadowEffect shadow = ShadowEffectFactory.Call();
         InstanceHolder143.Invoke(shadow, 2d);
         ShadowValueSetter.Invoke(shadow, 1d);
