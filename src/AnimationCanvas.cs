@@ -212,8 +212,9 @@ namespace App
 
 
                             bi.BeginInit();
-                            // The buffer is left open and positioned at its end after the copy
+                            // The buffer is left open and rewound to its start after the copy
                             // loop.
+                            buffer.Position = 0;
                             bi.StreamSource = buffer;
 
                             bi.EndInit();

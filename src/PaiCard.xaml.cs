@@ -259,9 +259,6 @@ namespace App
             {
                 checker = new ActivationChecker();
                 checker.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
-                // ShowDialog blocks until the message window closes, so the handler returns only
-                // after the user dismisses it.
-                checker.AsWindow((UserControl)this).ShowDialog();
                 return;
             }
             // Even after the waiting time, the host is told about the click only while CanClick is

@@ -267,15 +267,13 @@ namespace App {
         {
             this.Width = _paiwidth;
             this.Height = _paiheight;
-            // ActualWidth and ActualHeight come from the last layout pass, so sizes set just above
-            // are not reflected here until the control has been measured again.
-            pageHost.Width = this.ActualWidth;
-            pageHost.Height = this.ActualHeight;
+            pageHost.Width = this.Width;
+            pageHost.Height = this.Height;
             // Child 0 of pageHost is taken as the ClickablePanel and child 1 as the PaiItem;
             // ActivatePai and HighlightPai read the same positions.
             ClickablePanel panel = pageHost.Children[0] as ClickablePanel;
-            panel.Width = this.ActualWidth;
-            panel.Height = this.ActualHeight;
+            panel.Width = this.Width;
+            panel.Height = this.Height;
             // The panel carries the card back (Paibg); the inner item uses Paiqg once revealed.
             panel.Background = _paibg;
             panel.CanClick = this.CanClick;
@@ -325,9 +323,8 @@ namespace App {
             txt1.Height = _ss.Height;
             txt1.Text = this.Jxname;
             Canvas.SetLeft(txt1, 0);
-            // The text is placed one gap below the image's measured height, so its position
-            // follows the last layout pass rather than jerg.
-            Canvas.SetTop(txt1, imgbg.ActualHeight + _paijianxishu);
+            // The text is placed one gap below the image's height as set above (jerg).
+            Canvas.SetTop(txt1, jerg + _paijianxishu);
             // The revealed item no longer takes clicks.
             item.CanClick = false;
         }
@@ -403,14 +400,14 @@ namespace App {
             {
                 ActivationChecker m = new ActivationChecker();
                 m.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)this.DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
-                m.AsWindow((System.Windows.Controls.UserControl)this).ShowDialog();
                 return;
             }
 
             // startclicked is raised on every click that passes both time checks, even when
-            // CanClick is false; only the flip depends on CanClick.
+            // CanClick is false; only the flip depends on CanClick, as it was before the event.
+            bool couldClick = CanClick;
             this.startclicked?.Invoke(this);
-            if (CanClick)
+            if (couldClick)
             {
                 ActivatePai();
             }

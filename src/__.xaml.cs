@@ -93,8 +93,8 @@ namespace App
 
             image.Tag = ResourceStrings2.GetResourceString(7315);
 
-            // This is a small placeholder size. UserControl_SizeChanged sets the real size from
-            // the panel.
+            // This is a small placeholder size. The end of this method and UserControl_SizeChanged
+            // set the real size from the panel.
             image.Width = 10;
             image.Height = 10;
 
@@ -118,6 +118,7 @@ namespace App
             // Fills the panel at once so the first entry shows before the first timer interval has
             // passed.
             timer1_Tick(null, null);
+            UserControl_SizeChanged(null, null);
         }
 
         void ShowRandomItem()
@@ -233,6 +234,7 @@ namespace App
         {
             RefreshTimer.Start();
 
+            ContentCanvas.Visibility = Visibility.Visible;
             ContentCanvas.Children[0].Visibility = Visibility.Visible;
             ContentCanvas.Children[1].Visibility = Visibility.Visible;
         }
