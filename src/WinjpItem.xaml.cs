@@ -421,13 +421,13 @@ namespace App
        private void ShowResult(PaiCard card)
        {
            // The result panel is five times the size of the card's win image. It is centred on
-           // that image using the panel's ActualWidth and ActualHeight.
+           // that image using the size just set, as the collapsed panel has no actual size yet.
            double width = card._imageWin.ActualWidth;
            double height = card._imageWin.ActualHeight;
            thumbnailPanel.Width = width * 5;
            thumbnailPanel.Height = height * 5;
-           Canvas.SetLeft(thumbnailPanel, Canvas.GetLeft(card) + Canvas.GetLeft(card._imageWin) + width / 2 - thumbnailPanel.ActualWidth / 2);
-           Canvas.SetTop(thumbnailPanel, Canvas.GetTop(card) + Canvas.GetTop(card._imageWin) + height / 2 - thumbnailPanel.ActualHeight / 2);
+           Canvas.SetLeft(thumbnailPanel, Canvas.GetLeft(card) + Canvas.GetLeft(card._imageWin) + width / 2 - thumbnailPanel.Width / 2);
+           Canvas.SetTop(thumbnailPanel, Canvas.GetTop(card) + Canvas.GetTop(card._imageWin) + height / 2 - thumbnailPanel.Height / 2);
            thumbnailPanel.Visibility = Visibility.Visible;
            thumbnailPanel.Restart();
        }
