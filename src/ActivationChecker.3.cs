@@ -127,11 +127,12 @@ namespace App
             SaveInkCanvasAsJpeg(picpath, mInkCanvas);
             string PngPath = AppConfig.BasePath + "\\temp\\PngRemovewhite" + Floder + "_" + dt.ToString("yyyyMMddHHmmss") + ".png";
             // The JPEG written just above is read back under a .png name; FromFile keeps this file
-            // open, so the next call's temp cleanup may fail to delete it and silently skips it.
+            // open until the image is disposed right after the copy below.
             System.Drawing.Image Img = System.Drawing.Bitmap.FromFile(picpath);
             // Copying into a new Bitmap gives a separate bitmap to lock and edit, apart from the
             // decoded file image.
             System.Drawing.Bitmap oriImd = new System.Drawing.Bitmap(Img, Img.Size);
+            Img.Dispose();
             System.Drawing.Imaging.BitmapData bitmapData = oriImd.LockBits(new System.Drawing.Rectangle(0, 0, oriImd.Width, oriImd.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, oriImd.PixelFormat);
             int bytes = bitmapData.Stride * bitmapData.Height;
             IntPtr pNative = bitmapData.Scan0;
@@ -153,6 +154,7 @@ namespace App
             oriImd.UnlockBits(bitmapData);
 
             oriImd.Save(PngPath, System.Drawing.Imaging.ImageFormat.Png);
+            oriImd.Dispose();
             return PngPath;
         }
         public void SaveCanvasAsJpeg(Canvas mcanvas, string path)
