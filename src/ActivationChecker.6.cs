@@ -227,11 +227,20 @@ namespace App
         // 开始闪烁控件
         public void StartFlashing(Control control)
         {
+            // Each call stops and releases any timer created before it and gives that timer's
+            // control back its colour and state, then creates a new one.
+            if (flashTimer != null)
+            {
+                flashTimer.Stop();
+                flashTimer.Elapsed -= OnTimerElapsed;
+                flashTimer.Dispose();
+                hostControl.Enabled = true;
+                hostControl.BackColor = accentColor;
+            }
             // 保存控件原始背景色
             accentColor = control.BackColor;
             hostControl = control;
             retryCount = 0;
-            // Each call creates a new timer without stopping any timer created before it.
             flashTimer = new System.Timers.Timer();
 
             // 闪烁间隔为400毫秒
