@@ -146,9 +146,10 @@ namespace App
 		/// </summary>
 		public void SaveWorkbookAs(string sourcePath, string targetPath)
 		{
+			Application application = null;
 			try
 			{
-				Application application = ItemHolder039.Invoke();
+				application = ItemHolder039.Invoke();
 				Workbook workbook = SlotHolder138.Call(MatrixPool.Call(application), sourcePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 
 				Worksheet worksheet = (Worksheet)AnchorSet.Call(WorksheetsAccessor.Call(workbook), 1);
@@ -171,6 +172,7 @@ namespace App
 			}
 			catch
 			{
+				KillExcelProcess(application);
 				InstanceHolder015.Invoke(sourcePath, targetPath);
 			}
 		}
