@@ -52,11 +52,13 @@ namespace App {
 						SlotHolder054.Invoke(target, global::System.Windows.Controls.Control.FontWeightProperty, 
 						ItemHolder005.InvokeStatic());
 					}
-					// Italic is only ever set, never cleared, so an italic control stays italic
-					// even if italic is unchecked in the dialog.
+					// Italic follows the dialog: set when checked, reset to normal when unchecked.
 					if (FontItalicReader.Invoke(FontDialogSelectedFont.Invoke(fontDialog))) {
 						SlotHolder054.Invoke(target, global::System.Windows.Controls.Control.FontStyleProperty, 
 						ItalicStyleValue.InvokeStatic());
+					} else {
+						SlotHolder054.Invoke(target, global::System.Windows.Controls.Control.FontStyleProperty, 
+						global::System.Windows.FontStyles.Normal);
 					}
 					SlotHolder054.Invoke(target, 
 					global::System.Windows.Controls.Control.ForegroundProperty, ValueConverter2.InvokeStatic(
