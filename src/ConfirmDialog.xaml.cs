@@ -145,6 +145,8 @@ namespace App
             // across the whole window.
             rootGrid.Width = this.ActualWidth;
             rootGrid.Height = this.ActualHeight;
+            //对话框居中
+            dialogBorder.Margin = new Thickness((this.ActualWidth - dialogBorder.Width) / 2, (this.ActualHeight - dialogBorder.Height) / 2 - dialogBorder.Height / 2, 0, 0);
         }
 
         private void Window_KeyUp(object sender, KeyEventArgs e)
