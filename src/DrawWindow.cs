@@ -254,6 +254,7 @@ namespace App
             if (e.Key == System.Windows.Input.Key.Escape)
             {
                 inputBox.Text = "";
+                StopDrawing();
                 errorLogger.AsWindow(this).Close();
                 e.Handled = true;
             }
