@@ -214,7 +214,7 @@ namespace App
         private void OnGridCellContentClick(object sender, DataGridViewCellEventArgs e)
         {
             // 如果点击的数据列表列脚本等于设置的值。
-            if (e.ColumnIndex == 6)
+            if (e.ColumnIndex == 6 && e.RowIndex >= 0)
             {
                 //实例化窗体对象
                 PageSelectionForm frm = new PageSelectionForm();
