@@ -197,6 +197,7 @@ namespace App
 
         private void fileListBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            Image previous = previewPictureBox.Image;
             try
             {
                 // When the selected file cannot be loaded as an image, a fallback picture is
@@ -212,6 +213,10 @@ namespace App
                 catch
                 {
                 }
+            }
+            if (previous != null && previewPictureBox.Image != previous)
+            {
+                previous.Dispose();
             }
         }
 
