@@ -139,7 +139,7 @@ namespace App {
                 if (flag == isSpecial.ToString()) {
                     string name = cells[0].Value.ToString();
                     name = name.Replace(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15478)), "");
-                    specialItemName = name;
+                    specialItemName = name.Replace("'", "''");
                     cells[0].Value = string.Concat(name, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15478)));
                     specialRowIndex = i;
                 }
@@ -208,7 +208,7 @@ namespace App {
                 }
             }
             string itemName = gridPrizes.SelectedRows[0].Cells[0].Value.ToString()
-                .Replace(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15478)), "");
+                .Replace(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15478)), "").Replace("'", "''");
 
             string record = string.Concat(new object[] {
                 ResourceStrings2.GetResourceString(17259),
