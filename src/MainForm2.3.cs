@@ -126,7 +126,7 @@ RenderContext.SetEnabled(this.closeButton,false);
             // A null amount cell stays at 0, so its display column still gets the formatted zero
             // from the last step of the loop rather than being left blank.
             decimal amount = 0.0M;
-                if(StreamReader2.GetValue(row, ResourceStrings2.GetResourceString(14576))!= null)
+                if(StreamReader2.GetValue(row, ResourceStrings2.GetResourceString(14576))!= null && !(StreamReader2.GetValue(row, ResourceStrings2.GetResourceString(14576)) is DBNull))
                 {
             // The stored amount is decrypted and parsed, then written back into the same cell as a
             // decimal. A value that does not decrypt to a parseable number throws here and stops
