@@ -46,7 +46,7 @@ namespace App
 
         private void OnItemsGridCellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == 2)
+            if (e.ColumnIndex == 2 && e.RowIndex >= 0)
             {
                 if (amountConverter.PromptSave(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(15999)), ""))
                 {
@@ -107,14 +107,19 @@ namespace App
                 dataGridView.Rows[e.RowIndex].Selected = true;
                 customerBox.Text = Convert.ToString(dataGridView.Rows[e.RowIndex].Cells[0].Value);
                 inputBox.Text = Convert.ToString(dataGridView.Rows[e.RowIndex].Cells[ResourceStrings2.GetResourceString(14600)].Value);
+                decimal amount;
+                if (!decimal.TryParse(inputBox.Text, out amount))
+                {
+                    amount = 0M;
+                }
                 decimal suggested = 0M;
                 if (Convert.ToDecimal(sixthLabel.Text) > 1M)
                 {
-                    suggested = Convert.ToDecimal(inputBox.Text) - (Convert.ToDecimal(sixthLabel.Text) - 1M);
+                    suggested = amount - (Convert.ToDecimal(sixthLabel.Text) - 1M);
                 }
                 else
                 {
-                    suggested = Convert.ToDecimal(inputBox.Text) + (1M - Convert.ToDecimal(sixthLabel.Text));
+                    suggested = amount + (1M - Convert.ToDecimal(sixthLabel.Text));
                 }
                 if (Convert.ToDecimal(sixthLabel.Text) == 1M)
                 {
