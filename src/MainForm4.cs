@@ -150,8 +150,9 @@ namespace App
             if (errorLogger.PromptSave(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29749)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29756)))) {
                 // This transaction is opened on the shared connection before the read, and it
                 // covers the history inserts and the bulk delete. Nothing is written for good
-                // until Commit, and no path here rolls back on an exception.
+                // until Commit, and an exception before Commit rolls it back.
                 DbTransaction transaction = SqliteHelper.Connection.BeginTransaction();
+                try {
                 string sql = ResourceStrings2.GetResourceString(30218);
                 DataSet records = dataAccess.QueryDataSet(sql);
                 DateTime now = DateTime.Now;
@@ -181,9 +182,15 @@ namespace App
                 // The log entry records how many rows were copied, taken from the row count read
                 // before the delete. For example, 7 pending records log a count of 7.
                 errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(29756)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(30317)) + records.Tables[0].Rows.Count);
-                // Commit comes after the log write. An exception before it leaves the transaction
-                // open on the shared connection.
+                // Commit comes after the log write. An exception before it rolls the transaction
+                // back on the shared connection.
                 transaction.Commit();
+                } catch {
+                    transaction.Rollback();
+                    throw;
+                } finally {
+                    transaction.Dispose();
+                }
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(30324)));
                 LoadRecords();
                 // Modified is set after the reload. A reload exception would leave it unset even
