@@ -50,9 +50,10 @@ namespace App {
                     return;
                 }
             }
-            // Convert.ToInt32 throws on text that is not a whole number within Int32 range. Only
-            // negative values get a message, and only when radioOption3 is not checked.
-            if (Convert.ToInt32(textBoxInput.Text) < 0) {
+            // radioOption3 does not use this field, so its text is converted only for the other
+            // modes; Convert.ToInt32 throws on text that is not a whole number within Int32 range.
+            // Only negative values get a message.
+            if (radioOption3.Checked == false && Convert.ToInt32(textBoxInput.Text) < 0) {
                 if (radioOption3.Checked == false) {
                     checker.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(22122)));
                     checker.StartFlashing(textBoxInput);
@@ -168,7 +169,7 @@ namespace App {
             if (radioOption3.Checked) {
                 // Index 0 is treated as nothing selected here, so the same message as the
                 // start-minute check is reused.
-                if (reminderBox.SelectedIndex == 0) {
+                if (reminderBox.SelectedIndex <= 0) {
                     checker.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(22087)));
                     reminderBox.Focus();
                     return;
