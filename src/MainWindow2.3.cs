@@ -107,9 +107,8 @@ namespace App
                             DateTime now = DateTime.Now;
                             // The copy is named from the current time plus the original extension,
                             // so a second pick of a file with the same name does not collide. A
-                            // path with no dot makes LastIndexOf return -1 and Substring throw
-                            // here, before the try block.
-                            var fileName = string.Concat(now.ToString(ResourceStrings2.GetResourceString(17217)), filePath.Substring(filePath.LastIndexOf('.'), filePath.Length - filePath.LastIndexOf('.')));
+                            // file with no extension gets a copy named from the time alone.
+                            var fileName = string.Concat(now.ToString(ResourceStrings2.GetResourceString(17217)), Path.GetExtension(filePath));
                             // Any failure while copying, loading or saving is swallowed, leaving
                             // the element and database as they were at the point of failure.
                             try
