@@ -74,6 +74,7 @@ namespace App
                                 this.dataLoader.ExecuteStatementInTransaction(Content);
                                 this.dataLoader.ExecuteStatementInTransaction(ResourceStrings2.GetResourceString(24039) + fe.Name + ResourceStrings2.GetResourceString(3454));
                                 this.MainPanel.Children.Remove(fe);
+                                i--;
                             }
                         }
                         if (fe.Name.StartsWith(ResourceStrings2.GetResourceString(1909)))
@@ -122,7 +123,7 @@ namespace App
                             bgname = "";
                         }
 
-                        string[] BGList = bgFileName.Split('\\');
+                        string[] BGList = bgFileName.Split('\\', '/');
                         bgFileName = BGList[BGList.Length - 1];
                         SQL = ResourceStrings2.GetResourceString(24188) + fe.Name + ResourceStrings2.GetResourceString(24203) + fe.GetValue(System.Windows.Controls.Control.FontFamilyProperty).ToString() + ResourceStrings2.GetResourceString(24220) + fe.GetValue(System.Windows.Controls.Control.ForegroundProperty).ToString() + ResourceStrings2.GetResourceString(4857) + fe.GetValue(System.Windows.Controls.Control.FontSizeProperty).ToString() + ResourceStrings2.GetResourceString(24247) + gradient + ResourceStrings2.GetResourceString(24266) + System.Windows.Controls.Canvas.GetLeft(fe) + ResourceStrings2.GetResourceString(24279) + System.Windows.Controls.Canvas.GetTop(fe) + ResourceStrings2.GetResourceString(24290) + fe.ActualWidth + ResourceStrings2.GetResourceString(24307) + fe.ActualHeight + ResourceStrings2.GetResourceString(24326) + bgname + ResourceStrings2.GetResourceString(24347) + (background == null).ToString() + ResourceStrings2.GetResourceString(24376) + this.ActualWidth + ResourceStrings2.GetResourceString(24405) + this.ActualHeight + ResourceStrings2.GetResourceString(24434) + AppConfig.PageHeightDpi + ResourceStrings2.GetResourceString(24451) + bgFileName + ResourceStrings2.GetResourceString(24468) + (fe.Visibility == System.Windows.Visibility.Visible).ToString() + ResourceStrings2.GetResourceString(3454);
                         if (ds.Tables[0].Rows.Count > 0)
