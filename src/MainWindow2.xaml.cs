@@ -13,9 +13,9 @@ namespace App
 		private void my_GotMouseCapture(object sender, MouseEventArgs e)
         {
             ResizeAdorner lp = sender as ResizeAdorner;
-            // The hit test runs on this window with a point relative to the adorned element, so it
-            // assumes both share the same origin.
-            FrameworkElement obj = this.InputHitTest(Mouse.GetPosition(lp.AdornedElement)) as FrameworkElement;
+            // The mouse is over the adorner's own handles, so the element it belongs to is taken
+            // directly; every adorner is built on a FrameworkElement.
+            FrameworkElement obj = lp.AdornedElement as FrameworkElement;
             // Starts from Hidden so an element matching no rule below leaves the editor in Hidden.
             currentItem.CurrentState = MainWindow4.ViewState.Hidden;
             // Checks compare exact runtime types, so a subclass of any listed type matches none of
