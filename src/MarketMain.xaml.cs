@@ -243,18 +243,18 @@ namespace App
         {
             // MouseMove fires on every pixel of movement, so a new BitmapImage is built each time
             // the pointer moves over the arrow.
-            ImageFive.Source = new BitmapImage(new Uri("leftArmOn"));
+            ImageFive.Source = new BitmapImage(new Uri("leftArmOn", UriKind.Relative));
         }
 
         private void image5_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            ImageFive.Source = new BitmapImage(new Uri("leftArm"));
+            ImageFive.Source = new BitmapImage(new Uri("leftArm", UriKind.Relative));
         }
 
         private void image5_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             // The click image stays until the next MouseMove or MouseLeave replaces it.
-            ImageFive.Source = new BitmapImage(new Uri("leftArmClick"));
+            ImageFive.Source = new BitmapImage(new Uri("leftArmClick", UriKind.Relative));
             upImage();
         }
         #endregion
@@ -262,17 +262,17 @@ namespace App
         #region 轮播图右臂
         private void image3_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            ImageThree.Source = new BitmapImage(new Uri("rightArmOn"));
+            ImageThree.Source = new BitmapImage(new Uri("rightArmOn", UriKind.Relative));
         }
 
         private void image3_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            ImageThree.Source = new BitmapImage(new Uri("rightArm"));
+            ImageThree.Source = new BitmapImage(new Uri("rightArm", UriKind.Relative));
         }
 
         private void image3_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            ImageThree.Source = new BitmapImage(new Uri("rightArmClick"));
+            ImageThree.Source = new BitmapImage(new Uri("rightArmClick", UriKind.Relative));
             // This arrow steps back one item, the same as the left arm's single step rather than a
             // forward step.
             upImageItem();
@@ -282,17 +282,17 @@ namespace App
         #region 临时轮播靠左控制一张轮播图
         private void image4_MouseMove(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            ImageFour.Source = new BitmapImage(new Uri("leftOn"));
+            ImageFour.Source = new BitmapImage(new Uri("leftOn", UriKind.Relative));
         }
 
         private void image4_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e)
         {
-            ImageFour.Source = new BitmapImage(new Uri("left"));
+            ImageFour.Source = new BitmapImage(new Uri("left", UriKind.Relative));
         }
 
         private void image4_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            ImageFour.Source = new BitmapImage(new Uri("leftClick"));
+            ImageFour.Source = new BitmapImage(new Uri("leftClick", UriKind.Relative));
             // Despite being the left-hand control, this steps forward one item.
             downImageItem();
         }
@@ -302,17 +302,17 @@ namespace App
         #region 临时轮播靠右控制轮播图翻页
         private void image6_MouseMove(object sender, MouseEventArgs e)
         {
-            ImageSix.Source = new BitmapImage(new Uri("rightOn"));
+            ImageSix.Source = new BitmapImage(new Uri("rightOn", UriKind.Relative));
         }
 
         private void image6_MouseLeave(object sender, MouseEventArgs e)
         {
-            ImageSix.Source = new BitmapImage(new Uri("right"));
+            ImageSix.Source = new BitmapImage(new Uri("right", UriKind.Relative));
         }
 
         private void image6_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            ImageSix.Source = new BitmapImage(new Uri("rightClick"));
+            ImageSix.Source = new BitmapImage(new Uri("rightClick", UriKind.Relative));
             downImage();
         }
         #endregion
