@@ -141,9 +141,13 @@ class MciPlayer
         //获取短路径名
         shorPath = "";
         // The buffer is padded to 260 characters so GetShortPathName has room to write into it.
-        // The return code rc is not checked, so a failed lookup leaves only the padding here.
+        // A failed lookup (rc of 0) returns false before the buffer is read.
         shorPath = shorPath.PadRight(260, Convert.ToChar(ResourceStrings2.GetResourceString(1509)));
         int rc = GetShortPathName(filePath, shorPath, shorPath.Length);
+        if (rc == 0)
+        {
+            return false;
+        }
         // Trims the buffer and drops its last character before the extension is read, so the
         // extension test sees the short path and not the padding.
         shorPath = ClearString(shorPath);
