@@ -5,7 +5,7 @@ using App;
 namespace App
 {
 	/// <summary>
-	/// Wraps Windows MCI commands for background music; MIDI files use SoundPlayer instead.
+	/// Wraps Windows MCI commands for background music.
 	/// </summary>
 	public class MediaPlayer2
 	{
@@ -52,7 +52,7 @@ namespace App
 					mciResult = NativeMethods.GetShortPathName(state.Path,shortPath,shortPath.Length);
 					shortPath =TrimShortPath(shortPath);
 					// Quotes the path so the MCI command parser reads it as one argument.
-					shortPath="play "+ '"' + shortPath + '"';
+					shortPath="open "+ '"' + shortPath + '"' + " alias album";
 					mciResult = NativeMethods.mciSendString(shortPath,returnBuffer,returnBuffer.Length,0);
 					mciResult = NativeMethods.mciSendString("set album volume to 100", returnBuffer,returnBuffer.Length,0);
 					state.Status = MediaPlayer2.PlayerStatus.Playing;
@@ -75,19 +75,17 @@ namespace App
 				{
 					return;
 				}
-				// The comparison is case-sensitive, so ".MID" goes through MCI rather than
-				// SoundPlayer.
+				// The comparison is case-sensitive, so ".MID" takes the else branch.
 				if(".mid".Equals(FilePath.Substring(FilePath.Length-4,4)))
 				{
-					soundPlayer=new System.Media.SoundPlayer(FilePath);
-					soundPlayer.Play();
+					mciResult = NativeMethods.mciSendString("play album",returnBuffer,returnBuffer.Length,0);
 				}
 				else
 				{
 					returnBuffer = "";
-					// 127 NUL characters, while 128 is passed as the size for the close command.
+					// 127 NUL characters, while 128 is passed as the size for the seek command.
 					returnBuffer = returnBuffer.PadLeft(127, Convert.ToChar(@"\0".Substring(0, 1)));
-					mciResult = NativeMethods.mciSendString("close album",returnBuffer,128,0);
+					mciResult = NativeMethods.mciSendString("seek album to start",returnBuffer,128,0);
 					int ret= NativeMethods.mciSendString("play album",returnBuffer,returnBuffer.Length,0);
 					state.Status = MediaPlayer2.PlayerStatus.Stopped;
 				}
@@ -105,8 +103,7 @@ namespace App
 			}
 			if(".mid".Equals(FilePath.Substring(FilePath.Length-4,4)))
 			{
-				soundPlayer=new System.Media.SoundPlayer(FilePath);
-				soundPlayer.Stop();
+				mciResult = NativeMethods.mciSendString("stop album",returnBuffer,returnBuffer.Length,0);
 			}
 			else
 			{
