@@ -17,9 +17,9 @@ namespace App
 		[DllImport("kernel32.dll",CharSet=CharSet.Auto)]
 		public static extern int GetShortPathName(string longPath, string shortPath, int bufferSize);
 		/// <summary>
-		/// Ansi marshalling; returnLength must not exceed the returnString length.
+		/// CharSet.Auto passes the strings as Unicode on NT systems; returnLength must not exceed the returnString length.
 		/// </summary>
-		[DllImport("winmm.dll",CharSet=CharSet.Ansi)]
+		[DllImport("winmm.dll",CharSet=CharSet.Auto)]
 		public static extern int mciSendString(string command, string returnString, int returnLength, int callback);
 		#endregion
 	}
