@@ -160,6 +160,7 @@ namespace App
             // card be reused for another draw.
             _imageFront.Visibility = Visibility.Hidden;
             _imageWin.Visibility = Visibility.Hidden;
+            _imageBack.Visibility = Visibility.Visible;
         }
 
         public void ShowWinAnimation()
