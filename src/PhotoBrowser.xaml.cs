@@ -221,7 +221,7 @@ namespace App
 
         void btnCommon1_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            selectedPath = FileList.SelectedValue.ToString();
+            selectedPath = FileList.SelectedValue == null ? "" : FileList.SelectedValue.ToString();
             if (selectedPath != "")
             {
                 // Selected is only set when a non-empty name was taken, so callers can tell a real
