@@ -229,11 +229,10 @@ namespace App
                 errorLogger.ShowMessageBox(ResourceStrings2.GetResourceString(4418));
                 return;
             }
-            ApplyPrinterSettings();
             PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog();
             printPreviewDialog.UseAntiAlias = true;
-            // The preview shows pageDocument, the captured panel image, not printDoc. Printer
-            // settings applied just before this call affect printing from printDoc only.
+            // The preview shows pageDocument, the captured panel image, not printDoc, so the
+            // printer and margins chosen for printDoc are left as they are.
             printPreviewDialog.Document = pageDocument;
             DialogResult result = printPreviewDialog.ShowDialog();
         }
@@ -247,9 +246,12 @@ namespace App
                 printPreview = cbPrintDirection.Checked;
                 printDoc.DefaultPageSettings.Landscape = !printPreview;
 
-                ApplyPrinterSettings();
-                // Landscape is set again after ApplyPrinterSettings, so the checkbox choice wins
-                // over anything set while applying the stored settings. The branch gives the same
+                if (cbPrinter.SelectedItem != null)
+                {
+                    printDoc.PrinterSettings.PrinterName = cbPrinter.Text;
+                }
+                // Landscape is set again after the printer is chosen, so the checkbox choice wins
+                // over anything set while switching printer. The branch gives the same
                 // result as the assignment above it.
                 if (printPreview)
                 {
