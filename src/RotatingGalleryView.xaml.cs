@@ -126,6 +126,7 @@ namespace App
             discolor = dr[ResourceStrings2.GetResourceString(35830)].ToString();
             slotbool = Convert.ToBoolean(dr[ResourceStrings2.GetResourceString(35953)]);
             picqinlist.Clear();
+            tupiandex = 0;
             path = ResourceStrings2.GetResourceString(42140);
             dt = dataAccess.QueryDataSet(path).Tables[0];
             for (int i = 0; i < dt.Rows.Count; i++)
