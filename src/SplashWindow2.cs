@@ -77,6 +77,7 @@ namespace App {
                 // AppConfig.PageWidthDpi, before the canvas copies its size.
                 InstanceHolder141.Apply(contentPanel, ActualWidthReader.Apply(contentPanel) * AppConfig.PageWidthDpi);
                 SelfHolder033.Apply(contentPanel, InstanceHolder1002.Apply(contentPanel) * AppConfig.PageWidthDpi);
+                contentPanel.UpdateLayout();
             }
 
             // The canvas and then the window take the content panel's size, so this order matters:
