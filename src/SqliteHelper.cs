@@ -552,7 +552,7 @@ namespace App
             {
                 string sql = "select * from " + tableName + " where " + whereClause;
                 DataSet myda = QueryDataSet(sql);
-                if (Convert.ToInt32(myda.Tables[0].Rows[0][0]) == 0)
+                if (myda.Tables[0].Rows.Count == 0)
                 {
                     return false;
                 }
