@@ -62,9 +62,6 @@ namespace App
                 // server answers.
                 Thread submitThread = new Thread(new ThreadStart(SubmitToServer));
                 submitThread.Start();
-                // This message appears as soon as the thread starts, before any server response
-                // arrives.
-                activationChecker.ShowMessageBox(ResourceStrings.ReadResourceByPath("应用上线成功"));
                 this.Close();
             }
             catch (Exception ex)
@@ -105,7 +102,8 @@ namespace App
         }
 
         /// <summary>
-        /// Sends everything as a single GET query string. Any exception ends the attempt silently.
+        /// Sends everything as a single GET query string. The outcome is shown to the user once the
+        /// server has answered or the attempt has failed.
         /// </summary>
         private void SubmitToServer()
         {
@@ -146,12 +144,22 @@ namespace App
                 String result = reader.ReadToEnd();
                 response.Close();
                 reader.Close();
+                ShowOnUiThread(ResourceStrings.ReadResourceByPath("应用上线成功"));
             }
             catch (Exception ex)
             {
-
+                ShowOnUiThread(ex.Message);
             }
 
+        }
+
+        /// <summary>
+        /// The message windows are WPF windows, so the worker thread hands the message to the
+        /// application's dispatcher.
+        /// </summary>
+        private static void ShowOnUiThread(string message)
+        {
+            System.Windows.Application.Current.Dispatcher.Invoke(new Action<string>(new ActivationChecker().ShowMessageBox), message);
         }
 
         protected override void Dispose(bool disposing)
