@@ -127,9 +127,9 @@ namespace App
 
             // Animates from 0 to 360 degrees, which is one full turn over the animation length.
             DoubleAnimation rotationAngleAnimation = AddDoubleAnimation(rotateTransformAnimation, rotateName, animationDuration, 0d, 360d);
-            // Shrinks from full size (1) to nothing (0), so the element spins out of view.
-            DoubleAnimation scaleXAnimationSX1 = AddDoubleAnimation(scaleXAnimation, scaleXName, animationDuration, 1d, 0d);
-            DoubleAnimation scaleYAnimationSX1 = AddDoubleAnimation(scaleYAnimation, scaleYName, animationDuration, 1d, 0d);
+            // Grows from nothing (0) to full size (1), so the element spins into view.
+            DoubleAnimation scaleXAnimationSX1 = AddDoubleAnimation(scaleXAnimation, scaleXName, animationDuration, 0d, 1d);
+            DoubleAnimation scaleYAnimationSX1 = AddDoubleAnimation(scaleYAnimation, scaleYName, animationDuration, 0d, 1d);
 
             TransformGroup transformGroup = new TransformGroup();
             transformGroup.Children.Add(scaleTransformScaleX);
@@ -176,10 +176,10 @@ namespace App
             uiWindow.RegisterName(rotateName, rotateTransform);
 
             DoubleAnimation rotationAngleAnimation = AddDoubleAnimation(rotateTransformAnimation, rotateName, animationDuration, 0d, 360d);
-            // Grows from 0 to full size while turning, the reverse of the opening spin, so the
-            // element spins back into view.
-            DoubleAnimation scaleXAnimationSX1 = AddDoubleAnimation(scaleXAnimation, scaleXName, animationDuration, 0d, 1d);
-            DoubleAnimation scaleYAnimationSX1 = AddDoubleAnimation(scaleYAnimation, scaleYName, animationDuration, 0d, 1d);
+            // Shrinks from full size to 0 while turning, the reverse of the opening spin, so the
+            // element spins out of view.
+            DoubleAnimation scaleXAnimationSX1 = AddDoubleAnimation(scaleXAnimation, scaleXName, animationDuration, 1d, 0d);
+            DoubleAnimation scaleYAnimationSX1 = AddDoubleAnimation(scaleYAnimation, scaleYName, animationDuration, 1d, 0d);
 
             TransformGroup transformGroup = new TransformGroup();
             transformGroup.Children.Add(scaleTransformScaleX);
@@ -449,7 +449,7 @@ namespace App
 
             uiWindow.RegisterName(scaleXName, scaleTransformScaleX);
             uiWindow.RegisterName(scaleYName, scaleTransformScaleX);
-            uiWindow.RegisterName(opacityName, pulseAnimation);
+            uiWindow.RegisterName(opacityName, element);
 
             DoubleAnimation opacityAnimation = AddDoubleAnimation(opacityStoryboard, opacityName, animationDuration, 0d, 1d);
             // Starts at five times normal size and settles to 1 while opacity rises from 0 to 1,
@@ -489,6 +489,10 @@ namespace App
                 // white brush, so the blink starts from white.
                 brush = new SolidColorBrush(Colors.White);
             }
+            else if (brush.IsFrozen)
+            {
+                brush = brush.Clone();
+            }
             ColorAnimation colorAnimation = new ColorAnimation();
             colorAnimation.From = brush.Color;
             colorAnimation.To = Colors.Red;
@@ -507,7 +511,7 @@ namespace App
             // The blink waits delayMs before starting, so several elements can be staggered.
             colorAnimation.BeginTime = TimeSpan.FromMilliseconds(delayMs);
             brush.BeginAnimation(SolidColorBrush.ColorProperty, colorAnimation);
-            // The brush is assigned back so that a newly created white brush becomes the element's
+            // The brush is assigned back so that a newly created or copied brush becomes the element's
             // foreground and the running animation is visible.
             element.Foreground = brush;
         }
