@@ -67,7 +67,6 @@ namespace App
             done = false;
             DoubleAnimation da = new DoubleAnimation();
             da.Completed += new EventHandler(da_Completed2);
-            da.Completed += new EventHandler(da_Completed2);
             da.From = this.Top;
             // Moves the bar up to minus its own height, so it ends fully above the screen origin,
             // out of view.
@@ -84,7 +83,6 @@ namespace App
             // out of sight whatever Top was before.
             Top = Owner.Top - Height;
             DoubleAnimation da = new DoubleAnimation();
-            da.Completed += new EventHandler(da_Completed);
             da.Completed += new EventHandler(da_Completed);
             da.From = this.Top;
             da.To = Owner.Top;
@@ -150,9 +148,9 @@ namespace App
             }
             justone();
             // Owner must be set before the window loads; Top and Left are taken from it. The bar
-            // is centred on the owner's width, e.g. owner 1000 and bar 410 gives Left 295.
+            // is centred on the owner's width, e.g. owner 1000 and bar 410 gives Left 295 past the owner's left edge.
             this.Top = Owner.Top;
-            this.Left = (Owner.Width - Width) / 2;
+            this.Left = Owner.Left + (Owner.Width - Width) / 2;
             // Reads the first row unguarded, so an empty result table throws here and the rest of
             // Loaded never runs.
             DataSet ds = new SqliteHelper().QueryDataSet(ResourceStrings2.GetResourceString(3364));
