@@ -163,6 +163,9 @@ namespace App
         {
             rootGrid.Width = this.ActualWidth;
             rootGrid.Height = this.Height;
+            // Centred again on the size the window really took, which a maximised window only
+            // knows after layout.
+            contentBorder.Margin = new Thickness((this.ActualWidth - contentBorder.Width) / 2, (this.ActualHeight - contentBorder.Height) / 2 - contentBorder.Height / 2, 0, 0);
         }
         /// <summary>
         /// 按键事件
