@@ -163,7 +163,7 @@ namespace App
 
             // The archive file is turned into a stream with AppConfig.DesKey first, and that
             // stream is then read as a password-protected zip.
-            Stream s = FileCipher.EncryptFileToStream(_FilePath, AppConfig.DesKey);
+            Stream s = FileCipher.DecryptFileToStream(_FilePath, AppConfig.DesKey);
             s.Position = 0;
             ZipInputStream zipStream = new ZipInputStream(s);
 

@@ -66,7 +66,7 @@ namespace App
 			}
 		}
 
-		public static Stream EncryptFileToStream(string inputPath, string password)
+		public static Stream DecryptFileToStream(string inputPath, string password)
 		{
 			try
 			{
