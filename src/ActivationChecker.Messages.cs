@@ -96,8 +96,8 @@ namespace App
                 // The file name includes a formatted DateTime.Now, and the writer appends, so
                 // entries written within the same format period go to the same file. Any I/O error
                 // is ignored and the entry is dropped.
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(AppConfig.BasePath + ResourceStrings2.GetResourceString(1090) + logName + ResourceStrings2.GetResourceString(9687) + string.Format(ResourceStrings2.GetResourceString(10178), (object)DateTime.Now) + ResourceStrings2.GetResourceString(1137), true);
-                writer.WriteLine(ResourceStrings2.GetResourceString(10207) + string.Format(ResourceStrings2.GetResourceString(10226), (object)DateTime.Now) + ResourceStrings2.GetResourceString(10207));
+                System.IO.StreamWriter writer = new System.IO.StreamWriter(AppConfig.BasePath + ResourceStrings2.GetResourceString(1090) + logName + ResourceStrings2.GetResourceString(9687) + string.Format(ResourceStrings2.GetResourceString(10178), DateTime.Now) + ResourceStrings2.GetResourceString(1137), true);
+                writer.WriteLine(ResourceStrings2.GetResourceString(10207) + string.Format(ResourceStrings2.GetResourceString(10226), DateTime.Now) + ResourceStrings2.GetResourceString(10207));
                 writer.WriteLine(ResourceStrings2.GetResourceString(10273));
                 writer.WriteLine(text);
                 writer.Flush();
@@ -110,7 +110,7 @@ namespace App
             try {
                 // This uses the same file path rule as WriteLogFile but writes only the text, with
                 // no header lines.
-                System.IO.StreamWriter writer = new System.IO.StreamWriter(AppConfig.BasePath + ResourceStrings2.GetResourceString(1090) + logName + ResourceStrings2.GetResourceString(9687) + string.Format(ResourceStrings2.GetResourceString(10178), (object)DateTime.Now) + ResourceStrings2.GetResourceString(1137), true);
+                System.IO.StreamWriter writer = new System.IO.StreamWriter(AppConfig.BasePath + ResourceStrings2.GetResourceString(1090) + logName + ResourceStrings2.GetResourceString(9687) + string.Format(ResourceStrings2.GetResourceString(10178), DateTime.Now) + ResourceStrings2.GetResourceString(1137), true);
                 writer.WriteLine(text);
                 writer.Flush();
                 writer.Close();

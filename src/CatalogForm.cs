@@ -574,7 +574,7 @@ namespace App
 
         private void OnSearchKeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            txtName.Text = Convert.ToString((object)e.KeyCode);
+            txtName.Text = Convert.ToString(e.KeyCode);
         }
 
         /// <summary>
@@ -657,7 +657,7 @@ namespace App
 
         private void OnAmountKeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            txtSecondary.Text = Convert.ToString((object)e.KeyCode);
+            txtSecondary.Text = Convert.ToString(e.KeyCode);
         }
     }
 }

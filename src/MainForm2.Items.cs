@@ -126,7 +126,7 @@ namespace App
                     messageLabel.Text = "";
                     return;
                 }
-                messageLabel.Text = string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(16096)), (object)suggested);
+                messageLabel.Text = string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(16096)), suggested);
             }
         }
 

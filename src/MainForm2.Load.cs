@@ -136,7 +136,7 @@ RenderContext.SetEnabled(this.closeButton,false);
            ValueConverter.ToText(StreamReader2.GetValue(
            row, ResourceStrings2.GetResourceString(14576)))));
             InstanceHolder025.SetCell( row, 
-            ResourceStrings2.GetResourceString(14576), (object)amount);
+            ResourceStrings2.GetResourceString(14576), amount);
             }
             InstanceHolder025.SetCell( row,
           ResourceStrings2.GetResourceString(14543), this.amountConverter.FormatDecimalPlaces(amount));

@@ -259,7 +259,7 @@ namespace App
             if ((now - Dtstart).TotalSeconds < DtstartTimes)
             {
                 checker = new ActivationChecker();
-                checker.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
+                checker.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
                 return;
             }
             // Even after the waiting time, the host is told about the click only while CanClick is

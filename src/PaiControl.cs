@@ -399,7 +399,7 @@ namespace App {
             if (t.TotalSeconds < DtstartTimes)
             {
                 ActivationChecker m = new ActivationChecker();
-                m.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), (object)this.DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
+                m.ShowMessageBox(string.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46443)), this.DtstartTimes, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46456))), true);
                 return;
             }
 
