@@ -151,7 +151,7 @@ namespace App
             // When HideDialog is set, a plain system message box is shown and the owner and align
             // arguments are ignored.
             if (AppConfig.HideDialog) {
-                System.Windows.MessageBoxResult result = MessageBox.Show(message);
+                MessageBox.Show(message);
                 return;
             }
             if (Application.Current.Windows.Count > 0) {

@@ -85,21 +85,18 @@ namespace App
 
         private void btn7_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 7;
-            link_Click(i);
+            link_Click(7);
             // Called after link_Click, so the window hosting this page closes only after that step
             // has run.
             errorLogger.AsWindow((UserControl)this).Close();
         }
         private void btn6_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 6;
-            link_Click(i);
+            link_Click(6);
         }
         private void btn5_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 5;
-            link_Click(i);
+            link_Click(5);
             SplashWindow2 scree = new SplashWindow2();
             GalleryView scar = new GalleryView();
             scree.ContentPanel = scar;
@@ -110,32 +107,29 @@ namespace App
         }
         private void btn3_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 3;
-            link_Click(i);
+            link_Click(3);
             MainWindow7 displayForm = new MainWindow7();
             MainForm7 callNumberSetForm = new MainForm7();
             displayForm.HostForm = callNumberSetForm;
             // This is a modal Windows Forms dialog, so this handler does not return until the
             // settings form is closed; the result is not used.
-            Forms.DialogResult ok = displayForm.ShowDialog();
+            displayForm.ShowDialog();
         }
         private void btn2_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 2;
-            link_Click(i);
+            link_Click(2);
             MainWindow7 displayForm = new MainWindow7();
             SettingsForm serviceParam = new SettingsForm();
             displayForm.HostForm = serviceParam;
-            Forms.DialogResult ok = displayForm.ShowDialog();
+            displayForm.ShowDialog();
         }
         private void btn1_Click(object sender, MouseButtonEventArgs e)
         {
-            int i = 1;
-            link_Click(i);
+            link_Click(1);
             MainWindow7 displayForm = new MainWindow7();
             MainForm5 BackGroundParam = new MainForm5();
             displayForm.HostForm = BackGroundParam;
-            Forms.DialogResult ok = displayForm.ShowDialog();
+            displayForm.ShowDialog();
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace App
 				{
 					// Any exception in this setter only shows a message box; state.Path may
 					// already hold the new value.
-					System.Windows.Forms.DialogResult result = MessageBox.Show("文件路径不存在");
+					MessageBox.Show("文件路径不存在");
 				}
 			}
 		}

@@ -219,7 +219,7 @@ namespace App
             // The dialog edits printDoc's settings directly; the returned result is not used, so a
             // cancel leaves printDoc unchanged.
             pageSetupDialog.Document = printDoc;
-            DialogResult result = pageSetupDialog.ShowDialog();
+            pageSetupDialog.ShowDialog();
         }
 
         private void OnAddClick(object sender, EventArgs e)
@@ -234,7 +234,7 @@ namespace App
             // The preview shows pageDocument, the captured panel image, not printDoc, so the
             // printer and margins chosen for printDoc are left as they are.
             printPreviewDialog.Document = pageDocument;
-            DialogResult result = printPreviewDialog.ShowDialog();
+            printPreviewDialog.ShowDialog();
         }
 
         public void OnPrintClick(object sender, EventArgs e)

@@ -381,7 +381,7 @@ namespace App
                                 SpinCompleted();
                                 TimeSpan msec = DateTime.Now - this.begintime;
                                 double a = msec.TotalMilliseconds;
-                                MessageBoxResult mss = MessageBox.Show(a.ToString());
+                                MessageBox.Show(a.ToString());
                                 return;
                             }
                         }

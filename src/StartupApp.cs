@@ -190,7 +190,7 @@ namespace App {
             AppConfig.PageHeightDpi = dpi;
             int highWord = SystemInfoReader.CallStatic() >> 16;
             if (highWord < 2) {
-                System.Windows.MessageBoxResult result = SlotHolder068.CallStatic(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8803)));
+                SlotHolder068.CallStatic(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8803)));
             }
         }
         [System.Diagnostics.DebuggerNonUserCode()]
