@@ -225,13 +225,13 @@ namespace App
                         // one, which avoids reassigning an already matching font.
                         if (strFontName != ResourceStrings2.GetResourceString(12455))
                         {
-                            childCtrl.Font = ClassConstructor.NewFont();
+                            childCtrl.Font = WinFormsControlDefaults.NewFont();
                         }
                     }
                     if (childType == typeof(System.Windows.Forms.Button))
                     {
-                        childCtrl.Cursor = ClassConstructor.NewCursor();
-                        childCtrl.Font = ClassConstructor.NewFont();
+                        childCtrl.Cursor = WinFormsControlDefaults.NewCursor();
+                        childCtrl.Font = WinFormsControlDefaults.NewFont();
                         childCtrl.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
                         btn = (System.Windows.Forms.Button)childCtrl;
                         btn.FlatAppearance.BorderSize = 0;
@@ -266,7 +266,7 @@ namespace App
         /// </summary>
         private void DrawGroupBorder(object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Color grpColor = ClassConstructor.NewColor();
+            Color grpColor = WinFormsControlDefaults.NewColor();
             Pen m_Pen = new Pen(grpColor);
             System.Windows.Forms.GroupBox grp = sender as System.Windows.Forms.GroupBox;
             e.Graphics.DrawLine(m_Pen, 1, 7, 8, 7);

@@ -19,8 +19,8 @@ namespace App
 			try
 			{
 				SaveFileDialog e = SaveDialogFactory.Invoke();
-				InstanceHolder001.Call(e, fileName);
-				DialogResult dialogResult = ProxyHandler.Call(e);
+				DialogFileNameSetter.Call(e, fileName);
+				DialogResult dialogResult = CommonDialogShower.Call(e);
 				if (dialogResult != DialogResult.OK)
 				{
 					return;
@@ -29,7 +29,7 @@ namespace App
 				// When the chosen file already exists, the user must confirm before it is
 				// replaced; if the existing file cannot be removed, a message is shown and nothing
 				// is written.
-				bool flag = SelfHolder002.Invoke(fileName);
+				bool flag = FileExistsCheck.Invoke(fileName);
 				if (flag)
 				{
 					bool flag2 = !PromptSave(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12468)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12475)));
@@ -39,76 +39,76 @@ namespace App
 					}
 					try
 					{
-						QuotaLedger.Invoke(fileName);
+						FileDeleter.Invoke(fileName);
 					}
 					catch
 					{
-						ShowMessageBox(StringFormatter2.Invoke(fileName, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12482))));
+						ShowMessageBox(StringPairConcatenator.Invoke(fileName, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12482))));
 						return;
 					}
 				}
 				// OpenOrCreate does not truncate, so removing an existing file first keeps a
 				// shorter export from leaving old bytes at the end.
 				FileStream fileStream = FileStreamOpener.Invoke(fileName, FileMode.OpenOrCreate, FileAccess.Write);
-				StreamWriter streamWriter = SelfHolder016.Invoke(fileStream, EncodingProvider.Invoke());
+				StreamWriter streamWriter = StreamWriterFactory.Invoke(fileStream, DefaultEncodingReader.Invoke());
 				string text = "";
-				for (int i = 0; i < InstanceHolder055.Call(ColumnCollectionAccessor.Call(grid)); i++)
+				for (int i = 0; i < GridColumnCountReader.Call(ColumnCollectionAccessor.Call(grid)); i++)
 				{
-					bool flag3 = !ItemHolder095.Invoke(ValueConverter.Call(ItemHolder120.Call(SlotHolder119.Call(ColumnCollectionAccessor.Call(grid), i))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12489)));
+					bool flag3 = !StringEquality.Invoke(ValueConverter.Call(ColumnHeaderTextReader.Call(GridColumnByIndexReader.Call(ColumnCollectionAccessor.Call(grid), i))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12489)));
 					if (flag3)
 					{
-						bool flag4 = !ItemHolder095.Invoke(ValueConverter.Call(ItemHolder120.Call(SlotHolder119.Call(ColumnCollectionAccessor.Call(grid), i))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12496)));
+						bool flag4 = !StringEquality.Invoke(ValueConverter.Call(ColumnHeaderTextReader.Call(GridColumnByIndexReader.Call(ColumnCollectionAccessor.Call(grid), i))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12496)));
 						if (flag4)
 						{
-							text = StringFormatter.Invoke(text, ValueConverter.Call(ItemHolder120.Call(SlotHolder119.Call(ColumnCollectionAccessor.Call(grid), i))), (object)ItemHolder085.Invoke(9));
+							text = ObjectConcatenator.Invoke(text, ValueConverter.Call(ColumnHeaderTextReader.Call(GridColumnByIndexReader.Call(ColumnCollectionAccessor.Call(grid), i))), (object)CharFromCodeConverter.Invoke(9));
 						}
 					}
 				}
-				TemplateBank.Call(streamWriter, text);
+				StreamLineWriter.Call(streamWriter, text);
 				text = "";
-				for (int j = 0; j < InstanceHolder54.Call(InstanceHolder0393.Call(grid)); j++)
+				for (int j = 0; j < GridRowCountReader.Call(GridRowsReader.Call(grid)); j++)
 				{
-					for (int k = 0; k < InstanceHolder055.Call(ColumnCollectionAccessor.Call(grid)); k++)
+					for (int k = 0; k < GridColumnCountReader.Call(ColumnCollectionAccessor.Call(grid)); k++)
 					{
 						// A cell with no value is written as an empty field, so every row keeps
 						// the same number of tab-separated fields.
-						bool flag5 = InstanceHolder0784.Call(PriceBook.Call(InstanceHolder41.Call(SelfHolder089.Call(InstanceHolder0393.Call(grid), j)), k)) != null;
+						bool flag5 = GridCellValueReader.Call(GridCellByIndexReader.Call(GridRowCellsReader.Call(GridRowByIndexReader.Call(GridRowsReader.Call(grid), j)), k)) != null;
 						string prix = "";
 						if (flag5)
 						{
-							prix = ValueConverter.Call(InstanceHolder0784.Call(PriceBook.Call(InstanceHolder41.Call(SelfHolder089.Call(InstanceHolder0393.Call(grid), j)), k)));
+							prix = ValueConverter.Call(GridCellValueReader.Call(GridCellByIndexReader.Call(GridRowCellsReader.Call(GridRowByIndexReader.Call(GridRowsReader.Call(grid), j)), k)));
 						}
-						bool flag6 = !ItemHolder095.Invoke(ValueConverter.Call(ItemHolder120.Call(SlotHolder119.Call(ColumnCollectionAccessor.Call(grid), k))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12489)));
+						bool flag6 = !StringEquality.Invoke(ValueConverter.Call(ColumnHeaderTextReader.Call(GridColumnByIndexReader.Call(ColumnCollectionAccessor.Call(grid), k))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12489)));
 						if (flag6)
 						{
-							bool flag7 = !ItemHolder095.Invoke(ValueConverter.Call(ItemHolder120.Call(SlotHolder119.Call(ColumnCollectionAccessor.Call(grid), k))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12496)));
+							bool flag7 = !StringEquality.Invoke(ValueConverter.Call(ColumnHeaderTextReader.Call(GridColumnByIndexReader.Call(ColumnCollectionAccessor.Call(grid), k))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12496)));
 							if (flag7)
 							{
 								// Non-empty values are wrapped by the query builder with their
 								// length added, which changes the text written for every cell of
 								// at least one character.
-								bool flag8 = InstanceHolder018.Call(prix) >= 1;
+								bool flag8 = StringLengthReader.Call(prix) >= 1;
 								if (flag8)
 								{
-									prix = ItemHolder134.BuildQuery(new object[]
+									prix = ObjectArrayConcatenator.BuildQuery(new object[]
 									{
 										ResourceStrings2.GetResourceString(12503),
 										prix,
 										ResourceStrings2.GetResourceString(12516),
-										InstanceHolder018.Call(prix),
+										StringLengthReader.Call(prix),
 										ResourceStrings2.GetResourceString(1474)
 									});
 								}
-								text = StringFormatter.Invoke(text, prix, (object)ItemHolder085.Invoke(9));
+								text = ObjectConcatenator.Invoke(text, prix, (object)CharFromCodeConverter.Invoke(9));
 							}
 						}
 					}
-					TemplateBank.Call(streamWriter, text);
+					StreamLineWriter.Call(streamWriter, text);
 					text = "";
 				}
 				// The writer is closed before the stream it wraps.
-				SelfHolder037.Call(streamWriter);
-				SlotHolder007.Call(fileStream);
+				StreamWriterCloser.Call(streamWriter);
+				FileStreamCloser.Call(fileStream);
 				ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12525)));
 			}
 			catch (Exception ex)
@@ -130,12 +130,12 @@ namespace App
 				{
 					int num;
 					ActivationChecker.GetWindowThreadProcessId(new IntPtr(WindowHandleReader.Call(excelApp)), out num);
-					InstanceHolder1405.Call(InstanceHolder1312.Invoke(num));
+					ProcessKiller.Call(ProcessByIdFinder.Invoke(num));
 				}
 			}
 			catch (Exception ex)
 			{
-				ShowMessageBox(StringFormatter2.Invoke(ResourceStrings2.GetResourceString(12532), InstanceHolder0384.Call(ex)));
+				ShowMessageBox(StringPairConcatenator.Invoke(ResourceStrings2.GetResourceString(12532), ExceptionMessageReader.Call(ex)));
 			}
 		}
 
@@ -149,31 +149,31 @@ namespace App
 			Application application = null;
 			try
 			{
-				application = ItemHolder039.Invoke();
-				Workbook workbook = SlotHolder138.Call(MatrixPool.Call(application), sourcePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
+				application = ExcelApplicationFactory.Invoke();
+				Workbook workbook = WorkbookOpener.Call(ExcelWorkbooksReader.Call(application), sourcePath, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value, Missing.Value);
 
-				Worksheet worksheet = (Worksheet)AnchorSet.Call(WorksheetsAccessor.Call(workbook), 1);
+				Worksheet worksheet = (Worksheet)SheetItemReader.Call(WorksheetsAccessor.Call(workbook), 1);
 
 				object missing = Missing.Value;
 				string fileName = targetPath;
 
-				InstanceHolder027.Call(worksheet, ResourceStrings2.GetResourceString(12587));
+				WorksheetNameSetter.Call(worksheet, ResourceStrings2.GetResourceString(12587));
 
-				InstanceHolder0333.Call(workbook, fileName, missing, missing, missing, missing, missing, XlSaveAsAccessMode.xlShared, missing, missing, missing, missing, missing);
+				WorkbookSaveAsCaller.Call(workbook, fileName, missing, missing, missing, missing, missing, XlSaveAsAccessMode.xlShared, missing, missing, missing, missing, missing);
 
-				SlotHolder048.Call(workbook, false, Missing.Value, Missing.Value);
+				WorkbookCloser.Call(workbook, false, Missing.Value, Missing.Value);
 				// The reference is dropped before quitting so the workbook is not held while the
 				// application shuts down.
 				workbook = null;
-				InstanceHolder0324.Call(application);
-				SlotHolder085.Invoke(0);
+				ExcelApplicationQuitter.Call(application);
+				GarbageCollectionTrigger.Invoke(0);
 
 				KillExcelProcess(application);
 			}
 			catch
 			{
 				KillExcelProcess(application);
-				InstanceHolder015.Invoke(sourcePath, targetPath);
+				FileCopier.Invoke(sourcePath, targetPath);
 			}
 		}
 
@@ -195,13 +195,13 @@ namespace App
 				};
 				Type[] paramTypes = new Type[]
 				{
-					InstanceHolder098.Invoke(typeof(string).TypeHandle)
+					TypeFromHandleReader.Invoke(typeof(string).TypeHandle)
 				};
 				HolderKind[] array = new HolderKind[]
 				{
 					HolderKind.Primary
 				};
-				result = ValueConverter.Call(obj.CallNative(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12627), args, InstanceHolder098.Invoke(typeof(IntPtr).TypeHandle), paramTypes, array));
+				result = ValueConverter.Call(obj.CallNative(ResourceStrings2.GetResourceString(12600), ResourceStrings2.GetResourceString(12627), args, TypeFromHandleReader.Invoke(typeof(IntPtr).TypeHandle), paramTypes, array));
 			}
 			catch (Exception ex)
 			{

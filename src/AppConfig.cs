@@ -46,13 +46,13 @@ namespace App
         public const string DesKey = "YOUR_KEY";
 
 
-        public static string CombinedPath = StringFormatter2.Invoke(InstanceHolder107.Invoke(), ResourceStrings2.GetResourceString(45364));
+        public static string CombinedPath = StringPairConcatenator.Invoke(StartupPathReader.Invoke(), ResourceStrings2.GetResourceString(45364));
 
         public const string Hash13 = "HASH_PLACEHOLDER_13";
         public static string Text16 = ResourceStrings2.GetResourceString(45377);
         public static Dictionary<string, bool> FlagTable = new Dictionary<string, bool>();
         public static string Text17 = ResourceStrings2.GetResourceString(45462);
-        public static string BasePath = InstanceHolder107.Invoke();
+        public static string BasePath = StartupPathReader.Invoke();
         public static string Text18 = ResourceStrings2.GetResourceString(45529);
         public static string Text19 = ResourceStrings2.GetResourceString(45564);
         public static string Text20 = ResourceStrings2.GetResourceString(45599);

@@ -54,7 +54,7 @@ namespace App
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            InstanceHolder0752.Invoke(this, ResourceStrings.ReadResourceByPath("UI_BIG_FONT_SIZE"));
+            TagSetter.Invoke(this, ResourceStrings.ReadResourceByPath("UI_BIG_FONT_SIZE"));
         }
       
     }

@@ -6,9 +6,9 @@ namespace App {
         private ClickablePanel.CompletedHandler completedCallback;
 
         public ClickablePanel() {
-            InitHolder.Invoke(this);
-            SlotHolder015.Invoke(this, new System.Windows.Input.MouseButtonEventHandler(Panel1_MouseDown));
-            InstanceHolder127.Invoke(this, new System.Windows.Input.MouseButtonEventHandler(Panel1_MouseDown));
+            ClickablePanelInitializer.Invoke(this);
+            MouseDownRemover.Invoke(this, new System.Windows.Input.MouseButtonEventHandler(Panel1_MouseDown));
+            MouseDownSubscriber.Invoke(this, new System.Windows.Input.MouseButtonEventHandler(Panel1_MouseDown));
         }
 
         public bool CanClick {
@@ -31,19 +31,19 @@ namespace App {
                 CompletedHandler original;
                 do {
                     original = current;
-                    CompletedHandler reduced = (CompletedHandler)SelfHolder032.Invoke(original, value);
+                    CompletedHandler reduced = (CompletedHandler)DelegateRemover.Invoke(original, value);
                     current = System.Threading.Interlocked.CompareExchange(ref completedCallback, reduced, original);
                 } while ((object)current != (object)original);
             }
         }
 
         public void Panel1_MouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e) {
-            if (!ClickCheckHolder.Invoke(this)) {
+            if (!PanelCanClickReader.Invoke(this)) {
                 return;
             }
             LoadingSpinner spinner = (LoadingSpinner)VisualTreeExtensions.FindAncestor(this);
-            SpinnerHolder1.Call(spinner, new LoadingSpinner.CompletedHandler(OnSpinnerCompleted));
-            SpinnerHolder2.Call(spinner, new LoadingSpinner.CompletedHandler(OnSpinnerCompleted));
+            SpinnerFinishedRemover.Call(spinner, new LoadingSpinner.CompletedHandler(OnSpinnerCompleted));
+            SpinnerFinishedAdder.Call(spinner, new LoadingSpinner.CompletedHandler(OnSpinnerCompleted));
             if (spinner != null) {
                 spinner.Animate(true);
             }
@@ -51,7 +51,7 @@ namespace App {
 
         private void OnSpinnerCompleted() {
             try {
-                InstanceHolder0054.Call(completedCallback);
+                CompletedHandlerInvoker.Call(completedCallback);
             }
             catch {
             }

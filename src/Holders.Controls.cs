@@ -9,7 +9,7 @@ using System;
 
 namespace App
 {
-    internal sealed class ClickCheckHolder
+    internal sealed class PanelCanClickReader
     {
         internal static bool Invoke(ClickablePanel panel)
         {
@@ -17,7 +17,7 @@ namespace App
         }
     }
 
-    internal sealed class ControlStyleReader
+    internal sealed class ControlForegroundReader
     {
         internal static Brush Invoke(Control control)
         {
@@ -49,7 +49,7 @@ namespace App
         }
     }
 
-    internal sealed class HashBank
+    internal sealed class DurationSetter
     {
         internal static void Apply(Timeline timeline, Duration duration)
         {
@@ -57,7 +57,7 @@ namespace App
         }
     }
 
-    internal sealed class InitHolder
+    internal sealed class ClickablePanelInitializer
     {
         internal static void Invoke(ClickablePanel panel)
         {
@@ -65,7 +65,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0054
+    internal sealed class CompletedHandlerInvoker
     {
         internal static void Call(ClickablePanel.CompletedHandler handler)
         {
@@ -73,7 +73,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0113
+    internal sealed class ForegroundBrushReader
     {
         internal static Brush Invoke(Control control)
         {
@@ -81,7 +81,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0244
+    internal sealed class ThicknessInitializer
     {
         internal static void Invoke(ref Thickness thickness, double left, double top, double right, double bottom)
         {
@@ -89,7 +89,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0252
+    internal sealed class FadeTextControlInitializer
     {
         internal static void Invoke(FadeTextControl control)
         {
@@ -97,7 +97,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0263
+    internal sealed class AnimationFromSetter
     {
         internal static void Apply(DoubleAnimation animation, double? from)
         {
@@ -105,7 +105,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0272
+    internal sealed class TimerIntervalSetter
     {
         internal static void Apply(DispatcherTimer timer, TimeSpan interval)
         {
@@ -113,7 +113,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0344
+    internal sealed class DurationFactory
     {
         internal static Duration Invoke(TimeSpan timeSpan)
         {
@@ -121,7 +121,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0424
+    internal sealed class TimeSpanFromMilliseconds
     {
         internal static TimeSpan Invoke(int milliseconds)
         {
@@ -129,7 +129,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0664
+    internal sealed class FontFamilyReader
     {
         internal static FontFamily Invoke(Control control)
         {
@@ -137,7 +137,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0752
+    internal sealed class TagSetter
     {
         internal static void Invoke(FrameworkElement element, string title)
         {
@@ -147,7 +147,7 @@ namespace App
         internal static void Apply(FrameworkElement element, string title) => Invoke(element, title);
     }
 
-    internal sealed class InstanceHolder094
+    internal sealed class TimerStopper
     {
         internal static void Apply(DispatcherTimer timer)
         {
@@ -155,7 +155,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder099
+    internal sealed class DoubleAnimationFactory
     {
         internal static DoubleAnimation Invoke()
         {
@@ -163,7 +163,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder102
+    internal sealed class AnimationToSetter
     {
         internal static void Apply(DoubleAnimation animation, double? to)
         {
@@ -171,7 +171,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1054
+    internal sealed class BlackBrushSource
     {
         internal static Brush Invoke()
         {
@@ -179,7 +179,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1063
+    internal sealed class FormattedTextFactory
     {
         internal static FormattedText Invoke(string text, CultureInfo culture, FlowDirection flowDirection, Typeface typeface, double emSize, Brush foreground)
         {
@@ -187,7 +187,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1132
+    internal sealed class TimerStarter
     {
         internal static void Apply(DispatcherTimer timer)
         {
@@ -195,7 +195,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder12
+    internal sealed class ForegroundSetter
     {
         internal static void Apply(TextBlock block, Brush foreground)
         {
@@ -203,7 +203,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1243
+    internal sealed class PulseTextReader
     {
         internal static string Invoke(PulseTextControl control)
         {
@@ -211,7 +211,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder142
+    internal sealed class ElementActualWidthReader
     {
         internal static double Invoke(FrameworkElement element)
         {
@@ -219,7 +219,7 @@ namespace App
         }
     }
 
-    internal sealed class LabelStyleSetter
+    internal sealed class FontWeightSetter
     {
         internal static void Apply(TextBlock block, FontWeight fontWeight)
         {
@@ -227,7 +227,7 @@ namespace App
         }
     }
 
-    internal sealed class MarginHelper
+    internal sealed class MarginSetter
     {
         internal static void Apply(FrameworkElement element, Thickness margin)
         {
@@ -235,7 +235,7 @@ namespace App
         }
     }
 
-    internal sealed class ObserverList
+    internal sealed class FontSizeReader
     {
         internal static double Invoke(Control control)
         {
@@ -251,7 +251,7 @@ namespace App
         }
     }
 
-    internal sealed class Provider
+    internal sealed class FormattedTextHeightReader
     {
         internal static double Apply(FormattedText text)
         {
@@ -275,7 +275,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder025
+    internal sealed class SelectDHNameSetter
     {
         internal static void Invoke(GalleryView view, string fileName)
         {
@@ -283,7 +283,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder032
+    internal sealed class DelegateRemover
     {
         internal static Delegate Invoke(Delegate source, Delegate value)
         {
@@ -291,7 +291,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder042
+    internal sealed class CurrentCultureReader
     {
         internal static CultureInfo Invoke()
         {
@@ -299,7 +299,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder068
+    internal sealed class FadeTextReader
     {
         internal static string Invoke(FadeTextControl control)
         {
@@ -307,7 +307,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder079
+    internal sealed class PulseTextControlInitializer
     {
         internal static void Invoke(PulseTextControl control)
         {
@@ -315,7 +315,7 @@ namespace App
         }
     }
 
-    internal sealed class SizeWidthGetter
+    internal sealed class SizeHeightReader
     {
         internal static double Invoke(ref Size size)
         {
@@ -323,7 +323,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder015
+    internal sealed class MouseDownRemover
     {
         internal static void Invoke(UIElement element, MouseButtonEventHandler handler)
         {
@@ -331,7 +331,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder074
+    internal sealed class AnimationStarter
     {
         internal static void Apply(UIElement element, DependencyProperty property, AnimationTimeline animation)
         {
@@ -339,7 +339,7 @@ namespace App
         }
     }
 
-    internal sealed class SpinnerHolder1
+    internal sealed class SpinnerFinishedRemover
     {
         internal static void Call(LoadingSpinner spinner, LoadingSpinner.CompletedHandler handler)
         {
@@ -347,7 +347,7 @@ namespace App
         }
     }
 
-    internal sealed class SpinnerHolder2
+    internal sealed class SpinnerFinishedAdder
     {
         internal static void Call(LoadingSpinner spinner, LoadingSpinner.CompletedHandler handler)
         {
@@ -355,7 +355,7 @@ namespace App
         }
     }
 
-    internal sealed class TickerFeed
+    internal sealed class FontWeightReader
     {
         internal static FontWeight Invoke(Control control)
         {
@@ -363,7 +363,7 @@ namespace App
         }
     }
 
-    internal sealed class TimerTickHook
+    internal sealed class TimerTickRemover
     {
         internal static void Apply(DispatcherTimer timer, EventHandler handler)
         {
@@ -371,7 +371,7 @@ namespace App
         }
     }
 
-    internal sealed class TimerTickHook2
+    internal sealed class TimerTickAdder
     {
         internal static void Apply(DispatcherTimer timer, EventHandler handler)
         {
@@ -379,7 +379,7 @@ namespace App
         }
     }
 
-    internal sealed class TreeNodeSet
+    internal sealed class AutoReverseSetter
     {
         internal static void Apply(Timeline timeline, bool autoReverse)
         {

@@ -5,7 +5,7 @@ using System;
 
 namespace App
 {
-    internal sealed class CaptionHolder
+    internal sealed class SplashNameKanaTextSetter
     {
         internal static void Invoke(SplashWindow window, string value)
         {
@@ -13,7 +13,7 @@ namespace App
         }
     }
 
-    internal sealed class CaptionSetter
+    internal sealed class PictureGridWinjxNameSetter
     {
         internal static void Invoke(PictureGrid grid, string value)
         {
@@ -21,7 +21,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder61
+    internal sealed class DataTableFactory
     {
         internal static DataTable CreateTable()
         {
@@ -29,7 +29,7 @@ namespace App
         }
     }
 
-    internal sealed class DialogBinder
+    internal sealed class RotatingGalleryCompletedRemover
     {
         internal static void Invoke(RotatingGalleryView view, RotatingGalleryView.CompletedHandler handler)
         {
@@ -37,7 +37,7 @@ namespace App
         }
     }
 
-    internal sealed class DialogOpener
+    internal sealed class TopMostSetter
     {
         internal static void Invoke(MainWindow7 window, bool value)
         {
@@ -45,7 +45,7 @@ namespace App
         }
     }
 
-    internal sealed class ElementBinder
+    internal sealed class SpinStartedRemover
     {
         internal static void Invoke(SpinWheelPanel panel, SpinWheelPanel.SpinStartedHandler handler)
         {
@@ -53,7 +53,7 @@ namespace App
         }
     }
 
-    internal sealed class Factory
+    internal sealed class DecimalAddition
     {
         internal static decimal Add(decimal a, decimal b)
         {
@@ -61,7 +61,7 @@ namespace App
         }
     }
 
-    internal sealed class ImageAssigner
+    internal sealed class GameBoardWinJpPicSetter
     {
         internal static void Invoke(GameBoard board, ImageSource value)
         {
@@ -69,7 +69,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0083
+    internal sealed class GameBoardWinjxNameReader
     {
         internal static string Invoke(GameBoard board)
         {
@@ -77,7 +77,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0174
+    internal sealed class PictureGridStartTimesSetter
     {
         internal static void Invoke(PictureGrid grid, int value)
         {
@@ -85,7 +85,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0283
+    internal sealed class DateTimeFormatter
     {
         internal static string Format(ref DateTime value, string format)
         {
@@ -95,7 +95,7 @@ namespace App
         internal static string Call(ref DateTime value, string format) => Format(ref value, format);
     }
 
-    internal sealed class InstanceHolder0322
+    internal sealed class WindowVisibleReader
     {
         internal static bool Call(MainWindow2 window)
         {
@@ -103,7 +103,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder052
+    internal sealed class ProcessesByNameFinder
     {
         internal static Process[] GetProcessesByName(string processName)
         {
@@ -111,7 +111,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0553
+    internal sealed class RotatingGalleryTwoSetter
     {
         internal static void Invoke(RotatingGalleryView view, string value)
         {
@@ -119,7 +119,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0582
+    internal sealed class GameBoardSetModeSetter
     {
         internal static void Invoke(GameBoard board, bool value)
         {
@@ -127,7 +127,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder061
+    internal sealed class DoubleToIntConverter
     {
         internal static int ToInt(double value)
         {
@@ -135,7 +135,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0622
+    internal sealed class SpinWheelWinJxNameSetter
     {
         internal static void Invoke(SpinWheelPanel panel, string value)
         {
@@ -143,7 +143,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0632
+    internal sealed class StringConcatenator
     {
         internal static string Call(string a, string b)
         {
@@ -151,7 +151,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0684
+    internal sealed class DecimalMultiplication
     {
         internal static decimal Multiply(decimal a, decimal b)
         {
@@ -159,7 +159,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0702
+    internal sealed class PulseTextFocuser
     {
         internal static bool Invoke(PulseTextControl control)
         {
@@ -167,7 +167,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0722
+    internal sealed class PictureGridStartButtonSetter
     {
         internal static void Invoke(PictureGrid grid, string value)
         {
@@ -175,7 +175,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0774
+    internal sealed class DateTimeGreaterOrEqual
     {
         internal static bool Compare(DateTime a, DateTime b)
         {
@@ -183,7 +183,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0812
+    internal sealed class DateStringParser
     {
         internal static DateTime ParseDate(string value)
         {
@@ -191,7 +191,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder090
+    internal sealed class ObjectToDecimalConverter
     {
         internal static decimal ToDecimal(object value)
         {
@@ -199,7 +199,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0953
+    internal sealed class GameBoardStartButtonSetter
     {
         internal static void Invoke(GameBoard board, string value)
         {
@@ -207,7 +207,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder097
+    internal sealed class RotatingGalleryWinJpPicSetter
     {
         internal static void Invoke(RotatingGalleryView view, ImageSource value)
         {
@@ -215,7 +215,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0983
+    internal sealed class PulseTextSetter
     {
         internal static void Invoke(PulseTextControl control, string value)
         {
@@ -223,7 +223,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1003
+    internal sealed class DoubleToDecimalConverter
     {
         internal static decimal ToDecimal(double value)
         {
@@ -231,7 +231,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder105
+    internal sealed class RotatingGalleryPressedRemover
     {
         internal static void Invoke(RotatingGalleryView view, RotatingGalleryView.PressedHandler handler)
         {
@@ -239,7 +239,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1152
+    internal sealed class DecimalGreaterThan
     {
         internal static bool Compare(decimal a, decimal b)
         {
@@ -247,7 +247,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1172
+    internal sealed class DecimalEquality
     {
         internal static bool Compare(decimal a, decimal b)
         {
@@ -255,7 +255,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1183
+    internal sealed class TableCopier
     {
         internal static DataTable CopyTable(DataTable table)
         {
@@ -263,7 +263,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1203
+    internal sealed class RotatingGalleryWinjxNameSetter
     {
         internal static void Invoke(RotatingGalleryView view, string value)
         {
@@ -271,7 +271,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder137
+    internal sealed class SpinStartedAdder
     {
         internal static void Invoke(SpinWheelPanel panel, SpinWheelPanel.SpinStartedHandler handler)
         {
@@ -279,7 +279,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder145
+    internal sealed class PictureGridWinjxNameReader
     {
         internal static string Invoke(PictureGrid grid)
         {
@@ -287,7 +287,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder96
+    internal sealed class SplashJxNameTextSetter
     {
         internal static void Invoke(SplashWindow window, string value)
         {
@@ -295,7 +295,7 @@ namespace App
         }
     }
 
-    internal sealed class LoadedHandlerBinder
+    internal sealed class GameBoardCompleteRemover
     {
         internal static void Invoke(GameBoard board, GameBoard.CompletedHandler handler)
         {
@@ -303,7 +303,7 @@ namespace App
         }
     }
 
-    internal sealed class Logger
+    internal sealed class SetModeReader
     {
         internal static bool Call(MainWindow2 window)
         {
@@ -323,7 +323,7 @@ namespace App
         }
     }
 
-    internal sealed class PacketQueue
+    internal sealed class RunningInstanceFinder
     {
         internal static Process GetRunningInstance()
         {
@@ -347,7 +347,7 @@ namespace App
         }
     }
 
-    internal sealed class ProgressIndicator
+    internal sealed class GameBoardCanClickSetter
     {
         internal static void Invoke(GameBoard board, bool value)
         {
@@ -355,7 +355,7 @@ namespace App
         }
     }
 
-    internal sealed class SaltBox
+    internal sealed class DecimalSubtraction
     {
         internal static decimal Subtract(decimal a, decimal b)
         {
@@ -363,7 +363,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder012
+    internal sealed class TruncatedValue
     {
         internal static double Truncate(double value)
         {
@@ -371,7 +371,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder015
+    internal sealed class PictureGridCompleteRemover
     {
         internal static void Invoke(PictureGrid grid, PictureGrid.CompleteHandler handler)
         {
@@ -379,7 +379,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder058
+    internal sealed class SpinCompletedRemover
     {
         internal static void Invoke(SpinWheelPanel panel, SpinWheelPanel.SpinCompletedHandler handler)
         {
@@ -387,7 +387,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder107
+    internal sealed class GameBoardCompleteAdder
     {
         internal static void Invoke(GameBoard board, GameBoard.CompletedHandler handler)
         {
@@ -395,7 +395,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder112
+    internal sealed class DateDaysAdder
     {
         internal static DateTime AddDays(ref DateTime value, double days)
         {
@@ -403,7 +403,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder118
+    internal sealed class DialogShower
     {
         internal static System.Windows.Forms.DialogResult Invoke(MainWindow7 window)
         {
@@ -411,7 +411,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder128
+    internal sealed class PictureGridCompleteAdder
     {
         internal static void Invoke(PictureGrid grid, PictureGrid.CompleteHandler handler)
         {
@@ -419,7 +419,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder137
+    internal sealed class NoPicSourceSetter
     {
         internal static void Invoke(SpinWheelPanel panel, ImageSource value)
         {
@@ -427,7 +427,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder143
+    internal sealed class RotatingGalleryOneSetter
     {
         internal static void Invoke(RotatingGalleryView view, string value)
         {
@@ -435,7 +435,7 @@ namespace App
         }
     }
 
-    internal sealed class ShipmentLog
+    internal sealed class FadeTextSetter
     {
         internal static void Invoke(FadeTextControl control, string value)
         {
@@ -443,7 +443,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder004
+    internal sealed class DecimalGreaterThanCheck
     {
         internal static bool Compare(decimal a, decimal b)
         {
@@ -451,7 +451,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder022
+    internal sealed class RotatingGalleryWinjpNameSetter
     {
         internal static void Invoke(RotatingGalleryView view, string value)
         {
@@ -459,7 +459,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder027
+    internal sealed class TotalMinutesReader
     {
         internal static double Total(ref TimeSpan value)
         {
@@ -467,7 +467,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder030
+    internal sealed class RotatingGalleryPressedAdder
     {
         internal static void Invoke(RotatingGalleryView view, RotatingGalleryView.PressedHandler handler)
         {
@@ -475,7 +475,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder031
+    internal sealed class PictureGridCanClickSetter
     {
         internal static void Invoke(PictureGrid grid, bool value)
         {
@@ -483,7 +483,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder069
+    internal sealed class GameBoardStartTimeSetter
     {
         internal static void Invoke(GameBoard board, DateTime value)
         {
@@ -491,7 +491,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder081
+    internal sealed class SplashJppicSetter
     {
         internal static void Invoke(SplashWindow window, ImageSource value)
         {
@@ -499,7 +499,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder100
+    internal sealed class ObjectToDateTimeConverter
     {
         internal static DateTime ToDateTime(object value)
         {
@@ -507,7 +507,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder112
+    internal sealed class PictureGridStartTimeSetter
     {
         internal static void Invoke(PictureGrid grid, DateTime value)
         {
@@ -515,7 +515,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder126
+    internal sealed class DecimalToIntConverter
     {
         internal static int ToInt(decimal value)
         {
@@ -523,7 +523,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder137
+    internal sealed class DataRowFactory
     {
         internal static DataRow NewRow(DataTable table)
         {
@@ -531,7 +531,7 @@ namespace App
         }
     }
 
-    internal sealed class TableBinder
+    internal sealed class SpinCompletedAdder
     {
         internal static void Invoke(SpinWheelPanel panel, SpinWheelPanel.SpinCompletedHandler handler)
         {
@@ -547,7 +547,7 @@ namespace App
         }
     }
 
-    internal sealed class WindowHandles
+    internal sealed class MainWindowHandleReader
     {
         internal static IntPtr GetMainWindowHandle(Process process)
         {

@@ -4,7 +4,7 @@ using System;
 
 namespace App
 {
-    internal sealed class BrowserWriter
+    internal sealed class BrowserNavigator
     {
         internal static void Navigate(System.Windows.Forms.WebBrowser browser, string url)
         {
@@ -12,7 +12,7 @@ namespace App
         }
     }
 
-    internal sealed class cf87fbf066b2d0e22008023d0d4573324
+    internal sealed class BlueColorProvider
     {
         internal static System.Drawing.Color c8e9ab8ec67db7cfad1ebfc2b6ef85091()
         {
@@ -20,7 +20,7 @@ namespace App
         }
     }
 
-    internal sealed class CheckBoxChecker
+    internal sealed class CheckBoxCheckedSetter
     {
         internal static void Invoke(CheckBox box, bool value)
         {
@@ -28,7 +28,7 @@ namespace App
         }
     }
 
-    internal sealed class ColumnAttributes
+    internal sealed class DataColumnNameSetter
     {
         internal static void SetName(System.Data.DataColumn column, string name)
         {
@@ -36,7 +36,7 @@ namespace App
         }
     }
 
-    internal sealed class ColumnNameProperty
+    internal sealed class ColumnHeaderTextSetter
     {
         internal static void SetHeader(System.Windows.Forms.DataGridViewColumn column, string text)
         {
@@ -70,7 +70,7 @@ namespace App
         }
     }
 
-    internal sealed class DualHolder144
+    internal sealed class LayoutSuspender
     {
         internal static void Invoke(Control control)
         {
@@ -80,7 +80,7 @@ namespace App
         internal static void Run(Control control) => Invoke(control);
     }
 
-    internal sealed class DualHolder97
+    internal sealed class KeyUpSubscriber
     {
         internal static void Invoke(TextBox box, KeyEventHandler handler)
         {
@@ -88,7 +88,7 @@ namespace App
         }
     }
 
-    internal sealed class ExitCodes
+    internal sealed class StringToIntConverter
     {
         internal static int Run(string value)
         {
@@ -98,7 +98,7 @@ namespace App
         internal static int ToNumber(string value) => Run(value);
     }
 
-    internal sealed class FieldMap
+    internal sealed class LightCyanColorProvider
     {
         internal static System.Drawing.Color Get()
         {
@@ -116,7 +116,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0013
+    internal sealed class TextBoxTextReader
     {
         internal static string Invoke(TextBox box)
         {
@@ -124,7 +124,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder002
+    internal sealed class VisualStyleBackColorSetter
     {
         internal static void Invoke(ButtonBase button, bool value)
         {
@@ -132,7 +132,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0093
+    internal sealed class ObjectToIntConverter
     {
         internal static int Run(object value)
         {
@@ -144,7 +144,7 @@ namespace App
         internal static int ToNumber(object value) => Run(value);
     }
 
-    internal sealed class InstanceHolder025
+    internal sealed class RowCellSetter
     {
         internal static void SetCell(System.Data.DataRow row, string columnName, object value)
         {
@@ -152,7 +152,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0372
+    internal sealed class ControlAdder
     {
         internal static void Invoke(Control.ControlCollection controls, Control control)
         {
@@ -160,7 +160,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0444
+    internal sealed class AutoScaleModeSetter
     {
         internal static void Run(ContainerControl control, AutoScaleMode mode)
         {
@@ -168,7 +168,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0473
+    internal sealed class GroupBoxTabStopSetter
     {
         internal static void Invoke(GroupBox box, bool value)
         {
@@ -176,7 +176,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0563
+    internal sealed class LabelCompatibleTextRenderingSetter
     {
         internal static void Invoke(Label label, bool value)
         {
@@ -184,7 +184,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder067
+    internal sealed class GroupBoxCompatibleTextRenderingSetter
     {
         internal static void Invoke(GroupBox box, bool value)
         {
@@ -192,7 +192,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0822
+    internal sealed class LayoutResumer
     {
         internal static void Invoke(Control control, bool performLayout)
         {
@@ -202,7 +202,7 @@ namespace App
         internal static void ApplyRightToLeft(Control control, bool performLayout) => Invoke(control, performLayout);
     }
 
-    internal sealed class InstanceHolder0823
+    internal sealed class DefaultViewReader
     {
         internal static System.Data.DataView GetDefaultView(System.Data.DataTable table)
         {
@@ -210,7 +210,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0873
+    internal sealed class LocationSetter
     {
         internal static void Invoke(Control control, Point location)
         {
@@ -218,7 +218,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder089
+    internal sealed class CheckBoxFactory
     {
         internal static CheckBox Create2()
         {
@@ -226,7 +226,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0913
+    internal sealed class LayoutPerformer
     {
         internal static void Invoke(Control control)
         {
@@ -234,7 +234,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0964
+    internal sealed class TextAlignSetter
     {
         internal static void Invoke(Label label, ContentAlignment alignment)
         {
@@ -242,7 +242,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1033
+    internal sealed class KeyCodeReader
     {
         internal static Keys Invoke(KeyEventArgs e)
         {
@@ -250,7 +250,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder112
+    internal sealed class RadioButtonCheckedReader
     {
         internal static bool Invoke(RadioButton button)
         {
@@ -258,7 +258,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1134
+    internal sealed class TextBoxFactory
     {
         internal static TextBox Run()
         {
@@ -266,7 +266,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder126
+    internal sealed class RedColorProvider
     {
         internal static System.Drawing.Color Get()
         {
@@ -276,7 +276,7 @@ namespace App
         internal static System.Drawing.Color c8e9ab8ec67db7cfad1ebfc2b6ef85091() => Get();
     }
 
-    internal sealed class InstanceHolder135
+    internal sealed class CheckBoxCheckedReader
     {
         internal static bool Invoke(CheckBox box)
         {
@@ -284,7 +284,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1373
+    internal sealed class TextBoxEnabledSetter
     {
         internal static void Invoke(TextBox box, bool value)
         {
@@ -292,7 +292,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1393
+    internal sealed class StringArrayConcatenator
     {
         internal static string Run(string[] values)
         {
@@ -302,7 +302,7 @@ namespace App
         internal static string Concat(string[] values) => Run(values);
     }
 
-    internal sealed class InstanceHolder1434
+    internal sealed class ControlEventSubscriber
     {
         internal static void Invoke(CheckBox box, EventHandler handler)
         {
@@ -323,7 +323,7 @@ namespace App
         }
     }
 
-    internal sealed class LightBank
+    internal sealed class RadioButtonFactory
     {
         internal static RadioButton Run()
         {
@@ -339,7 +339,7 @@ namespace App
         }
     }
 
-    internal sealed class PortRegistry
+    internal sealed class ButtonCompatibleTextRenderingSetter
     {
         internal static void Invoke(ButtonBase button, bool value)
         {
@@ -347,7 +347,7 @@ namespace App
         }
     }
 
-    internal sealed class RenderContext
+    internal sealed class ControlStateSetter
     {
         internal static void Invoke(Control control, bool value)
         {
@@ -360,7 +360,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder052
+    internal sealed class DataColumnFactory
     {
         internal static System.Data.DataColumn CreateColumn()
         {
@@ -368,7 +368,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder054
+    internal sealed class GridDataSourceSetter
     {
         internal static void SetDataSource(System.Windows.Forms.DataGridView grid, object dataSource)
         {
@@ -376,7 +376,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder090
+    internal sealed class LightYellowColorProvider
     {
         internal static System.Drawing.Color Get()
         {
@@ -384,7 +384,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder099
+    internal sealed class BooleanFormatter
     {
         internal static string Run(ref bool value)
         {
@@ -394,7 +394,7 @@ namespace App
         internal static string GetValue(ref bool value) => Run(ref value);
     }
 
-    internal sealed class SelfHolder115
+    internal sealed class LabelFactory
     {
         internal static Label Run()
         {
@@ -402,7 +402,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder043
+    internal sealed class FormLoadSubscriber
     {
         internal static void Run(Form form, EventHandler handler)
         {
@@ -410,7 +410,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder095
+    internal sealed class RadioButtonTabStopSetter
     {
         internal static void Invoke(RadioButton button, bool value)
         {
@@ -418,7 +418,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder097
+    internal sealed class AutoGenerateColumnsSetter
     {
         internal static void SetOption(System.Windows.Forms.DataGridView grid, bool value)
         {
@@ -426,7 +426,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder104
+    internal sealed class ControlSizeSetter
     {
         internal static void Invoke(Control control, Size size)
         {
@@ -434,7 +434,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder133
+    internal sealed class ButtonFactory
     {
         internal static Button Run()
         {
@@ -442,7 +442,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder140
+    internal sealed class ControlNameSetter
     {
         internal static void Invoke(Control control, string name)
         {
@@ -452,7 +452,7 @@ namespace App
         internal static void Run(Control control, string name) => Invoke(control, name);
     }
 
-    internal sealed class TokenIssuer
+    internal sealed class DataColumnAdder
     {
         internal static void Add(System.Data.DataColumnCollection columns, System.Data.DataColumn column)
         {

@@ -11,7 +11,7 @@ using System;
 
 namespace App
 {
-    internal sealed class ChannelMux
+    internal sealed class OperationStatusReader
     {
         internal static DispatcherOperationStatus CallInstance(DispatcherOperation operation)
         {
@@ -27,7 +27,7 @@ namespace App
         }
     }
 
-    internal sealed class ContentAccessor
+    internal sealed class ElementNameReader
     {
         internal static string Apply(FrameworkElement element)
         {
@@ -35,7 +35,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder05
+    internal sealed class WindowTitleSetter
     {
         internal static void Invoke(Window window, string title)
         {
@@ -43,7 +43,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder126
+    internal sealed class StreamReaderFactory
     {
         internal static StreamReader CallStatic(string path, Encoding encoding)
         {
@@ -51,7 +51,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder83
+    internal sealed class TextToIntConverter
     {
         internal static int CallStatic(string value)
         {
@@ -59,7 +59,7 @@ namespace App
         }
     }
 
-    internal sealed class DbNullChecker
+    internal sealed class LowerCaseConverter
     {
         internal static string c7b682c1c07f94d7663db73b9ff1d8429(string value)
         {
@@ -67,7 +67,7 @@ namespace App
         }
     }
 
-    internal sealed class DualHolder113
+    internal sealed class WindowStateSetter
     {
         internal static void Invoke(Window window, WindowState state)
         {
@@ -111,7 +111,7 @@ namespace App
         }
     }
 
-    internal sealed class HeapStore
+    internal sealed class SplashContentPanelReader
     {
         internal static UserControl Invoke(SplashWindow2 window)
         {
@@ -119,7 +119,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0073
+    internal sealed class EnumeratorAdvancer
     {
         internal static bool CallInstance(IEnumerator enumerator)
         {
@@ -129,7 +129,7 @@ namespace App
         internal static bool MoveNext(IEnumerator enumerator) => CallInstance(enumerator);
     }
 
-    internal sealed class InstanceHolder0152
+    internal sealed class WorkAreaReader
     {
         internal static Rect Invoke()
         {
@@ -137,7 +137,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder019
+    internal sealed class BaseDirectoryReader
     {
         internal static string CallInstance(AppDomain domain)
         {
@@ -145,7 +145,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder044
+    internal sealed class MergedDictionaryRemover
     {
         internal static void CallInstance(System.Collections.ObjectModel.Collection<ResourceDictionary> dictionaries, int index)
         {
@@ -153,7 +153,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0532
+    internal sealed class CompatibleTextRenderingDefaultSetter
     {
         internal static void CallStatic(bool defaultValue)
         {
@@ -161,7 +161,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0733
+    internal sealed class SplashTitleMessageReader
     {
         internal static string Invoke(SplashWindow2 window)
         {
@@ -169,7 +169,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0754
+    internal sealed class FrameContinueSetter
     {
         internal static void CallInstance(DispatcherFrame frame, bool value)
         {
@@ -177,7 +177,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0764
+    internal sealed class StringSplitter
     {
         internal static string[] CallInstance(string value, char[] separators)
         {
@@ -187,7 +187,7 @@ namespace App
         internal static string[] Split(string value, char[] separators) => CallInstance(value, separators);
     }
 
-    internal sealed class InstanceHolder078
+    internal sealed class ProcessListReader
     {
         internal static Process[] CallStatic()
         {
@@ -195,7 +195,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0803
+    internal sealed class PropertyValueReader
     {
         internal static object CallInstance(PropertyData property)
         {
@@ -203,7 +203,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0844
+    internal sealed class StringReplacer
     {
         internal static string CallInstance(string value, string oldValue, string newValue)
         {
@@ -215,7 +215,7 @@ namespace App
         internal static string Invoke(string value, string oldValue, string newValue) => CallInstance(value, oldValue, newValue);
     }
 
-    internal sealed class InstanceHolder1022
+    internal sealed class ColumnNameReader
     {
         internal static string CallInstance(DataColumn column)
         {
@@ -223,7 +223,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder108
+    internal sealed class ManagementEnumeratorCurrent
     {
         internal static ManagementBaseObject CallInstance(ManagementObjectCollection.ManagementObjectEnumerator enumerator)
         {
@@ -231,7 +231,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1142
+    internal sealed class OperationAborter
     {
         internal static bool CallInstance(DispatcherOperation operation)
         {
@@ -239,7 +239,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder115
+    internal sealed class StringInequality
     {
         internal static bool CallStatic(string left, string right)
         {
@@ -258,7 +258,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder117
+    internal sealed class MergedDictionaryInserter
     {
         internal static void CallInstance(System.Collections.ObjectModel.Collection<ResourceDictionary> dictionaries, int index, ResourceDictionary dictionary)
         {
@@ -266,7 +266,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1192
+    internal sealed class ManagementPropertiesReader
     {
         internal static PropertyDataCollection CallInstance(ManagementObject managementObject)
         {
@@ -274,7 +274,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1252
+    internal sealed class WindowTopSetter
     {
         internal static void Invoke(Window window, double top)
         {
@@ -282,7 +282,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1282
+    internal sealed class ObjectDisposer
     {
         internal static void CallInstance(IDisposable disposable)
         {
@@ -294,7 +294,7 @@ namespace App
         internal static void Invoke(IDisposable disposable) => CallInstance(disposable);
     }
 
-    internal sealed class InstanceHolder1284
+    internal sealed class DispatcherBeginInvoker
     {
         internal static DispatcherOperation CallInstance(Dispatcher dispatcher, DispatcherPriority priority, DispatcherOperationCallback method, object arg)
         {
@@ -302,7 +302,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1354
+    internal sealed class TagReader
     {
         internal static object Apply(FrameworkElement element)
         {
@@ -310,7 +310,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder139
+    internal sealed class WindowLeftSetter
     {
         internal static void Invoke(Window window, double left)
         {
@@ -318,7 +318,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1404
+    internal sealed class StringBytesEncoder
     {
         internal static byte[] c7b682c1c07f94d7663db73b9ff1d8429(Encoding encoding, string text)
         {
@@ -326,7 +326,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1415
+    internal sealed class RowCountReader
     {
         internal static int CountOf(DataRowCollection rows)
         {
@@ -336,7 +336,7 @@ namespace App
         internal static int Invoke(DataRowCollection rows) => CountOf(rows);
     }
 
-    internal sealed class InstanceHolder1424
+    internal sealed class PropertyDataLookup
     {
         internal static PropertyData CallInstance(PropertyDataCollection properties, string propertyName)
         {
@@ -344,7 +344,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder148
+    internal sealed class DispatcherFramePusher
     {
         internal static void CallStatic(DispatcherFrame frame)
         {
@@ -352,7 +352,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder33
+    internal sealed class StringEndTrimmer
     {
         internal static string CallInstance(string value, char[] trimChars)
         {
@@ -362,7 +362,7 @@ namespace App
         internal static string TrimEnd(string value, char[] trimChars) => CallInstance(value, trimChars);
     }
 
-    internal sealed class InstanceHolder39
+    internal sealed class ApplicationResourcesReader
     {
         internal static ResourceDictionary CallInstance(Application application)
         {
@@ -370,7 +370,7 @@ namespace App
         }
     }
 
-    internal sealed class ItemsSourceSetter
+    internal sealed class ChildAdder
     {
         internal static int Apply(UIElementCollection children, UIElement element)
         {
@@ -386,7 +386,7 @@ namespace App
         }
     }
 
-    internal sealed class OrderQueue
+    internal sealed class ManagementInstancesReader
     {
         internal static ManagementObjectCollection CallInstance(ManagementClass managementClass)
         {
@@ -394,7 +394,7 @@ namespace App
         }
     }
 
-    internal sealed class PageUrlBuilder
+    internal sealed class ThreeStringConcatenator
     {
         internal static string CallStatic(string str0, string str1, string str2)
         {
@@ -412,7 +412,7 @@ namespace App
         internal static string Run(string str0, string str1, string str2) => CallStatic(str0, str1, str2);
     }
 
-    internal sealed class ParserTable
+    internal sealed class PanelChildrenReader
     {
         internal static UIElementCollection Apply(Panel panel)
         {
@@ -420,7 +420,7 @@ namespace App
         }
     }
 
-    internal sealed class PivotTable
+    internal sealed class CurrentDomainReader
     {
         internal static AppDomain CallStatic()
         {
@@ -454,7 +454,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder010
+    internal sealed class CurrentDispatcherReader
     {
         internal static Dispatcher CallStatic()
         {
@@ -462,7 +462,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder034
+    internal sealed class TableColumnsReader
     {
         internal static DataColumnCollection CallInstance(DataTable table)
         {
@@ -472,7 +472,7 @@ namespace App
         internal static DataColumnCollection GetColumns(DataTable table) => CallInstance(table);
     }
 
-    internal sealed class SelfHolder074
+    internal sealed class ApplicationRunner
     {
         internal static int CallInstance(Application application)
         {
@@ -480,7 +480,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder080
+    internal sealed class TextBlockTextReader
     {
         internal static string Apply(TextBlock block)
         {
@@ -490,7 +490,7 @@ namespace App
         internal static string Invoke(TextBlock block) => Apply(block);
     }
 
-    internal sealed class SelfHolder081
+    internal sealed class StreamContentReader
     {
         internal static string CallInstance(StreamReader reader)
         {
@@ -498,7 +498,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder083
+    internal sealed class ProcessNameReader
     {
         internal static string CallInstance(Process process)
         {
@@ -506,7 +506,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder098
+    internal sealed class ResourceDictionaryFactory
     {
         internal static ResourceDictionary CallStatic()
         {
@@ -514,7 +514,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder035
+    internal sealed class StringContainsCheck
     {
         internal static bool CallInstance(string value, string part)
         {
@@ -522,7 +522,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder059
+    internal sealed class RectWidthReader
     {
         internal static double Invoke(ref Rect rect)
         {
@@ -530,7 +530,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder066
+    internal sealed class WindowShower
     {
         internal static void CallInstance(Window window)
         {
@@ -540,7 +540,7 @@ namespace App
         internal static void Invoke(Window window) => CallInstance(window);
     }
 
-    internal sealed class SlotHolder068
+    internal sealed class MessageBoxShower
     {
         internal static MessageBoxResult CallStatic(string text)
         {
@@ -548,7 +548,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder071
+    internal sealed class ControlBackgroundSetter
     {
         internal static void Apply(Control control, System.Windows.Media.Brush background)
         {
@@ -556,7 +556,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder080
+    internal sealed class WindowCloser
     {
         internal static void Invoke(Window window)
         {
@@ -564,7 +564,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder101
+    internal sealed class CurrentApplicationReader
     {
         internal static Application CallStatic()
         {
@@ -572,7 +572,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder124
+    internal sealed class StringTrimmer
     {
         internal static string Invoke(string value)
         {
@@ -588,7 +588,7 @@ namespace App
         }
     }
 
-    internal sealed class StartupInitializer
+    internal sealed class VisualStylesEnabler
     {
         internal static void CallStatic()
         {
@@ -596,7 +596,7 @@ namespace App
         }
     }
 
-    internal sealed class SystemInfoReader
+    internal sealed class RenderTierReader
     {
         internal static int CallStatic()
         {

@@ -22,7 +22,7 @@ namespace App
         internal static double Apply(FrameworkElement element) => Invoke(element);
     }
 
-    internal sealed class AnchorSet
+    internal sealed class SheetItemReader
     {
         internal static object Call(Microsoft.Office.Interop.Excel.Sheets sheets, int index)
         {
@@ -58,7 +58,7 @@ namespace App
         internal static void Invoke(UIElement element, double length) => Call(element, length);
     }
 
-    internal sealed class CatalogIndex
+    internal sealed class DataRowAtIndexReader
     {
         internal static DataRow Invoke(DataRowCollection rows, int index)
         {
@@ -70,7 +70,7 @@ namespace App
         internal static DataRow RowAt(DataRowCollection rows, int index) => Invoke(rows, index);
     }
 
-    internal sealed class ClassConstructor
+    internal sealed class WinFormsControlDefaults
     {
         internal static System.Drawing.Color NewColor()
         {
@@ -108,7 +108,7 @@ namespace App
         }
     }
 
-    internal sealed class ColorProvider
+    internal sealed class BrushConverterFactory
     {
         internal static System.ComponentModel.TypeConverter InvokeStatic()
         {
@@ -126,7 +126,7 @@ namespace App
         internal static System.Windows.Forms.DataGridViewColumnCollection GetColumns(System.Windows.Forms.DataGridView grid) => Call(grid);
     }
 
-    internal sealed class ColumnOffsetSetter
+    internal sealed class CanvasTopSetter
     {
         internal static void Call(UIElement element, double length)
         {
@@ -134,7 +134,7 @@ namespace App
         }
     }
 
-    internal sealed class Config
+    internal sealed class ControlTagSetter
     {
         internal static void ApplySkin(UserControl control, string title)
         {
@@ -142,7 +142,7 @@ namespace App
         }
     }
 
-    internal sealed class Converter
+    internal sealed class UpperCaseConverter
     {
         internal static string Invoke(string value)
         {
@@ -156,7 +156,7 @@ namespace App
         internal static string Normalize(string value) => Invoke(value);
     }
 
-    internal sealed class CurrentHolder111
+    internal sealed class FadeTransitionFactory08
     {
         internal static Transitionals.Transition Create()
         {
@@ -164,7 +164,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder119
+    internal sealed class RotateTransitionFactory14
     {
         internal static Transitionals.Transition Create()
         {
@@ -172,7 +172,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder125
+    internal sealed class TranslateTransitionFactory17
     {
         internal static Transitionals.Transition Create()
         {
@@ -180,7 +180,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder127
+    internal sealed class DelegateFactory
     {
         internal static Delegate Call(Type delegateType, object target, string handler)
         {
@@ -188,7 +188,7 @@ namespace App
         }
     }
 
-    internal sealed class CurrentHolder16
+    internal sealed class FontFamilyFactory
     {
         internal static System.Windows.Media.FontFamily InvokeStatic(string familyName)
         {
@@ -198,7 +198,7 @@ namespace App
         internal static System.Windows.Media.FontFamily Call(string familyName) => InvokeStatic(familyName);
     }
 
-    internal sealed class CurrentHolder45
+    internal sealed class TranslateTransitionFactory21
     {
         internal static Transitionals.Transition Create()
         {
@@ -232,7 +232,7 @@ namespace App
         }
     }
 
-    internal sealed class DualHolder15
+    internal sealed class VisibilitySetter
     {
         internal static void Invoke(UIElement element, Visibility value)
         {
@@ -242,7 +242,7 @@ namespace App
         internal static void SetVisibility(UIElement element, Visibility value) => Invoke(element, value);
     }
 
-    internal sealed class EncodingProvider
+    internal sealed class DefaultEncodingReader
     {
         internal static Encoding Invoke()
         {
@@ -250,7 +250,7 @@ namespace App
         }
     }
 
-    internal sealed class EventQueue
+    internal sealed class RotateTransitionFactory06
     {
         internal static Transitionals.Transition Create()
         {
@@ -266,7 +266,7 @@ namespace App
         }
     }
 
-    internal sealed class FilterChain
+    internal sealed class ManifestResourceStreamReader
     {
         internal static Stream Invoke(Assembly assembly, string name)
         {
@@ -314,7 +314,7 @@ namespace App
         }
     }
 
-    internal sealed class FrameBuffer
+    internal sealed class TranslateTransitionFactory13
     {
         internal static Transitionals.Transition Create()
         {
@@ -322,7 +322,7 @@ namespace App
         }
     }
 
-    internal sealed class Indexer
+    internal sealed class WindowOwnerReader
     {
         internal static Window Call(Window window)
         {
@@ -330,7 +330,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder001
+    internal sealed class DialogFileNameSetter
     {
         internal static void Call(System.Windows.Forms.FileDialog dialog, string fileName)
         {
@@ -338,7 +338,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0012
+    internal sealed class FadeTransitionFactory12
     {
         internal static Transitionals.Transition Create()
         {
@@ -346,7 +346,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder003
+    internal sealed class FontFamilyNameReader
     {
         internal static string Invoke(System.Drawing.FontFamily family)
         {
@@ -356,7 +356,7 @@ namespace App
         internal static string CallInstance(System.Drawing.FontFamily family) => Invoke(family);
     }
 
-    internal sealed class InstanceHolder0102
+    internal sealed class FontDialogColorReader
     {
         internal static System.Drawing.Color Invoke(System.Windows.Forms.FontDialog dialog)
         {
@@ -364,7 +364,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0112
+    internal sealed class ImageSourceSetter
     {
         internal static void Invoke(Image image, ImageSource value)
         {
@@ -372,7 +372,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder015
+    internal sealed class FileCopier
     {
         internal static void Invoke(string sourceFileName, string destFileName)
         {
@@ -380,7 +380,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder018
+    internal sealed class StringLengthReader
     {
         internal static int Invoke(string value)
         {
@@ -392,7 +392,7 @@ namespace App
         internal static int CallInstance(string value) => Invoke(value);
     }
 
-    internal sealed class InstanceHolder0184
+    internal sealed class FourStringConcatenator
     {
         internal static string Call(string str0, string str1, string str2, string str3)
         {
@@ -400,7 +400,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0253
+    internal sealed class DrawingFontFactory
     {
         internal static System.Drawing.Font InvokeStatic(string familyName, float emSize, System.Drawing.FontStyle style)
         {
@@ -408,7 +408,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder027
+    internal sealed class WorksheetNameSetter
     {
         internal static void Call(Microsoft.Office.Interop.Excel.Worksheet worksheet, string name)
         {
@@ -416,7 +416,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0282
+    internal sealed class FileInfoDeleter
     {
         internal static void Invoke(FileInfo file)
         {
@@ -424,7 +424,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0324
+    internal sealed class ExcelApplicationQuitter
     {
         internal static void Call(Microsoft.Office.Interop.Excel.Application application)
         {
@@ -432,7 +432,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0333
+    internal sealed class WorkbookSaveAsCaller
     {
         internal static void Call(Microsoft.Office.Interop.Excel.Workbook workbook, string fileName, object fileFormat, object password, object writeResPassword, object readOnlyRecommended, object createBackup, Microsoft.Office.Interop.Excel.XlSaveAsAccessMode accessMode, object conflictResolution, object addToMru, object textCodepage, object textVisualLayout, object local)
         {
@@ -440,7 +440,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder035
+    internal sealed class ImageBrushSourceSetter
     {
         internal static void Invoke(System.Windows.Media.ImageBrush brush, System.Windows.Media.ImageSource source)
         {
@@ -448,7 +448,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0373
+    internal sealed class LayoutUpdatedHandlerRemover
     {
         internal static void Call(UIElement element, EventHandler handler)
         {
@@ -456,7 +456,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0384
+    internal sealed class ExceptionMessageReader
     {
         internal static string Call(Exception exception)
         {
@@ -464,7 +464,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0393
+    internal sealed class GridRowsReader
     {
         internal static System.Windows.Forms.DataGridViewRowCollection Call(System.Windows.Forms.DataGridView grid)
         {
@@ -472,7 +472,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0394
+    internal sealed class Utf8EncodingReader
     {
         internal static Encoding Call()
         {
@@ -480,7 +480,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0433
+    internal sealed class SolidColorBrushFactory
     {
         internal static System.Windows.Media.SolidColorBrush InvokeStatic(System.Windows.Media.Color color)
         {
@@ -490,7 +490,7 @@ namespace App
         internal static System.Windows.Media.SolidColorBrush Call(System.Windows.Media.Color color) => InvokeStatic(color);
     }
 
-    internal sealed class InstanceHolder055
+    internal sealed class GridColumnCountReader
     {
         internal static int Call(System.Windows.Forms.DataGridViewColumnCollection columns)
         {
@@ -498,7 +498,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0562
+    internal sealed class DrawingColorBlueReader
     {
         internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
         {
@@ -506,7 +506,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0592
+    internal sealed class TileBrushStretchSetter
     {
         internal static void Invoke(System.Windows.Media.TileBrush brush, System.Windows.Media.Stretch stretch)
         {
@@ -514,7 +514,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0602
+    internal sealed class FadeTransitionFactory00
     {
         internal static Transitionals.Transition Create()
         {
@@ -522,7 +522,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0654
+    internal sealed class AnimationCanvasFileNameSetter
     {
         internal static void Invoke(AnimationCanvas canvas, string value)
         {
@@ -530,7 +530,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0784
+    internal sealed class GridCellValueReader
     {
         internal static object Call(System.Windows.Forms.DataGridViewCell cell)
         {
@@ -538,7 +538,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0813
+    internal sealed class FontDialogShowEffectsSetter
     {
         internal static void Invoke(System.Windows.Forms.FontDialog dialog, bool value)
         {
@@ -546,7 +546,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder082
+    internal sealed class AnimationCanvasStretchSetter
     {
         internal static void Invoke(AnimationCanvas canvas, Stretch value)
         {
@@ -554,7 +554,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder083
+    internal sealed class WindowHider
     {
         internal static void Call(Window window)
         {
@@ -562,7 +562,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0842
+    internal sealed class TypeEquality
     {
         internal static bool InvokeStatic(Type left, Type right)
         {
@@ -570,7 +570,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0862
+    internal sealed class ScaleTransitionFactory03
     {
         internal static Transitionals.Transition Create()
         {
@@ -578,7 +578,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0883
+    internal sealed class TranslateTransitionFactory01
     {
         internal static Transitionals.Transition Create()
         {
@@ -586,7 +586,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder0922
+    internal sealed class LoadedHandlerAdder
     {
         internal static void Apply(FrameworkElement element, RoutedEventHandler handler)
         {
@@ -594,7 +594,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder098
+    internal sealed class TypeFromHandleReader
     {
         internal static Type InvokeStatic(RuntimeTypeHandle handle)
         {
@@ -604,7 +604,7 @@ namespace App
         internal static Type Invoke(RuntimeTypeHandle handle) => InvokeStatic(handle);
     }
 
-    internal sealed class InstanceHolder1002
+    internal sealed class ActualHeightReader
     {
         internal static double Invoke(FrameworkElement element)
         {
@@ -614,7 +614,7 @@ namespace App
         internal static double Apply(FrameworkElement element) => Invoke(element);
     }
 
-    internal sealed class InstanceHolder1004
+    internal sealed class FadeTransitionFactory16
     {
         internal static Transitionals.Transition Create()
         {
@@ -622,7 +622,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder106
+    internal sealed class UriFactory
     {
         internal static Uri Invoke(string uriString, UriKind uriKind)
         {
@@ -632,7 +632,7 @@ namespace App
         internal static Uri CallStatic(string uriString, UriKind uriKind) => Invoke(uriString, uriKind);
     }
 
-    internal sealed class InstanceHolder107
+    internal sealed class StartupPathReader
     {
         internal static string Invoke()
         {
@@ -640,7 +640,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1122
+    internal sealed class RandomRangeReader
     {
         internal static int Invoke(Random random, int minValue, int maxValue)
         {
@@ -650,7 +650,7 @@ namespace App
         internal static int Next(Random random, int minValue, int maxValue) => Invoke(random, minValue, maxValue);
     }
 
-    internal sealed class InstanceHolder1182
+    internal sealed class RandomFactory
     {
         internal static Random InvokeStatic()
         {
@@ -660,7 +660,7 @@ namespace App
         internal static Random Run() => InvokeStatic();
     }
 
-    internal sealed class InstanceHolder1215
+    internal sealed class ScaleTransitionFactory11
     {
         internal static Transitionals.Transition Create()
         {
@@ -668,7 +668,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1233
+    internal sealed class TranslateTransitionFactory09
     {
         internal static Transitionals.Transition Create()
         {
@@ -676,7 +676,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1253
+    internal sealed class ToBooleanConverter
     {
         internal static bool Call(object value)
         {
@@ -690,7 +690,7 @@ namespace App
         internal static bool ToBoolean(object value) => Call(value);
     }
 
-    internal sealed class InstanceHolder127
+    internal sealed class MouseDownSubscriber
     {
         internal static void Invoke(UIElement element, MouseButtonEventHandler handler)
         {
@@ -698,7 +698,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1272
+    internal sealed class SubstringReader
     {
         internal static string Invoke(string value, int startIndex, int length)
         {
@@ -708,7 +708,7 @@ namespace App
         internal static string CallInstance(string value, int startIndex, int length) => Invoke(value, startIndex, length);
     }
 
-    internal sealed class InstanceHolder129
+    internal sealed class ScaleTransitionFactory15
     {
         internal static Transitionals.Transition Create()
         {
@@ -716,7 +716,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1312
+    internal sealed class ProcessByIdFinder
     {
         internal static Process Invoke(int processId)
         {
@@ -724,7 +724,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1332
+    internal sealed class CurrentTimeReader
     {
         internal static DateTime Call()
         {
@@ -734,7 +734,7 @@ namespace App
         internal static DateTime Now() => Call();
     }
 
-    internal sealed class InstanceHolder1352
+    internal sealed class Base64Decoder
     {
         internal static byte[] Call(string s)
         {
@@ -742,7 +742,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1384
+    internal sealed class ColorDialogColorReader
     {
         internal static System.Drawing.Color Invoke(System.Windows.Forms.ColorDialog dialog)
         {
@@ -750,7 +750,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder1405
+    internal sealed class ProcessKiller
     {
         internal static void Call(Process process)
         {
@@ -758,7 +758,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder141
+    internal sealed class WidthSetter
     {
         internal static void Invoke(FrameworkElement element, double value)
         {
@@ -768,7 +768,7 @@ namespace App
         internal static void Apply(FrameworkElement element, double value) => Invoke(element, value);
     }
 
-    internal sealed class InstanceHolder1412
+    internal sealed class ObjectTypeReader
     {
         internal static Type Invoke(object value)
         {
@@ -776,7 +776,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder143
+    internal sealed class ShadowDepthSetter
     {
         internal static void Invoke(DropShadowEffect effect, double value)
         {
@@ -784,7 +784,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder41
+    internal sealed class GridRowCellsReader
     {
         internal static System.Windows.Forms.DataGridViewCellCollection Call(System.Windows.Forms.DataGridViewRow row)
         {
@@ -792,7 +792,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder54
+    internal sealed class GridRowCountReader
     {
         internal static int Call(System.Windows.Forms.DataGridViewRowCollection rows)
         {
@@ -800,7 +800,7 @@ namespace App
         }
     }
 
-    internal sealed class InstanceHolder94
+    internal sealed class TableRowsReader
     {
         internal static DataRowCollection Invoke(DataTable table)
         {
@@ -830,7 +830,7 @@ namespace App
         }
     }
 
-    internal sealed class LedgerBook
+    internal sealed class KeyEventKeyReader
     {
         internal static Key Invoke(KeyEventArgs e)
         {
@@ -838,7 +838,7 @@ namespace App
         }
     }
 
-    internal sealed class MatrixPool
+    internal sealed class ExcelWorkbooksReader
     {
         internal static Microsoft.Office.Interop.Excel.Workbooks Call(Microsoft.Office.Interop.Excel.Application application)
         {
@@ -862,7 +862,7 @@ namespace App
         }
     }
 
-    internal sealed class PriceBook
+    internal sealed class GridCellByIndexReader
     {
         internal static System.Windows.Forms.DataGridViewCell Call(System.Windows.Forms.DataGridViewCellCollection cells, int index)
         {
@@ -870,7 +870,7 @@ namespace App
         }
     }
 
-    internal sealed class ProxyHandler
+    internal sealed class CommonDialogShower
     {
         internal static System.Windows.Forms.DialogResult Invoke(System.Windows.Forms.CommonDialog dialog)
         {
@@ -880,7 +880,7 @@ namespace App
         internal static System.Windows.Forms.DialogResult Call(System.Windows.Forms.CommonDialog dialog) => Invoke(dialog);
     }
 
-    internal sealed class QuotaLedger
+    internal sealed class FileDeleter
     {
         internal static void Invoke(string path)
         {
@@ -906,7 +906,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder002
+    internal sealed class FileExistsCheck
     {
         internal static bool Invoke(string path)
         {
@@ -916,7 +916,7 @@ namespace App
         internal static bool CallStatic(string path) => Invoke(path);
     }
 
-    internal sealed class SelfHolder016
+    internal sealed class StreamWriterFactory
     {
         internal static StreamWriter Invoke(Stream stream, Encoding encoding)
         {
@@ -924,7 +924,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder033
+    internal sealed class HeightSetter
     {
         internal static void Invoke(FrameworkElement element, double value)
         {
@@ -934,7 +934,7 @@ namespace App
         internal static void Apply(FrameworkElement element, double value) => Invoke(element, value);
     }
 
-    internal sealed class SelfHolder037
+    internal sealed class StreamWriterCloser
     {
         internal static void Call(StreamWriter writer)
         {
@@ -942,7 +942,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder040
+    internal sealed class StringToDoubleConverter
     {
         internal static double Call(string value)
         {
@@ -950,7 +950,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder051
+    internal sealed class ShadowDirectionSetter
     {
         internal static void Invoke(DropShadowEffect effect, double value)
         {
@@ -958,7 +958,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder053
+    internal sealed class FloatToStringConverter
     {
         internal static string InvokeStatic(ref float value)
         {
@@ -966,7 +966,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder059
+    internal sealed class LayoutUpdatedSubscriber
     {
         internal static void Call(UIElement element, EventHandler handler)
         {
@@ -974,7 +974,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder066
+    internal sealed class ThreeArgStringFormatter
     {
         internal static string c8e9ab8ec67db7cfad1ebfc2b6ef85091(string format, string arg0, string arg1, string arg2)
         {
@@ -982,7 +982,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder075
+    internal sealed class EffectSetter
     {
         internal static void Invoke(UIElement element, Effect value)
         {
@@ -990,7 +990,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder084
+    internal sealed class RotateTransitionFactory02
     {
         internal static Transitionals.Transition Create()
         {
@@ -998,7 +998,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder089
+    internal sealed class GridRowByIndexReader
     {
         internal static System.Windows.Forms.DataGridViewRow Call(System.Windows.Forms.DataGridViewRowCollection rows, int index)
         {
@@ -1006,7 +1006,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder096
+    internal sealed class ShadowBlurRadiusSetter
     {
         internal static void Invoke(DropShadowEffect effect, double value)
         {
@@ -1014,7 +1014,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder100
+    internal sealed class ImageBrushFactory
     {
         internal static System.Windows.Media.ImageBrush InvokeStatic()
         {
@@ -1022,7 +1022,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder126
+    internal sealed class StringToFloatConverter
     {
         internal static float InvokeStatic(string value)
         {
@@ -1030,7 +1030,7 @@ namespace App
         }
     }
 
-    internal sealed class SelfHolder129
+    internal sealed class ColorGreenReader
     {
         internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
         {
@@ -1046,7 +1046,7 @@ namespace App
         }
     }
 
-    internal sealed class ShadowValueSetter
+    internal sealed class ShadowOpacitySetter
     {
         internal static void Invoke(DropShadowEffect effect, double value)
         {
@@ -1054,7 +1054,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder006
+    internal sealed class ColorToHtmlConverter
     {
         internal static string InvokeStatic(System.Drawing.Color color)
         {
@@ -1062,7 +1062,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder007
+    internal sealed class FileStreamCloser
     {
         internal static void Call(FileStream stream)
         {
@@ -1070,7 +1070,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder023
+    internal sealed class TableByIndexReader
     {
         internal static DataTable Invoke(DataTableCollection tables, int index)
         {
@@ -1084,7 +1084,7 @@ namespace App
         internal static DataTable TableAt(DataTableCollection tables, int index) => Invoke(tables, index);
     }
 
-    internal sealed class SlotHolder037
+    internal sealed class RowValueByIndexReader
     {
         internal static object Invoke(DataRow row, int columnIndex)
         {
@@ -1094,7 +1094,7 @@ namespace App
         internal static object ItemAt(DataRow row, int columnIndex) => Invoke(row, columnIndex);
     }
 
-    internal sealed class SlotHolder048
+    internal sealed class WorkbookCloser
     {
         internal static void Call(Microsoft.Office.Interop.Excel.Workbook workbook, bool saveChanges, object fileName, object routeWorkbook)
         {
@@ -1102,7 +1102,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder054
+    internal sealed class DependencyValueSetter
     {
         internal static void Invoke(DependencyObject target, DependencyProperty property, object value)
         {
@@ -1110,7 +1110,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder063
+    internal sealed class ColorRedReader
     {
         internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
         {
@@ -1118,7 +1118,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder070
+    internal sealed class StringInterner
     {
         internal static string Call(string str)
         {
@@ -1126,7 +1126,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder083
+    internal sealed class FontBoldReader
     {
         internal static bool Invoke(System.Drawing.Font font)
         {
@@ -1134,7 +1134,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder085
+    internal sealed class GarbageCollectionTrigger
     {
         internal static void Invoke(int generation)
         {
@@ -1142,7 +1142,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder119
+    internal sealed class GridColumnByIndexReader
     {
         internal static System.Windows.Forms.DataGridViewColumn Call(System.Windows.Forms.DataGridViewColumnCollection columns, int index)
         {
@@ -1152,7 +1152,7 @@ namespace App
         internal static System.Windows.Forms.DataGridViewColumn ItemAt(System.Windows.Forms.DataGridViewColumnCollection columns, int index) => Call(columns, index);
     }
 
-    internal sealed class SlotHolder123
+    internal sealed class VisualInvalidator
     {
         internal static void Invoke(UIElement element)
         {
@@ -1160,7 +1160,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder128
+    internal sealed class HtmlToColorConverter
     {
         internal static System.Drawing.Color InvokeStatic(string htmlColor)
         {
@@ -1168,7 +1168,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder132
+    internal sealed class DirectoryFilesReader
     {
         internal static FileInfo[] Invoke(DirectoryInfo directory)
         {
@@ -1176,7 +1176,7 @@ namespace App
         }
     }
 
-    internal sealed class SlotHolder138
+    internal sealed class WorkbookOpener
     {
         internal static Microsoft.Office.Interop.Excel.Workbook Call(Microsoft.Office.Interop.Excel.Workbooks workbooks, string fileName, object updateLinks, object readOnly, object format, object password, object writeResPassword, object ignoreReadOnlyRecommended, object origin, object delimiter, object editable, object notify, object converter, object addToMru, object local, object corruptLoad)
         {
@@ -1196,7 +1196,7 @@ namespace App
         }
     }
 
-    internal sealed class StreamReader2
+    internal sealed class RowValueReader
     {
         internal static object Invoke(DataRow row, string columnName)
         {
@@ -1212,7 +1212,7 @@ namespace App
         internal static object ValueOf(DataRow row, string columnName) => Invoke(row, columnName);
     }
 
-    internal sealed class StringFormatter
+    internal sealed class ObjectConcatenator
     {
         internal static string Invoke(object arg0, object arg1, object arg2)
         {
@@ -1220,7 +1220,7 @@ namespace App
         }
     }
 
-    internal sealed class StringFormatter2
+    internal sealed class StringPairConcatenator
     {
         internal static string Invoke(string str0, string str1)
         {
@@ -1236,7 +1236,7 @@ namespace App
         internal static string InvokeStatic(string str0, string str1) => Invoke(str0, str1);
     }
 
-    internal sealed class TemplateBank
+    internal sealed class StreamLineWriter
     {
         internal static void Call(StreamWriter writer, string value)
         {
@@ -1328,7 +1328,7 @@ namespace App
         internal static string ToText(object value) => Invoke(value);
     }
 
-    internal sealed class ValueConverter2
+    internal sealed class ConvertFromStringCaller
     {
         internal static object InvokeStatic(System.ComponentModel.TypeConverter converter, string text)
         {

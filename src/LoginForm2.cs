@@ -155,11 +155,11 @@ namespace App
             }
 
             // Reached only when both boxes are non-empty and equal. The password goes through
-            // SlotHolder124 before it is joined between two resource strings, so the raw text is
+            // StringTrimmer before it is joined between two resource strings, so the raw text is
             // never the stored value.
             dataAccess.UpdateValueInTransaction(
                 ResourceStrings2.GetResourceString(3420),
-                string.Concat(ResourceStrings2.GetResourceString(6192), SlotHolder124.Invoke(passwordTextBox.Text), ResourceStrings2.GetResourceString(3454)),
+                string.Concat(ResourceStrings2.GetResourceString(6192), StringTrimmer.Invoke(passwordTextBox.Text), ResourceStrings2.GetResourceString(3454)),
                 ResourceStrings2.GetResourceString(3711));
 
             // The dialog stays open after saving; only noButton closes it.

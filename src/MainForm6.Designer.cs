@@ -83,7 +83,7 @@ namespace App
 			startHourBox.Name = ResourceStrings2.GetResourceString(22543);
 			startHourBox.Size = new Size(35, 20);
 			startHourBox.TabIndex = 110;
-			panelTop.BackColor = FieldMap.Get();
+			panelTop.BackColor = LightCyanColorProvider.Get();
 			panelTop.BorderStyle = BorderStyle.FixedSingle;
 			panelTop.Controls.Add(startHourLabel);
 			panelTop.Controls.Add(lblTarget);
@@ -200,7 +200,7 @@ namespace App
 			optionsGroup.TabIndex = 154;
 			optionsGroup.TabStop = false;
 			optionsGroup.Text = ResourceStrings2.GetResourceString(22721);
-			detailPanel.BackColor = FieldMap.Get();
+			detailPanel.BackColor = LightCyanColorProvider.Get();
 			detailPanel.BorderStyle = BorderStyle.FixedSingle;
 			detailPanel.Controls.Add(versionLabel);
 			detailPanel.Controls.Add(footerLabel);
@@ -351,7 +351,7 @@ namespace App
 			durationBox.Size = new Size(35, 20);
 			durationBox.TabIndex = 132;
 			colorLabel.AutoSize = true;
-			colorLabel.ForeColor = InstanceHolder126.Get();
+			colorLabel.ForeColor = RedColorProvider.Get();
 			colorLabel.Location = new Point(247, 16);
 			colorLabel.Name = ResourceStrings2.GetResourceString(23010);
 			colorLabel.Size = new Size(17, 19);
@@ -416,7 +416,7 @@ namespace App
 			endHourBox.Size = new Size(35, 20);
 			endHourBox.TabIndex = 119;
 			endInfoLabel.AutoSize = true;
-			endInfoLabel.ForeColor = InstanceHolder126.Get();
+			endInfoLabel.ForeColor = RedColorProvider.Get();
 			endInfoLabel.Location = new Point(247, 21);
 			endInfoLabel.Name = ResourceStrings2.GetResourceString(23075);
 			endInfoLabel.Size = new Size(17, 19);
@@ -488,7 +488,7 @@ namespace App
 			saveButton.UseCompatibleTextRendering = true;
 			saveButton.UseVisualStyleBackColor = true;
 			saveButton.Click += new EventHandler(OnGenerateClick);
-			messageLabel.BackColor = SelfHolder090.Get();
+			messageLabel.BackColor = LightYellowColorProvider.Get();
 			messageLabel.Font = new Font(
 				ResourceStrings2.GetResourceString(278),
 				10f,
@@ -504,7 +504,7 @@ namespace App
 			messageLabel.Text = ResourceStrings2.GetResourceString(23165);
 			AutoScaleDimensions = new SizeF(6f, 12f);
 			AutoScaleMode = AutoScaleMode.Font;
-			BackColor = ItemHolder028.Get();
+			BackColor = WhiteColorGetter.Get();
 			ClientSize = new Size(739, 377);
 			Controls.Add(messageLabel);
 			Controls.Add(optionsGroup);

@@ -63,7 +63,7 @@ namespace App {
 
         private ActivationChecker dataAccess = new ActivationChecker();
         private SqliteHelper controlBinder = new SqliteHelper();
-        private System.Drawing.Color accentColor = FieldMap.GetBackColor();
+        private System.Drawing.Color accentColor = LightCyanColorProvider.GetBackColor();
 
         public MainForm6() {
             InitializeComponent();

@@ -88,7 +88,7 @@ namespace App
         /// Color is a value type, so this keeps the colour read once when the form is constructed;
         /// GetBackColor must be called again to pick up a different one.
         /// </summary>
-        private System.Drawing.Color backColor = FieldMap.GetBackColor();
+        private System.Drawing.Color backColor = LightCyanColorProvider.GetBackColor();
         /// <summary>
         /// 构造函数
         /// </summary>

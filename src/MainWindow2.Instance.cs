@@ -16,7 +16,7 @@ namespace App
         private static void ActivateExistingInstance()
         {
             bool flag = false;
-            Process process = PacketQueue.GetRunningInstance();
+            Process process = RunningInstanceFinder.GetRunningInstance();
             if (process != null)
             {
                 flag = true;
@@ -27,8 +27,8 @@ namespace App
                 {
                     // ShowWindow runs before SetForegroundWindow, so a minimized or hidden window
                     // is shown before it takes focus.
-                    MainWindow2.ShowWindow(WindowHandles.GetMainWindowHandle(process), 1);
-                    bool activated = MainWindow2.SetForegroundWindow(WindowHandles.GetMainWindowHandle(process));
+                    MainWindow2.ShowWindow(MainWindowHandleReader.GetMainWindowHandle(process), 1);
+                    bool activated = MainWindow2.SetForegroundWindow(MainWindowHandleReader.GetMainWindowHandle(process));
                 }
                 catch (Exception ex)
                 {
@@ -37,7 +37,7 @@ namespace App
                         ().LogException(ex);
                 }
             }
-            Process[] processesByName = InstanceHolder052.GetProcessesByName
+            Process[] processesByName = ProcessesByNameFinder.GetProcessesByName
                 (ResourceStrings2.GetResourceString(7043));
             // The name lookup is used only when no running instance was found first.
             if (!flag && processesByName.Length > 0)
@@ -46,8 +46,8 @@ namespace App
                 {
                     foreach (Process process2 in processesByName)
                     {
-                        int shown = MainWindow2.ShowWindow(WindowHandles.GetMainWindowHandle(process2), 1);
-                        bool activated = MainWindow2.SetForegroundWindow(WindowHandles.GetMainWindowHandle(process2));
+                        int shown = MainWindow2.ShowWindow(MainWindowHandleReader.GetMainWindowHandle(process2), 1);
+                        bool activated = MainWindow2.SetForegroundWindow(MainWindowHandleReader.GetMainWindowHandle(process2));
                         // Only the first matching process is activated, even when several share
                         // the name.
                         break;
@@ -67,7 +67,7 @@ namespace App
         private void FocusMainWindow()
         {
             nint handle = WindowHandleGetter.GetHandle
-                    (ItemHolder100.CreateInteropHelper(this));
+                    (WindowInteropHelperFactory.CreateInteropHelper(this));
             bool activated = MainWindow2.SetForegroundWindow(handle);
         }
 
@@ -82,28 +82,28 @@ namespace App
                 this.LoadDataSets();
                 string text = "";
                 // The table is cleared first, so a reload does not add rows twice.
-                ItemHolder119.Clear(this.sourceTable);
+                DataTableClearer.Clear(this.sourceTable);
                 text = ResourceStrings2.GetResourceString(24705);
                 DataSet data = this.dataLoader.QueryDataSet(text);
-                foreach (object obj in InstanceHolder94.GetRows(SlotHolder023.GetTable(ItemHolder041.GetTables(data), 0)))
+                foreach (object obj in TableRowsReader.GetRows(TableByIndexReader.GetTable(DataSetTablesReader.GetTables(data), 0)))
                 {
                     DataRow dataRow = (DataRow)obj;
                     DataRow dataRow2 = this.sourceTable.NewRow();
                     dataRow2[ResourceStrings2.GetResourceString(7395)] =
-                        ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                               ResourceStrings2.GetResourceString(7432)));
                     dataRow2[ResourceStrings2.GetResourceString(7419)] =
-                        ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                               ResourceStrings2.GetResourceString(7451)));
                     // An image path that cannot be built becomes an empty string instead of
                     // dropping the row.
                     try
                     {
                         dataRow2[ResourceStrings2.GetResourceString(7384)] =
-                            PageUrlBuilder.Combine
+                            ThreeStringConcatenator.Combine
                                     (AppConfig.BasePath,
                                           ResourceStrings2.GetResourceString(1906),
-                                          ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                                          ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                                 ResourceStrings2.GetResourceString(7384))));
                     }
                     catch
@@ -111,75 +111,75 @@ namespace App
                         dataRow2[ResourceStrings2.GetResourceString(7384)] = "";
                     }
                     dataRow2[ResourceStrings2.GetResourceString(15735)] =
-                        ExitCodes.ToNumber
-                                (ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        StringToIntConverter.ToNumber
+                                (ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                       ResourceStrings2.GetResourceString(14520))));
                     // An empty source value is replaced by a resource default before the number
                     // conversion. The same expression is repeated below, and the two must stay in
                     // step.
                     dataRow2[ResourceStrings2.GetResourceString(23290)] =
-                        ExitCodes.ToNumber(
-                              ItemHolder095.AreEqual(
-                                    ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        StringToIntConverter.ToNumber(
+                              StringEquality.AreEqual(
+                                    ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                           ResourceStrings2.GetResourceString(25085))),
                                     "")
                                     ? ResourceStrings2.GetResourceString(8370)
-                                    : ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                                    : ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                           ResourceStrings2.GetResourceString(25085))));
                     dataRow2[ResourceStrings2.GetResourceString(23322)] =
-                        ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                               ResourceStrings2.GetResourceString(3691)));
                     // The remaining quantity is the total minus the used count. For example, a
                     // total of 10 with 3 used gives 7.
                     dataRow2[ResourceStrings2.GetResourceString(23305)] =
-                        InstanceHolder0093.ToNumber
-                                (StreamReader2.GetCell(dataRow,
+                        ObjectToIntConverter.ToNumber
+                                (RowValueReader.GetCell(dataRow,
                                       ResourceStrings2.GetResourceString(14520))) -
-                              ExitCodes.ToNumber(
-                                    ItemHolder095.AreEqual(
-                                          ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                              StringToIntConverter.ToNumber(
+                                    StringEquality.AreEqual(
+                                          ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                                 ResourceStrings2.GetResourceString(25085))),
                                           "")
                                     ? ResourceStrings2.GetResourceString(8370)
-                                    : ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                                    : ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                           ResourceStrings2.GetResourceString(25085))));
                     // This stored field is kept encrypted and is decrypted for display only.
                     dataRow2[ResourceStrings2.GetResourceString(14576)] =
                         this.errorLogger.DecryptText
-                                (ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                                (ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                                       ResourceStrings2.GetResourceString(14576))));
                     dataRow2[ResourceStrings2.GetResourceString(12335)] =
-                        ValueConverter.ToText(StreamReader2.GetCell(dataRow,
+                        ValueConverter.ToText(RowValueReader.GetCell(dataRow,
                               ResourceStrings2.GetResourceString(12335)));
-                    ItemHolder032.AddRow(
-                          InstanceHolder94.GetRows(
+                    DataRowAdder.AddRow(
+                          TableRowsReader.GetRows(
                                 this.sourceTable), dataRow2);
                 }
-                this.targetTable = CurrentHolder61.CreateTable();
+                this.targetTable = DataTableFactory.CreateTable();
                 this.targetTable =
-                    InstanceHolder1183.CopyTable(this.sourceTable);
+                    TableCopier.CopyTable(this.sourceTable);
                 // The remaining quantity is computed again on the copied table from its own
                 // converted columns. With 10 and 3 it again gives 7, so it matches the value set
                 // per row.
                 for (int i = 0;
                      i <
-                     InstanceHolder1415.CountOf(
-                           InstanceHolder94.GetRows(this.targetTable));
+                     RowCountReader.CountOf(
+                           TableRowsReader.GetRows(this.targetTable));
                      i++)
                 {
-                    CatalogIndex.RowAt(
-                          InstanceHolder94.GetRows(this.targetTable),
+                    DataRowAtIndexReader.RowAt(
+                          TableRowsReader.GetRows(this.targetTable),
                           i)[ResourceStrings2.GetResourceString(23305)] =
-                        InstanceHolder0093.ToNumber
-                                (StreamReader2.GetCell(
-                                      CatalogIndex.RowAt(
-                                            InstanceHolder94.GetRows(
+                        ObjectToIntConverter.ToNumber
+                                (RowValueReader.GetCell(
+                                      DataRowAtIndexReader.RowAt(
+                                            TableRowsReader.GetRows(
                                                   this.targetTable), i),
                                       ResourceStrings2.GetResourceString(15735))) -
-                              InstanceHolder0093.ToNumber(
-                                    StreamReader2.GetCell(
-                                          CatalogIndex.RowAt(
-                                                InstanceHolder94.GetRows(
+                              ObjectToIntConverter.ToNumber(
+                                    RowValueReader.GetCell(
+                                          DataRowAtIndexReader.RowAt(
+                                                TableRowsReader.GetRows(
                                                       this.targetTable), i),
                                           ResourceStrings2.GetResourceString(23290)));
                 }
@@ -195,12 +195,12 @@ namespace App
                 this.initialized = false;
                 if (!this.isLoaded)
                 {
-                    DualHolder15.SetVisibility(this.StatusText,
+                    VisibilitySetter.SetVisibility(this.StatusText,
                         Visibility.Hidden);
                 }
                 else
                 {
-                    DualHolder15.SetVisibility(this.StatusText,
+                    VisibilitySetter.SetVisibility(this.StatusText,
                         Visibility.Visible);
                 }
                 if (this.isExpanded)
@@ -208,15 +208,15 @@ namespace App
                     // The child host is stopped before it is hidden, so it does not keep running
                     // out of sight.
                     this.ChildHost.Stop();
-                    DualHolder15.SetVisibility(this.ChildHost, Visibility.Hidden);
+                    VisibilitySetter.SetVisibility(this.ChildHost, Visibility.Hidden);
                 }
                 // When this check fails, the content, footer and error panels are all hidden
                 // together.
-                if (!Logger.Check(this))
+                if (!SetModeReader.Check(this))
                 {
-                    DualHolder15.SetVisibility(this.ContentPanel, Visibility.Hidden);
-                    DualHolder15.SetVisibility(this.FooterPanel2, Visibility.Hidden);
-                    DualHolder15.SetVisibility(this.ErrorPanel, Visibility.Hidden);
+                    VisibilitySetter.SetVisibility(this.ContentPanel, Visibility.Hidden);
+                    VisibilitySetter.SetVisibility(this.FooterPanel2, Visibility.Hidden);
+                    VisibilitySetter.SetVisibility(this.ErrorPanel, Visibility.Hidden);
                 }
                 this.errorLogger.Reset();
                 this.WireMouseHandlers();

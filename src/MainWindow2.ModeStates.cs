@@ -13,98 +13,98 @@ namespace App
             // only the two tables and the flags.
             if (currentState == default(MainWindow2.ViewState))
             {
-                DualHolder15.Invoke(ContentPanel, System.Windows.Visibility.Visible);
+                VisibilitySetter.Invoke(ContentPanel, System.Windows.Visibility.Visible);
                 ContentPanel.PrimaryTable = Records;
                 ContentPanel.SecondaryTable = targetTable;
-                // Logger.Call(this) is the same flag that later picks the short "already loaded"
+                // SetModeReader.Call(this) is the same flag that later picks the short "already loaded"
                 // branch in the other states, so this panel gets that flag as its secondary-data
                 // flag.
-                ContentPanel.HasSecondaryData = Logger.Call(this);
+                ContentPanel.HasSecondaryData = SetModeReader.Call(this);
                 ContentPanel.HasPrimaryData = true;
                 ContentPanel.ShowContent();
             }
             if (currentState == MainWindow2.ViewState.Loading)
             {
-                DualHolder15.Invoke(FooterPanel2, System.Windows.Visibility.Visible);
+                VisibilitySetter.Invoke(FooterPanel2, System.Windows.Visibility.Visible);
                 // First-time path: the full board setup runs only while the flag is false;
                 // otherwise the board is reloaded and its tiles hidden.
-                if (!Logger.Call(this))
+                if (!SetModeReader.Call(this))
                 {
-                    ProgressIndicator.Invoke(FooterPanel2, true);
-                    ItemHolder096.Invoke(FooterPanel2, ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432))));
+                    GameBoardCanClickSetter.Invoke(FooterPanel2, true);
+                    WinjxNameSetter.Invoke(FooterPanel2, ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432))));
                     // The image field is tested after stripping two resource-string fragments; if
                     // nothing is left, the placeholder is used instead of building a path that has
                     // no file name.
-                    if (ItemHolder095.Call(InstanceHolder0844.Invoke(InstanceHolder0844.Invoke(ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
+                    if (StringEquality.Call(StringReplacer.Invoke(StringReplacer.Invoke(ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
                     {
-                        ImageAssigner.Invoke(FooterPanel2, placeholderImage);
+                        GameBoardWinJpPicSetter.Invoke(FooterPanel2, placeholderImage);
                     }
                     else
                     {
                         // Relative image paths are joined onto AppConfig.DataFolder;
                         // LoadImageFromPathOrDefault falls back to the same placeholder.
-                        ImageAssigner.Invoke(FooterPanel2, errorLogger.LoadImageFromPathOrDefault(PageUrlBuilder.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
+                        GameBoardWinJpPicSetter.Invoke(FooterPanel2, errorLogger.LoadImageFromPathOrDefault(ThreeStringConcatenator.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
                     }
-                    SlotHolder069.Invoke(FooterPanel2, InstanceHolder1332.Call());
+                    GameBoardStartTimeSetter.Invoke(FooterPanel2, CurrentTimeReader.Call());
                     PageNumberAssigner.Invoke(FooterPanel2, pageIndex);
-                    InstanceHolder0582.Invoke(FooterPanel2, Logger.Call(this));
-                    InstanceHolder0953.Invoke(FooterPanel2, activeCursorName);
+                    GameBoardSetModeSetter.Invoke(FooterPanel2, SetModeReader.Call(this));
+                    GameBoardStartButtonSetter.Invoke(FooterPanel2, activeCursorName);
                     // All properties must be assigned before LoadBoard, which reads them.
                     FooterPanel2.LoadBoard();
                     // The name check runs after LoadBoard; if it fails the method returns before
                     // hooking callbacks, so contentReady stays unset for this call.
-                    if (!FooterPanel2.CheckName(InstanceHolder0083.Invoke(FooterPanel2)))
+                    if (!FooterPanel2.CheckName(GameBoardWinjxNameReader.Invoke(FooterPanel2)))
                     {
                         return false;
                     }
                     // Both callbacks go to OnPageRefreshed, which, unlike OnPageLoaded, does not
                     // set contentReady; contentReady is set right here instead.
-                    LoadedHandlerBinder.Invoke(FooterPanel2, new GameBoard.CompletedHandler(OnPageRefreshed));
-                    SelfHolder107.Invoke(FooterPanel2, new GameBoard.CompletedHandler(OnPageRefreshed));
+                    GameBoardCompleteRemover.Invoke(FooterPanel2, new GameBoard.CompletedHandler(OnPageRefreshed));
+                    GameBoardCompleteAdder.Invoke(FooterPanel2, new GameBoard.CompletedHandler(OnPageRefreshed));
                     contentReady = true;
                 }
                 else
                 {
-                    InstanceHolder0582.Invoke(FooterPanel2, Logger.Call(this));
+                    GameBoardSetModeSetter.Invoke(FooterPanel2, SetModeReader.Call(this));
                     FooterPanel2.LoadBoard();
-                    ProgressIndicator.Invoke(FooterPanel2, false);
+                    GameBoardCanClickSetter.Invoke(FooterPanel2, false);
                     FooterPanel2.HideAllTiles();
                 }
             }
             if (currentState == MainWindow2.ViewState.Ready)
             {
-                DualHolder15.Invoke(ErrorPanel, System.Windows.Visibility.Visible);
-                if (!Logger.Call(this))
+                VisibilitySetter.Invoke(ErrorPanel, System.Windows.Visibility.Visible);
+                if (!SetModeReader.Call(this))
                 {
-                    SlotHolder031.Invoke(ErrorPanel, true);
-                    CaptionSetter.Invoke(ErrorPanel, ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432))));
-                    if (ItemHolder095.Call(InstanceHolder0844.Invoke(InstanceHolder0844.Invoke(ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
+                    PictureGridCanClickSetter.Invoke(ErrorPanel, true);
+                    PictureGridWinjxNameSetter.Invoke(ErrorPanel, ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432))));
+                    if (StringEquality.Call(StringReplacer.Invoke(StringReplacer.Invoke(ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
                     {
-                        ItemHolder013.Invoke(ErrorPanel, placeholderImage);
+                        WinJpPicSetter.Invoke(ErrorPanel, placeholderImage);
                     }
                     else
                     {
-                        ItemHolder013.Invoke(ErrorPanel, errorLogger.LoadImageFromPathOrDefault(PageUrlBuilder.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
+                        WinJpPicSetter.Invoke(ErrorPanel, errorLogger.LoadImageFromPathOrDefault(ThreeStringConcatenator.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
                     }
-                    InstanceHolder0722.Invoke(ErrorPanel, activeCursorName);
-                    SlotHolder112.Invoke(ErrorPanel, InstanceHolder1332.Call());
-                    InstanceHolder0174.Invoke(ErrorPanel, pageIndex);
+                    PictureGridStartButtonSetter.Invoke(ErrorPanel, activeCursorName);
+                    PictureGridStartTimeSetter.Invoke(ErrorPanel, CurrentTimeReader.Call());
+                    PictureGridStartTimesSetter.Invoke(ErrorPanel, pageIndex);
                     ErrorPanel.LoadData();
                     // As with the board, a failed reveal returns before the completion callbacks
                     // are attached.
-                    if (!ErrorPanel.TryRevealItem(InstanceHolder145.Invoke(ErrorPanel)))
+                    if (!ErrorPanel.TryRevealItem(PictureGridWinjxNameReader.Invoke(ErrorPanel)))
                     {
                         return false;
                     }
                     // OnPageLoaded sets contentReady when the grid finishes, so this branch does
                     // not set it directly.
-                    SelfHolder015.Invoke(ErrorPanel, new PictureGrid.CompleteHandler(OnPageLoaded));
-                    SelfHolder128.Invoke(ErrorPanel, new PictureGrid.CompleteHandler(OnPageLoaded));
+                    PictureGridCompleteRemover.Invoke(ErrorPanel, new PictureGrid.CompleteHandler(OnPageLoaded));
+                    PictureGridCompleteAdder.Invoke(ErrorPanel, new PictureGrid.CompleteHandler(OnPageLoaded));
                 }
                 else
                 {
                     ErrorPanel.LoadData();
-                    SlotHolder031.Invoke(ErrorPanel, false);
+                    PictureGridCanClickSetter.Invoke(ErrorPanel, false);
                     ErrorPanel.ClearHighlights();
                 }
             }
@@ -112,7 +112,7 @@ namespace App
             {
                 // The wheel is set up and reset only on the flagged path; when the flag is false
                 // this state does nothing and makes no panel visible.
-                if (Logger.Call(this))
+                if (SetModeReader.Call(this))
                 {
                     ResultPanel.SetUpWheel();
                     ResultPanel.ResetWheel();
@@ -120,26 +120,26 @@ namespace App
             }
             if (currentState == MainWindow2.ViewState.Failed)
             {
-                DualHolder15.Invoke(SettingsPanel, System.Windows.Visibility.Visible);
-                if (!Logger.Call(this))
+                VisibilitySetter.Invoke(SettingsPanel, System.Windows.Visibility.Visible);
+                if (!SetModeReader.Call(this))
                 {
                     string firstName = "";
                     string secondName = "";
                     string thirdName = "";
-                    string title = ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432)));
+                    string title = ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7432)));
                     // Single quotes in the title are doubled so it can be put inside a quoted SQL
                     // string literal; a null title becomes an empty string.
-                    string query = PageUrlBuilder.Call(ResourceStrings2.GetResourceString(28101), (title ?? "").Replace("'", "''"), ResourceStrings2.GetResourceString(3454));
-                    System.Data.DataTable table = SlotHolder023.Invoke(ItemHolder041.Invoke(dataLoader.QueryDataSet(query)), 0);
+                    string query = ThreeStringConcatenator.Call(ResourceStrings2.GetResourceString(28101), (title ?? "").Replace("'", "''"), ResourceStrings2.GetResourceString(3454));
+                    System.Data.DataTable table = TableByIndexReader.Invoke(DataSetTablesReader.Invoke(dataLoader.QueryDataSet(query)), 0);
                     // A result with no rows gets random names; a row whose marker field matches
                     // the resource value also gets random names, replacing what was just read.
-                    if (InstanceHolder1415.Invoke(InstanceHolder94.Invoke(table)) > 0)
+                    if (RowCountReader.Invoke(TableRowsReader.Invoke(table)) > 0)
                     {
-                        System.Data.DataRow row = CatalogIndex.Invoke(InstanceHolder94.Invoke(table), 0);
-                        firstName = ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(12002)));
-                        secondName = ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(28184)));
-                        thirdName = ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(28191)));
-                        if (ItemHolder095.Call(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(28202))), ResourceStrings2.GetResourceString(3352)))
+                        System.Data.DataRow row = DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(table), 0);
+                        firstName = ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(12002)));
+                        secondName = ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(28184)));
+                        thirdName = ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(28191)));
+                        if (StringEquality.Call(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(28202))), ResourceStrings2.GetResourceString(3352)))
                         {
                             // The three names are passed by ref and overwritten in place.
                             errorLogger.GenerateRandomNames(ref firstName, ref secondName, ref thirdName);
@@ -149,19 +149,19 @@ namespace App
                     {
                         errorLogger.GenerateRandomNames(ref firstName, ref secondName, ref thirdName);
                     }
-                    if (ItemHolder095.Call(InstanceHolder0844.Invoke(InstanceHolder0844.Invoke(ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
+                    if (StringEquality.Call(StringReplacer.Invoke(StringReplacer.Invoke(ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384))), ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
                     {
-                        InstanceHolder097.Invoke(SettingsPanel, placeholderImage);
+                        RotatingGalleryWinJpPicSetter.Invoke(SettingsPanel, placeholderImage);
                     }
                     else
                     {
-                        InstanceHolder097.Invoke(SettingsPanel, errorLogger.LoadImageFromPathOrDefault(PageUrlBuilder.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
+                        RotatingGalleryWinJpPicSetter.Invoke(SettingsPanel, errorLogger.LoadImageFromPathOrDefault(ThreeStringConcatenator.Call(AppConfig.DataFolder, ResourceStrings2.GetResourceString(1906), ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(7384)))), placeholderImage));
                     }
-                    SlotHolder022.Invoke(SettingsPanel, ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0), ResourceStrings2.GetResourceString(28221))));
-                    SelfHolder143.Invoke(SettingsPanel, firstName);
-                    InstanceHolder0553.Invoke(SettingsPanel, secondName);
-                    ItemHolder086.Invoke(SettingsPanel, thirdName);
-                    InstanceHolder1203.Invoke(SettingsPanel, title);
+                    RotatingGalleryWinjpNameSetter.Invoke(SettingsPanel, ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0), ResourceStrings2.GetResourceString(28221))));
+                    RotatingGalleryOneSetter.Invoke(SettingsPanel, firstName);
+                    RotatingGalleryTwoSetter.Invoke(SettingsPanel, secondName);
+                    GalleryThreeSetter.Invoke(SettingsPanel, thirdName);
+                    RotatingGalleryWinjxNameSetter.Invoke(SettingsPanel, title);
                     // StartSequence runs before ResetAll on the first-time path; on the other path
                     // only StartSequence runs.
                     SettingsPanel.StartSequence();
@@ -180,10 +180,10 @@ namespace App
         /// </summary>
         private void OnPageLoaded()
         {
-            ItemHolder130.Call(this, null, null);
-            if (InstanceHolder115.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
+            CenterButtonMouseDownCaller.Call(this, null, null);
+            if (StringInequality.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
             {
-                DualHolder15.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
+                VisibilitySetter.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
             }
             contentReady = true;
         }
@@ -192,27 +192,27 @@ namespace App
         /// </summary>
         private void OnPageRefreshed()
         {
-            ItemHolder130.Call(this, null, null);
-            if (InstanceHolder115.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
+            CenterButtonMouseDownCaller.Call(this, null, null);
+            if (StringInequality.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
             {
-                DualHolder15.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
+                VisibilitySetter.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
             }
         }
         private void EnsureVisible()
         {
             // Does nothing unless the window check passes.
-            if (!InstanceHolder0322.Call(this))
+            if (!WindowVisibleReader.Call(this))
             {
                 return;
             }
-            ItemHolder130.Call(this, null, null);
+            CenterButtonMouseDownCaller.Call(this, null, null);
         }
         private void OnContentLoaded()
         {
-            ItemHolder130.Call(this, null, null);
-            if (InstanceHolder115.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
+            CenterButtonMouseDownCaller.Call(this, null, null);
+            if (StringInequality.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
             {
-                DualHolder15.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
+                VisibilitySetter.Invoke(LoadingPanel, System.Windows.Visibility.Visible);
             }
         }
         /// <summary>

@@ -66,22 +66,22 @@ namespace App {
             try {
                 totalStock = 0;
                 rowIndex = 0;
-                while (rowIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305))) <= 0) {
-                        ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex);
+                while (rowIndex < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                    if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                        DataRowRemover.RemoveRowAt(TableRowsReader.RowsOf(sourceTable), rowIndex);
                         rowIndex--;
                     } else {
-                        totalStock += InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305)));
+                        totalStock += ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), rowIndex), ResourceStrings2.GetResourceString(23305)));
                     }
                     rowIndex++;
                 }
                 if (currentState == MainWindow2.ViewState.Loading || currentState == MainWindow2.ViewState.Ready) {
                     checkIndex = 0;
-                    while (checkIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                        checkSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26614), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26728));
+                    while (checkIndex < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                        checkSql = ThreeStringConcatenator.Join(ResourceStrings2.GetResourceString(26614), ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), checkIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26728));
                         checkSet = dataLoader.QueryDataSet(checkSql);
-                        if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(checkSet), 0)), 0), 0)) == 0) {
-                            ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), checkIndex);
+                        if (ObjectToIntConverter.ToInt(RowValueByIndexReader.ItemAt(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(checkSet), 0)), 0), 0)) == 0) {
+                            DataRowRemover.RemoveRowAt(TableRowsReader.RowsOf(sourceTable), checkIndex);
                             checkIndex--;
                         }
                         checkIndex++;
@@ -89,11 +89,11 @@ namespace App {
                 }
                 if (currentState == MainWindow2.ViewState.Saving) {
                     closedIndex = 0;
-                    while (closedIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                        closedSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(26761), ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26858));
+                    while (closedIndex < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                        closedSql = ThreeStringConcatenator.Join(ResourceStrings2.GetResourceString(26761), ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), closedIndex), ResourceStrings2.GetResourceString(26707))), ResourceStrings2.GetResourceString(26858));
                         closedSet = dataLoader.QueryDataSet(closedSql);
-                        if (InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(closedSet), 0)), 0), 0)) == 0) {
-                            ItemHolder069.RemoveRowAt(InstanceHolder94.RowsOf(sourceTable), closedIndex);
+                        if (ObjectToIntConverter.ToInt(RowValueByIndexReader.ItemAt(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(closedSet), 0)), 0), 0)) == 0) {
+                            DataRowRemover.RemoveRowAt(TableRowsReader.RowsOf(sourceTable), closedIndex);
                             closedIndex--;
                         }
                         closedIndex++;
@@ -113,23 +113,23 @@ namespace App {
                     winner = "";
                     totalWeight = new decimal(0, 0, 0, false, 2);
                     weightIndex = 0;
-                    while (weightIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                        totalWeight = Factory.Add(totalWeight, InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), weightIndex), ResourceStrings2.GetResourceString(14576))));
+                    while (weightIndex < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                        totalWeight = DecimalAddition.Add(totalWeight, ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), weightIndex), ResourceStrings2.GetResourceString(14576))));
                         weightIndex++;
                     }
-                    if (InstanceHolder1172.Compare(totalWeight, new decimal(0))) {
+                    if (DecimalEquality.Compare(totalWeight, new decimal(0))) {
                         errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8938)));
                         return false;
                     }
-                    randomValue = InstanceHolder1003.ToDecimal(InstanceHolder1122.Next(random, 0, SlotHolder126.ToInt(InstanceHolder0684.Multiply(totalWeight, new decimal(9000000)))) / 9e+06);
+                    randomValue = DoubleToDecimalConverter.ToDecimal(RandomRangeReader.Next(random, 0, DecimalToIntConverter.ToInt(DecimalMultiplication.Multiply(totalWeight, new decimal(9000000)))) / 9e+06);
                     remaining = randomValue;
                     pickIndex = 0;
-                    while (pickIndex < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                        remaining = SaltBox.Subtract(remaining, InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))));
-                        if (ItemHolder076.Compare(remaining, new decimal(0))) {
-                            if (InstanceHolder1152.Compare(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))), new decimal(0))) {
-                                if (SlotHolder004.Compare(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23305))), new decimal(0))) {
-                                    winner = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23322)));
+                    while (pickIndex < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                        remaining = DecimalSubtraction.Subtract(remaining, ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))));
+                        if (DecimalLessOrEqual.Compare(remaining, new decimal(0))) {
+                            if (DecimalGreaterThan.Compare(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))), new decimal(0))) {
+                                if (DecimalGreaterThanCheck.Compare(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23305))), new decimal(0))) {
+                                    winner = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23322)));
                                     break;
                                 }
                             }
@@ -140,32 +140,32 @@ namespace App {
                     ruleSet = dataLoader.QueryDataSet(sql);
                     candidate = "";
                     matched = false;
-                    ruleEnumerator = EnumeratorFactory.GetEnumerator(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(ruleSet), 0)));
+                    ruleEnumerator = EnumeratorFactory.GetEnumerator(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(ruleSet), 0)));
                     try {
-                        while (InstanceHolder0073.MoveNext(ruleEnumerator)) {
+                        while (EnumeratorAdvancer.MoveNext(ruleEnumerator)) {
                             ruleRow = (System.Data.DataRow)EnumeratorCurrent.Current(ruleEnumerator);
                             matched = false;
                             limit = 0;
                             try {
-                                limit = InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15735)));
+                                limit = ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15735)));
                             } catch {
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8943))))) {
-                                if (ItemHolder095.Equal(searchText, "")) {
-                                    now1 = InstanceHolder1332.Now();
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8943))))) {
+                                if (StringEquality.Equal(searchText, "")) {
+                                    now1 = CurrentTimeReader.Now();
                                     elapsed1 = TimeDifference.Subtract(now1, windowActiveTime);
-                                    elapsedValue1 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed1)));
-                                    if (elapsedValue1 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && elapsedValue1 != 0) {
-                                        chance1 = InstanceHolder1122.Next(random, 0, 100);
-                                        if (chance1 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                    elapsedValue1 = DoubleToIntConverter.ToInt(TruncatedValue.Truncate(TotalMinutesReader.Total(ref elapsed1)));
+                                    if (elapsedValue1 % ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && elapsedValue1 != 0) {
+                                        chance1 = RandomRangeReader.Next(random, 0, 100);
+                                        if (chance1 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                            candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                             index1 = 0;
-                                            while (index1 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                                if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                            while (index1 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                                if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                    if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                         candidate = "";
                                                     } else {
-                                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322)));
+                                                        candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index1), ResourceStrings2.GetResourceString(23322)));
                                                         matched = true;
                                                     }
                                                 }
@@ -173,28 +173,28 @@ namespace App {
                                             }
                                         }
                                         if (matched) {
-                                            sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
                                             prizeSet1 = dataLoader.QueryDataSet(sql);
-                                            day1 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now1, ResourceStrings2.GetResourceString(26906)));
+                                            day1 = DateStringParser.ParseDate(DateTimeFormatter.Format(ref now1, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
                                             parts[0] = ResourceStrings2.GetResourceString(26945);
-                                            parts[1] = InstanceHolder0283.Format(ref day1, ResourceStrings2.GetResourceString(26906));
+                                            parts[1] = DateTimeFormatter.Format(ref day1, ResourceStrings2.GetResourceString(26906));
                                             parts[2] = ResourceStrings2.GetResourceString(27018);
-                                            nextDay = SelfHolder112.AddDays(ref day1, 1d);
-                                            parts[3] = InstanceHolder0283.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
+                                            nextDay = DateDaysAdder.AddDays(ref day1, 1d);
+                                            parts[3] = DateTimeFormatter.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
                                             parts[4] = ResourceStrings2.GetResourceString(27045);
-                                            parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet1), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                            parts[5] = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet1), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                             parts[6] = ResourceStrings2.GetResourceString(3454);
-                                            sql = InstanceHolder1393.Concat(parts);
+                                            sql = StringArrayConcatenator.Concat(parts);
                                             drawnSet1 = dataLoader.QueryDataSet(sql);
-                                            drawnCount1 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet1), 0)));
+                                            drawnCount1 = RowCountReader.CountOf(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(drawnSet1), 0)));
                                             string listText1 = searchText;
                                             separators = new char[1];
                                             separators[0] = ',';
-                                            parts1 = InstanceHolder0764.Split(listText1, separators);
+                                            parts1 = StringSplitter.Split(listText1, separators);
                                             pending1 = 0;
                                             for (part1 = 0; part1 < parts1.Length; part1++) {
-                                                if (ItemHolder095.Equal(parts1[part1], candidate)) {
+                                                if (StringEquality.Equal(parts1[part1], candidate)) {
                                                     pending1++;
                                                 }
                                             }
@@ -205,21 +205,21 @@ namespace App {
                                     }
                                 }
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8948))))) {
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8948))))) {
                                 sql = ResourceStrings2.GetResourceString(27084);
                                 countSet2 = dataLoader.QueryDataSet(sql);
-                                drawCount2 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet2), 0)), 0), 0));
-                                if (drawCount2 % InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && drawCount2 > 0) {
-                                    chance2 = InstanceHolder1122.Next(random, 0, 100);
-                                    if (chance2 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                drawCount2 = ObjectToIntConverter.ToInt(RowValueByIndexReader.ItemAt(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(countSet2), 0)), 0), 0));
+                                if (drawCount2 % ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) == 0 && drawCount2 > 0) {
+                                    chance2 = RandomRangeReader.Next(random, 0, 100);
+                                    if (chance2 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                         index2 = 0;
-                                        while (index2 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                        while (index2 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                            if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                     candidate = "";
                                                 } else {
-                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322)));
+                                                    candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index2), ResourceStrings2.GetResourceString(23322)));
                                                     matched = true;
                                                 }
                                             }
@@ -231,10 +231,10 @@ namespace App {
                                     string listText2 = searchText;
                                     separators = new char[1];
                                     separators[0] = ',';
-                                    parts2 = InstanceHolder0764.Split(listText2, separators);
+                                    parts2 = StringSplitter.Split(listText2, separators);
                                     pending2 = 0;
                                     for (part2 = 0; part2 < parts2.Length; part2++) {
-                                        if (ItemHolder095.Equal(parts2[part2], candidate)) {
+                                        if (StringEquality.Equal(parts2[part2], candidate)) {
                                             pending2++;
                                         }
                                     }
@@ -243,22 +243,22 @@ namespace App {
                                     }
                                 }
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8953))))) {
-                                if (ItemHolder095.Equal(searchText, "")) {
-                                    now3 = InstanceHolder1332.Now();
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8953))))) {
+                                if (StringEquality.Equal(searchText, "")) {
+                                    now3 = CurrentTimeReader.Now();
                                     elapsed3 = TimeDifference.Subtract(now3, windowActiveTime);
-                                    elapsedValue3 = InstanceHolder061.ToInt(SelfHolder012.Truncate(SlotHolder027.Total(ref elapsed3)));
-                                    if (elapsedValue3 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && elapsedValue3 != 0) {
-                                        chance3 = InstanceHolder1122.Next(random, 0, 100);
-                                        if (chance3 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                    elapsedValue3 = DoubleToIntConverter.ToInt(TruncatedValue.Truncate(TotalMinutesReader.Total(ref elapsed3)));
+                                    if (elapsedValue3 == ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && elapsedValue3 != 0) {
+                                        chance3 = RandomRangeReader.Next(random, 0, 100);
+                                        if (chance3 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                            candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                             index3 = 0;
-                                            while (index3 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                                if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                    if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                            while (index3 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                                if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                    if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                         candidate = "";
                                                     } else {
-                                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322)));
+                                                        candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index3), ResourceStrings2.GetResourceString(23322)));
                                                         matched = true;
                                                     }
                                                 }
@@ -266,28 +266,28 @@ namespace App {
                                             }
                                         }
                                         if (matched) {
-                                            sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
                                             prizeSet3 = dataLoader.QueryDataSet(sql);
-                                            day3 = InstanceHolder0812.ParseDate(InstanceHolder0283.Format(ref now3, ResourceStrings2.GetResourceString(26906)));
+                                            day3 = DateStringParser.ParseDate(DateTimeFormatter.Format(ref now3, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
                                             parts[0] = ResourceStrings2.GetResourceString(26945);
-                                            parts[1] = InstanceHolder0283.Format(ref day3, ResourceStrings2.GetResourceString(26906));
+                                            parts[1] = DateTimeFormatter.Format(ref day3, ResourceStrings2.GetResourceString(26906));
                                             parts[2] = ResourceStrings2.GetResourceString(27018);
-                                            nextDay = SelfHolder112.AddDays(ref day3, 1d);
-                                            parts[3] = InstanceHolder0283.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
+                                            nextDay = DateDaysAdder.AddDays(ref day3, 1d);
+                                            parts[3] = DateTimeFormatter.Format(ref nextDay, ResourceStrings2.GetResourceString(26906));
                                             parts[4] = ResourceStrings2.GetResourceString(27045);
-                                            parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet3), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                            parts[5] = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet3), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                             parts[6] = ResourceStrings2.GetResourceString(3454);
-                                            sql = InstanceHolder1393.Concat(parts);
+                                            sql = StringArrayConcatenator.Concat(parts);
                                             drawnSet3 = dataLoader.QueryDataSet(sql);
-                                            drawnCount3 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet3), 0)));
+                                            drawnCount3 = RowCountReader.CountOf(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(drawnSet3), 0)));
                                             string listText3 = searchText;
                                             separators = new char[1];
                                             separators[0] = ',';
-                                            parts3 = InstanceHolder0764.Split(listText3, separators);
+                                            parts3 = StringSplitter.Split(listText3, separators);
                                             pending3 = 0;
                                             for (part3 = 0; part3 < parts3.Length; part3++) {
-                                                if (ItemHolder095.Equal(parts3[part3], candidate)) {
+                                                if (StringEquality.Equal(parts3[part3], candidate)) {
                                                     pending3++;
                                                 }
                                             }
@@ -298,21 +298,21 @@ namespace App {
                                     }
                                 }
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8958))))) {
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8958))))) {
                                 sql = ResourceStrings2.GetResourceString(27084);
                                 countSet4 = dataLoader.QueryDataSet(sql);
-                                drawCount4 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(countSet4), 0)), 0), 0));
-                                if (drawCount4 + 1 == InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && drawCount4 > 0) {
-                                    chance4 = InstanceHolder1122.Next(random, 0, 100);
-                                    if (chance4 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                                drawCount4 = ObjectToIntConverter.ToInt(RowValueByIndexReader.ItemAt(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(countSet4), 0)), 0), 0));
+                                if (drawCount4 + 1 == ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14567))) && drawCount4 > 0) {
+                                    chance4 = RandomRangeReader.Next(random, 0, 100);
+                                    if (chance4 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                         index4 = 0;
-                                        while (index4 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                        while (index4 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                            if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                     candidate = "";
                                                 } else {
-                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322)));
+                                                    candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index4), ResourceStrings2.GetResourceString(23322)));
                                                     matched = true;
                                                 }
                                             }
@@ -324,10 +324,10 @@ namespace App {
                                     string listText4 = searchText;
                                     separators = new char[1];
                                     separators[0] = ',';
-                                    parts4 = InstanceHolder0764.Split(listText4, separators);
+                                    parts4 = StringSplitter.Split(listText4, separators);
                                     pending4 = 0;
                                     for (part4 = 0; part4 < parts4.Length; part4++) {
-                                        if (ItemHolder095.Equal(parts4[part4], candidate)) {
+                                        if (StringEquality.Equal(parts4[part4], candidate)) {
                                             pending4++;
                                         }
                                     }
@@ -336,23 +336,23 @@ namespace App {
                                     }
                                 }
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8963))))) {
-                                if (ItemHolder095.Equal(searchText, "")) {
-                                    now5 = InstanceHolder1332.Now();
-                                    start5 = SlotHolder100.ToDateTime(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15773)));
-                                    end5 = SlotHolder100.ToDateTime(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15778)));
-                                    if (InstanceHolder0774.Compare(now5, start5)) {
-                                        if (InstanceHolder0774.Compare(end5, now5)) {
-                                            chance5 = InstanceHolder1122.Next(random, 0, 100);
-                                            if (chance5 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                                candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8963))))) {
+                                if (StringEquality.Equal(searchText, "")) {
+                                    now5 = CurrentTimeReader.Now();
+                                    start5 = ObjectToDateTimeConverter.ToDateTime(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15773)));
+                                    end5 = ObjectToDateTimeConverter.ToDateTime(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15778)));
+                                    if (DateTimeGreaterOrEqual.Compare(now5, start5)) {
+                                        if (DateTimeGreaterOrEqual.Compare(end5, now5)) {
+                                            chance5 = RandomRangeReader.Next(random, 0, 100);
+                                            if (chance5 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                                candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                                 index5 = 0;
-                                                while (index5 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                                    if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                        if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                                while (index5 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                                    if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                        if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                             candidate = "";
                                                         } else {
-                                                            candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322)));
+                                                            candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index5), ResourceStrings2.GetResourceString(23322)));
                                                             matched = true;
                                                         }
                                                     }
@@ -362,26 +362,26 @@ namespace App {
                                         }
                                     }
                                     if (matched) {
-                                        sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                        sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
                                         prizeSet5 = dataLoader.QueryDataSet(sql);
                                         parts = new string[7];
                                         parts[0] = ResourceStrings2.GetResourceString(26945);
-                                        parts[1] = InstanceHolder0283.Format(ref start5, ResourceStrings2.GetResourceString(14197));
+                                        parts[1] = DateTimeFormatter.Format(ref start5, ResourceStrings2.GetResourceString(14197));
                                         parts[2] = ResourceStrings2.GetResourceString(27018);
-                                        parts[3] = InstanceHolder0283.Format(ref end5, ResourceStrings2.GetResourceString(14197));
+                                        parts[3] = DateTimeFormatter.Format(ref end5, ResourceStrings2.GetResourceString(14197));
                                         parts[4] = ResourceStrings2.GetResourceString(27143);
-                                        parts[5] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet5), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                        parts[5] = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet5), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                         parts[6] = ResourceStrings2.GetResourceString(3454);
-                                        sql = InstanceHolder1393.Concat(parts);
+                                        sql = StringArrayConcatenator.Concat(parts);
                                         drawnSet5 = dataLoader.QueryDataSet(sql);
-                                        drawnCount5 = InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet5), 0)));
+                                        drawnCount5 = RowCountReader.CountOf(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(drawnSet5), 0)));
                                         string listText5 = searchText;
                                         separators = new char[1];
                                         separators[0] = ',';
-                                        parts5 = InstanceHolder0764.Split(listText5, separators);
+                                        parts5 = StringSplitter.Split(listText5, separators);
                                         pending5 = 0;
                                         for (part5 = 0; part5 < parts5.Length; part5++) {
-                                            if (ItemHolder095.Equal(parts5[part5], candidate)) {
+                                            if (StringEquality.Equal(parts5[part5], candidate)) {
                                                 pending5++;
                                             }
                                         }
@@ -391,22 +391,22 @@ namespace App {
                                     }
                                 }
                             }
-                            if (ItemHolder095.Equal(Converter.Normalize(ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), Converter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8998))))) {
-                                if (ItemHolder095.Equal(currentUser, ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839))))) {
-                                    chance6 = InstanceHolder1122.Next(random, 0, 100);
-                                    if (chance6 <= InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
-                                        candidate = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
+                            if (StringEquality.Equal(UpperCaseConverter.Normalize(ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(14659)))), UpperCaseConverter.Normalize(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8998))))) {
+                                if (StringEquality.Equal(currentUser, ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839))))) {
+                                    chance6 = RandomRangeReader.Next(random, 0, 100);
+                                    if (chance6 <= ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15726)))) {
+                                        candidate = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(26891)));
                                         index6 = 0;
-                                        while (index6 < InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(sourceTable))) {
-                                            if (ItemHolder095.Equal(ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322))), candidate)) {
-                                                if (InstanceHolder0093.ToInt(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23305))) <= 0) {
+                                        while (index6 < RowCountReader.CountOf(TableRowsReader.RowsOf(sourceTable))) {
+                                            if (StringEquality.Equal(ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322))), candidate)) {
+                                                if (ObjectToIntConverter.ToInt(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23305))) <= 0) {
                                                     candidate = "";
                                                 } else {
-                                                    candidate = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322)));
+                                                    candidate = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), index6), ResourceStrings2.GetResourceString(23322)));
                                                     matched = true;
                                                     hasHeaderRow = true;
-                                                    pendingCount = InstanceHolder0093.ToInt(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(3691)));
-                                                    hasDetailRows = InstanceHolder1253.ToBoolean(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15796)));
+                                                    pendingCount = ObjectToIntConverter.ToInt(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(3691)));
+                                                    hasDetailRows = ToBooleanConverter.ToBoolean(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15796)));
                                                 }
                                             }
                                             index6++;
@@ -414,17 +414,17 @@ namespace App {
                                     }
                                 }
                                 if (matched) {
-                                    sql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                    sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
                                     prizeSet6 = dataLoader.QueryDataSet(sql);
                                     parts = new string[5];
                                     parts[0] = ResourceStrings2.GetResourceString(27180);
-                                    parts[1] = ValueConverter.AsString(StreamReader2.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839)));
+                                    parts[1] = ValueConverter.AsString(RowValueReader.ValueOf(ruleRow, ResourceStrings2.GetResourceString(15839)));
                                     parts[2] = ResourceStrings2.GetResourceString(27143);
-                                    parts[3] = ValueConverter.AsString(StreamReader2.ValueOf(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet6), 0)), 0), ResourceStrings2.GetResourceString(7432)));
+                                    parts[3] = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet6), 0)), 0), ResourceStrings2.GetResourceString(7432)));
                                     parts[4] = ResourceStrings2.GetResourceString(3454);
-                                    sql = InstanceHolder1393.Concat(parts);
+                                    sql = StringArrayConcatenator.Concat(parts);
                                     drawnSet6 = dataLoader.QueryDataSet(sql);
-                                    drawnCount6 = InstanceHolder0093.ToInt(SlotHolder037.ItemAt(CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(drawnSet6), 0)), 0), 0));
+                                    drawnCount6 = ObjectToIntConverter.ToInt(RowValueByIndexReader.ItemAt(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(drawnSet6), 0)), 0), 0));
                                     if (limit <= drawnCount6) {
                                         matched = false;
                                         hasHeaderRow = false;
@@ -444,7 +444,7 @@ namespace App {
                     } finally {
                         System.IDisposable disposable = ruleEnumerator as System.IDisposable;
                         if (disposable != null) {
-                            InstanceHolder1282.Dispose(disposable);
+                            ObjectDisposer.Dispose(disposable);
                         }
                     }
                     if (!FindSlot(ref candidate, ref matched, ref winner, totalWeight)) {
@@ -453,59 +453,59 @@ namespace App {
                     if (matched) {
                         winner = candidate;
                     }
-                    if (InstanceHolder115.NotEqual(lastInput, "")) {
+                    if (StringInequality.NotEqual(lastInput, "")) {
                         errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27271)), MessageBuilder.Format(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(27278)), winner, lastInput), false);
                         winner = lastInput;
                     }
-                    searchText = PageUrlBuilder.Join(searchText, winner, ResourceStrings2.GetResourceString(1420));
+                    searchText = ThreeStringConcatenator.Join(searchText, winner, ResourceStrings2.GetResourceString(1420));
                 }
                 separators = new char[1];
                 separators[0] = ',';
-                searchText = InstanceHolder33.TrimEnd(searchText, separators);
-                if (ItemHolder095.Equal(searchText, "")) {
+                searchText = StringEndTrimmer.TrimEnd(searchText, separators);
+                if (StringEquality.Equal(searchText, "")) {
                     errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9003)));
                     errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9008)));
                     return false;
                 }
                 recordSql = ResourceStrings2.GetResourceString(27285);
                 recordSet = dataLoader.QueryDataSet(recordSql);
-                Records = TableCloner.CloneOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(recordSet), 0));
+                Records = TableCloner.CloneOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(recordSet), 0));
                 string winnerText = searchText;
                 separators = new char[1];
                 separators[0] = ',';
-                winners = InstanceHolder0764.Split(winnerText, separators);
+                winners = StringSplitter.Split(winnerText, separators);
                 for (winnerIndex = 0; winnerIndex < winners.Length; winnerIndex++) {
-                    recordSql = StringFormatter2.Concat(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
+                    recordSql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
                     prizeSet = dataLoader.QueryDataSet(recordSql);
-                    newRow = SlotHolder137.NewRow(Records);
-                    prizeRow = CatalogIndex.RowAt(InstanceHolder94.RowsOf(SlotHolder023.TableAt(ItemHolder041.TablesOf(prizeSet), 0)), 0);
+                    newRow = DataRowFactory.NewRow(Records);
+                    prizeRow = DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet), 0)), 0);
                     unavailable = false;
-                    stockValue = DecimalParser.Parse(errorLogger.NormalizeNumericText(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
-                    remainingStock = SaltBox.Subtract(InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))), InstanceHolder090.ToDecimal(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(27704))));
-                    checkPrizeSql = PageUrlBuilder.Join(ResourceStrings2.GetResourceString(27721), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings2.GetResourceString(3454));
-                    prizeTable = SlotHolder023.TableAt(ItemHolder041.TablesOf(dataLoader.QueryDataSet(checkPrizeSql)), 0);
-                    if (ItemHolder076.Compare(remainingStock, new decimal(0))) {
+                    stockValue = DecimalParser.Parse(errorLogger.NormalizeNumericText(ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    remainingStock = DecimalSubtraction.Subtract(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))), ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(27704))));
+                    checkPrizeSql = ThreeStringConcatenator.Join(ResourceStrings2.GetResourceString(27721), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings2.GetResourceString(3454));
+                    prizeTable = TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(dataLoader.QueryDataSet(checkPrizeSql)), 0);
+                    if (DecimalLessOrEqual.Compare(remainingStock, new decimal(0))) {
                         unavailable = true;
                     }
-                    if (ItemHolder076.Compare(stockValue, new decimal(0))) {
-                        if (InstanceHolder1415.CountOf(InstanceHolder94.RowsOf(prizeTable)) == 0 && ItemHolder095.Equal(lastInput, "")) {
+                    if (DecimalLessOrEqual.Compare(stockValue, new decimal(0))) {
+                        if (RowCountReader.CountOf(TableRowsReader.RowsOf(prizeTable)) == 0 && StringEquality.Equal(lastInput, "")) {
                             unavailable = true;
                         }
                     }
                     lastInput = "";
                     if (unavailable) {
-                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringFormatter2.Concat(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
+                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringPairConcatenator.Concat(ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
                         errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9023)));
                         return false;
                     }
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14576), errorLogger.NormalizeNumericText(ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(14520), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7432), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7384), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7384))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(3691), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(3691))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(7451), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7451))));
-                    InstanceHolder025.SetCell(newRow, ResourceStrings2.GetResourceString(15465), ValueConverter.AsString(StreamReader2.ValueOf(prizeRow, ResourceStrings2.GetResourceString(15465))));
-                    ItemHolder032.AddRow(InstanceHolder94.RowsOf(Records), newRow);
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(14576), errorLogger.NormalizeNumericText(ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14576)))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(14520), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(14520))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(7432), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(7384), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7384))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(3691), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(3691))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(7451), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7451))));
+                    RowCellSetter.SetCell(newRow, ResourceStrings2.GetResourceString(15465), ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(15465))));
+                    DataRowAdder.AddRow(TableRowsReader.RowsOf(Records), newRow);
                     recordId++;
                 }
                 result = true;

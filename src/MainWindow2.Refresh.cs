@@ -48,8 +48,8 @@ namespace App
                             LoginForm loginForm = new LoginForm();
                             MainWindow7 hostWindow = new MainWindow7();
                             hostWindow.HostForm = loginForm;
-                            DialogOpener.Invoke(hostWindow, true);
-                            if (SelfHolder118.Invoke(hostWindow) == System.Windows.Forms.DialogResult.OK)
+                            TopMostSetter.Invoke(hostWindow, true);
+                            if (DialogShower.Invoke(hostWindow) == System.Windows.Forms.DialogResult.OK)
                             {
                                 if (loginForm.Authenticated)
                                     isFullScreen = true;//全屏
@@ -75,37 +75,37 @@ namespace App
                     if (!ProcessRecords()) return false;
                     if (!ApplyState2()) return false;
 
-                    InstanceHolder0983.Invoke(LoadingPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9088)));
+                    PulseTextSetter.Invoke(LoadingPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9088)));
                     // The idle slideshow is stopped and hidden before the draw background is set,
                     // so only the draw background stays in view.
                     ChildHost.Stop();
-                    DualHolder15.Invoke(ChildHost, Visibility.Hidden);
-                    DualHolder15.Invoke(StatusText, Visibility.Hidden);
+                    VisibilitySetter.Invoke(ChildHost, Visibility.Hidden);
+                    VisibilitySetter.Invoke(StatusText, Visibility.Hidden);
 
-                    ShipmentLog.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9093)));
+                    FadeTextSetter.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9093)));
 
                     //如果背景视频地址不等于空，则设置背景视频
-                    if (ItemHolder095.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
+                    if (StringEquality.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
                     {
-                        ShipmentLog.Invoke(FooterPanel, InstanceHolder0632.Call(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9098)), displayName));//背景视频
+                        FadeTextSetter.Invoke(FooterPanel, StringConcatenator.Call(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9098)), displayName));//背景视频
                     }
 
                     // Each draw style picks its own background; Saving and Failed share one.
                     if (currentState == ViewState.Loading)
                     {
-                        ShipmentLog.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9108)));
+                        FadeTextSetter.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9108)));
                     }
                     if (currentState == ViewState.Ready)
                     {
-                        ShipmentLog.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9113)));
+                        FadeTextSetter.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9113)));
                     }
                     if (currentState == ViewState.Saving || currentState == ViewState.Failed)
                     {
-                        ShipmentLog.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9118)));
+                        FadeTextSetter.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9118)));
                     }
 
                     //检查web服务器地址是否合法
-                    if (ItemHolder095.Call(searchText, ""))
+                    if (StringEquality.Call(searchText, ""))
                     {
                         errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9123)));
                         ShowLoadError();
@@ -115,12 +115,12 @@ namespace App
                     // The round is marked as started only after every check has passed, so the
                     // next call will stop it.
                     initialized = true;
-                    ItemHolder014.Invoke(StatusText, "");
-                    lastSyncTime = InstanceHolder1332.Call();
+                    TextBlockTextSetter.Invoke(StatusText, "");
+                    lastSyncTime = CurrentTimeReader.Call();
                     DisplayGrid.ResetScreen();
                     if (currentState != default(ViewState))
                     {
-                        DualHolder15.Invoke(LoadingPanel, Visibility.Hidden);
+                        VisibilitySetter.Invoke(LoadingPanel, Visibility.Hidden);
                     }
                 }
                 else
@@ -131,7 +131,7 @@ namespace App
                     if (currentState != default(ViewState))
                         WireMouseHandlers();
                 }
-                bool panelState = InstanceHolder0702.Invoke(LoadingPanel);
+                bool panelState = PulseTextFocuser.Invoke(LoadingPanel);
             }
             finally
             {
@@ -147,36 +147,36 @@ namespace App
         /// </summary>
         private void RefreshView()
         {
-            DateTime now = InstanceHolder1332.Call();
-            string submission = InstanceHolder0283.Call(ref now, ResourceStrings2.GetResourceString(14197));
+            DateTime now = CurrentTimeReader.Call();
+            string submission = DateTimeFormatter.Call(ref now, ResourceStrings2.GetResourceString(14197));
             ProcessSubmission(submission);
 
             refreshCount++;
             // Only the first row of the records is shown as the winner.
-            var firstRow = CatalogIndex.Invoke(InstanceHolder94.Invoke(Records), 0);
-            if (InstanceHolder1253.Call(StreamReader2.Invoke(firstRow, ResourceStrings2.GetResourceString(15465))))
+            var firstRow = DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(Records), 0);
+            if (ToBooleanConverter.Call(RowValueReader.Invoke(firstRow, ResourceStrings2.GetResourceString(15465))))
             {
-                ItemHolder014.Invoke(StatusText, availableText);
+                TextBlockTextSetter.Invoke(StatusText, availableText);
             }
             else
             {
-                ItemHolder014.Invoke(StatusText, statusText);
+                TextBlockTextSetter.Invoke(StatusText, statusText);
             }
             if (showCaption)
             {
-                ItemHolder001.Invoke(DisplayGrid, ValueConverter.Invoke(StreamReader2.Invoke(firstRow, ResourceStrings2.GetResourceString(28221))));
-                InstanceHolder96.Invoke(DisplayGrid, ValueConverter.Invoke(StreamReader2.Invoke(firstRow, ResourceStrings2.GetResourceString(7432))));
-                string imageName = ValueConverter.Invoke(StreamReader2.Invoke(firstRow, ResourceStrings2.GetResourceString(7384)));
+                WeltxtSetter.Invoke(DisplayGrid, ValueConverter.Invoke(RowValueReader.Invoke(firstRow, ResourceStrings2.GetResourceString(28221))));
+                SplashJxNameTextSetter.Invoke(DisplayGrid, ValueConverter.Invoke(RowValueReader.Invoke(firstRow, ResourceStrings2.GetResourceString(7432))));
+                string imageName = ValueConverter.Invoke(RowValueReader.Invoke(firstRow, ResourceStrings2.GetResourceString(7384)));
                 // If the image name is empty after the two markers are stripped, the placeholder
                 // is set first; the load below still falls back to the placeholder when the file
                 // cannot be read.
-                if (ItemHolder095.Call(InstanceHolder0844.Invoke(InstanceHolder0844.Invoke(imageName, ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
+                if (StringEquality.Call(StringReplacer.Invoke(StringReplacer.Invoke(imageName, ResourceStrings2.GetResourceString(28084), ""), ResourceStrings2.GetResourceString(1906), ""), ""))
                 {
-                    SlotHolder081.Invoke(DisplayGrid, placeholderImage);//背景图片
+                    SplashJppicSetter.Invoke(DisplayGrid, placeholderImage);//背景图片
                 }
-                SlotHolder081.Invoke(DisplayGrid, errorLogger.LoadImageFromPathOrDefault(PageUrlBuilder.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), imageName), placeholderImage));//背景图片
-                CaptionHolder.Invoke(DisplayGrid, SelfHolder080.Invoke(StatusText));//当前中奖人
-                SlotHolder066.Invoke(DisplayGrid);
+                SplashJppicSetter.Invoke(DisplayGrid, errorLogger.LoadImageFromPathOrDefault(ThreeStringConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(1906), imageName), placeholderImage));//背景图片
+                SplashNameKanaTextSetter.Invoke(DisplayGrid, TextBlockTextReader.Invoke(StatusText));//当前中奖人
+                WindowShower.Invoke(DisplayGrid);
                 DisplayGrid.BeginPlayback();
             }
 
@@ -185,7 +185,7 @@ namespace App
             {
                 // After the draw the slideshow restarts from the beginning instead of resuming.
                 ChildHost.Restart();//开始播放
-                DualHolder15.Invoke(ChildHost, Visibility.Visible);
+                VisibilitySetter.Invoke(ChildHost, Visibility.Visible);
             }
             // Voice playback is paused when saving is on, and the saved selection is played again
             // when restoring is on; with both on, it ends up playing.
@@ -199,18 +199,18 @@ namespace App
                 dataSource.Play();
             }
 
-            ShipmentLog.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8888)));
+            FadeTextSetter.Invoke(FooterPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8888)));
 
-            if (ItemHolder095.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
+            if (StringEquality.Call(currentMode, ResourceStrings2.GetResourceString(12335)))
             {
-                ShipmentLog.Invoke(FooterPanel, InstanceHolder0632.Call(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8918)), activeCursorName));//背景视频
+                FadeTextSetter.Invoke(FooterPanel, StringConcatenator.Call(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8918)), activeCursorName));//背景视频
             }
             //展示摇奖排列
             if (hasDataSource)
             {
-                DualHolder15.Invoke(StatusText, Visibility.Visible);
+                VisibilitySetter.Invoke(StatusText, Visibility.Visible);
             }
-            InstanceHolder0983.Invoke(LoadingPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8928)));
+            PulseTextSetter.Invoke(LoadingPanel, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(8928)));
 
             // Once the number of stopped rounds reaches the threshold, the current user is
             // cleared, and since the counter is never reset this happens on every later stop too.
@@ -219,7 +219,7 @@ namespace App
                 currentUser = "";
             }
 
-            firstSessionStart = InstanceHolder1332.Call();
+            firstSessionStart = CurrentTimeReader.Call();
         }
     }
 }

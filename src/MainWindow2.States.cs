@@ -20,32 +20,32 @@ namespace App
             }
             if ((currentState == MainWindow2.ViewState.Saving))
             {
-                SelfHolder137.Invoke(this.ResultPanel, this.placeholderImage);
+                NoPicSourceSetter.Invoke(this.ResultPanel, this.placeholderImage);
                 this.ResultPanel.StartBtn = this.activeCursorName;
                 this.ResultPanel.SetUpWheel();
                 // The spin handlers are attached only when this check returns false; otherwise the
                 // wheel is set up but spins raise no callbacks here.
-                if (!Logger.Invoke(this))
+                if (!SetModeReader.Invoke(this))
                 {
-                    ElementBinder.Invoke(this.ResultPanel, new SpinWheelPanel.SpinStartedHandler(this.RefreshView2));
-                    InstanceHolder137.Invoke(this.ResultPanel, new SpinWheelPanel.SpinStartedHandler(this.RefreshView2));
-                    SelfHolder058.Invoke(this.ResultPanel, new SpinWheelPanel.SpinCompletedHandler(this.EnsureVisible));
-                    TableBinder.Invoke(this.ResultPanel, new SpinWheelPanel.SpinCompletedHandler(this.EnsureVisible));
+                    SpinStartedRemover.Invoke(this.ResultPanel, new SpinWheelPanel.SpinStartedHandler(this.RefreshView2));
+                    SpinStartedAdder.Invoke(this.ResultPanel, new SpinWheelPanel.SpinStartedHandler(this.RefreshView2));
+                    SpinCompletedRemover.Invoke(this.ResultPanel, new SpinWheelPanel.SpinCompletedHandler(this.EnsureVisible));
+                    SpinCompletedAdder.Invoke(this.ResultPanel, new SpinWheelPanel.SpinCompletedHandler(this.EnsureVisible));
                 }
             }
             if ((currentState == MainWindow2.ViewState.Failed))
             {
                 this.SettingsPanel.StartSequence();
-                DialogBinder.Invoke(this.SettingsPanel, new RotatingGalleryView.CompletedHandler(this.OnContentLoaded));
-                ItemHolder079.Invoke(this.SettingsPanel, new RotatingGalleryView.CompletedHandler(this.OnContentLoaded));
-                InstanceHolder105.Invoke(this.SettingsPanel, new RotatingGalleryView.PressedHandler(this.ConfigureOwner));
-                SlotHolder030.Invoke(this.SettingsPanel, new RotatingGalleryView.PressedHandler(this.ConfigureOwner));
+                RotatingGalleryCompletedRemover.Invoke(this.SettingsPanel, new RotatingGalleryView.CompletedHandler(this.OnContentLoaded));
+                GunAllCompletedSubscriber.Invoke(this.SettingsPanel, new RotatingGalleryView.CompletedHandler(this.OnContentLoaded));
+                RotatingGalleryPressedRemover.Invoke(this.SettingsPanel, new RotatingGalleryView.PressedHandler(this.ConfigureOwner));
+                RotatingGalleryPressedAdder.Invoke(this.SettingsPanel, new RotatingGalleryView.PressedHandler(this.ConfigureOwner));
             }
         }
 
         private void ConfigureOwner()
         {
-            ItemHolder130.Invoke(this, null, null);
+            CenterButtonMouseDownCaller.Invoke(this, null, null);
         }
         private void RefreshView2()
         {
@@ -56,7 +56,7 @@ namespace App
                 this.errorLogger.ShowMessageBox(this.ResultPanel.errorMessage);
                 return;
             }
-            ItemHolder130.Invoke(this, null, null);
+            CenterButtonMouseDownCaller.Invoke(this, null, null);
             // While detached, the spin is reset rather than given a result, so no record is read.
             if (this.isDetached)
             {
@@ -65,7 +65,7 @@ namespace App
             }
             // The result is built from the element at index 0 of Records before the spin is
             // prepared.
-            InstanceHolder0622.Invoke(this.ResultPanel, ValueConverter.Invoke(StreamReader2.Invoke(CatalogIndex.Invoke(InstanceHolder94.Invoke(this.Records), 0), ResourceStrings2.GetResourceString(7432))));
+            SpinWheelWinJxNameSetter.Invoke(this.ResultPanel, ValueConverter.Invoke(RowValueReader.Invoke(DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(this.Records), 0), ResourceStrings2.GetResourceString(7432))));
             this.ResultPanel.PrepareSpin();
         }
     }

@@ -38,7 +38,7 @@ namespace App
         {
             // Runs before the buttons are looked up, so whatever it applies to this page is in
             // place before the handlers and scaling below.
-            InstanceHolder0752.Apply(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46552)));
+            TagSetter.Apply(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(46552)));
             ////初始化
             StackPanel btn7 = (StackPanel)this.FindName("btn7");
             // FindName returns null when no element has that name, so a missing button makes the

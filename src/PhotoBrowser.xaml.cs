@@ -52,7 +52,7 @@ namespace App
 
         void Window_Loaded(object sender, RoutedEventArgs e)
         {
-            Config.ApplySkin(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(4094)));
+            ControlTagSetter.ApplySkin(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(4094)));
             RefreshListBox();
 
             try

@@ -27,7 +27,7 @@ namespace App {
         private System.Windows.Media.Brush currentBrush;
         
         public PulseTextControl() {
-            SelfHolder079.Invoke(this);
+            PulseTextControlInitializer.Invoke(this);
         }
         
         private string text = "";
@@ -44,27 +44,27 @@ namespace App {
             }
             set {
                 this.text = value;
-                ItemHolder014.Apply(this.TextLabel, InstanceHolder1243.Invoke(this));
+                TextBlockTextSetter.Apply(this.TextLabel, PulseTextReader.Invoke(this));
             }
         }
         
         private void UserControl_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-            InstanceHolder0272.Apply(this.timer, InstanceHolder0424.Invoke(40));
-            TimerTickHook.Apply(this.timer, new System.EventHandler(this.timer_Tick));
-            TimerTickHook2.Apply(this.timer, new System.EventHandler(this.timer_Tick));
-            InstanceHolder1132.Apply(this.timer);
+            TimerIntervalSetter.Apply(this.timer, TimeSpanFromMilliseconds.Invoke(40));
+            TimerTickRemover.Apply(this.timer, new System.EventHandler(this.timer_Tick));
+            TimerTickAdder.Apply(this.timer, new System.EventHandler(this.timer_Tick));
+            TimerStarter.Apply(this.timer);
         }
         
         public void BindElements() {
-            FontFamilySetter.Apply(this.TextLabel, InstanceHolder0664.Invoke(this));
-            FontSizeSetter.Apply(this.TextLabel, ObserverList.Invoke(this));
-            LabelStyleSetter.Apply(this.TextLabel, TickerFeed.Invoke(this));
-            InstanceHolder12.Apply(this.TextLabel, ControlStyleReader.Invoke(this));
-            ItemHolder102.Invoke(this, null, null);
+            FontFamilySetter.Apply(this.TextLabel, FontFamilyReader.Invoke(this));
+            FontSizeSetter.Apply(this.TextLabel, FontSizeReader.Invoke(this));
+            FontWeightSetter.Apply(this.TextLabel, FontWeightReader.Invoke(this));
+            ForegroundSetter.Apply(this.TextLabel, ControlForegroundReader.Invoke(this));
+            PulseSizeChangedCaller.Invoke(this, null, null);
         }
 
         private void timer_Tick(object sender, System.EventArgs e) {
-            this.currentBrush = InstanceHolder0113.Invoke(this);
+            this.currentBrush = ForegroundBrushReader.Invoke(this);
             if ((this.currentBrush == null)) {
                 return;
             }
@@ -79,11 +79,11 @@ namespace App {
                 }
                 if (this.fadingIn) {
                     System.Windows.Media.Brush risingBrush = this.currentBrush;
-                    ItemHolder056.Apply(risingBrush, (OpacityReader.Apply(risingBrush) + 0.02));
+                    BrushOpacitySetter.Apply(risingBrush, (OpacityReader.Apply(risingBrush) + 0.02));
                 }
                 else {
                     System.Windows.Media.Brush fallingBrush = this.currentBrush;
-                    ItemHolder056.Apply(fallingBrush, (OpacityReader.Apply(fallingBrush) - 0.02));
+                    BrushOpacitySetter.Apply(fallingBrush, (OpacityReader.Apply(fallingBrush) - 0.02));
                 }
             }
             catch {
@@ -91,39 +91,39 @@ namespace App {
         }
 
         internal void UserControl_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
-            InstanceHolder141.Apply(this.TextLabel, InstanceHolder142.Invoke(this));
+            WidthSetter.Apply(this.TextLabel, ElementActualWidthReader.Invoke(this));
             double height = 0;
             System.Windows.Thickness margin = new System.Windows.Thickness();
-            System.Windows.Size size = this.MeasureText(SelfHolder080.Apply(this.TextLabel), ObserverList.Invoke(this), ValueConverter.Apply(InstanceHolder0664.Invoke(this)));
-            height = SizeWidthGetter.Invoke(ref size);
+            System.Windows.Size size = this.MeasureText(TextBlockTextReader.Apply(this.TextLabel), FontSizeReader.Invoke(this), ValueConverter.Apply(FontFamilyReader.Invoke(this)));
+            height = SizeHeightReader.Invoke(ref size);
             height = (height * 1.2);
-            SelfHolder033.Apply(this.TextLabel, height);
-            InstanceHolder0244.Invoke(ref margin, 0, ((WindowHeightReader.Invoke(this) - height) 
+            HeightSetter.Apply(this.TextLabel, height);
+            ThicknessInitializer.Invoke(ref margin, 0, ((WindowHeightReader.Invoke(this) - height) 
                             / 2), 0, ((WindowHeightReader.Invoke(this) - height) 
                             / 2));
-            MarginHelper.Apply(this.TextLabel, margin);
+            MarginSetter.Apply(this.TextLabel, margin);
         }
         
         public System.Windows.Size MeasureText(string text, double fontSize, string fontFamily) {
-            System.Windows.Media.FormattedText _ft = InstanceHolder1063.Invoke(text, SelfHolder042.Invoke(), System.Windows.FlowDirection.LeftToRight, ItemHolder024.Invoke(ValueConverter.Apply(fontFamily)), fontSize, InstanceHolder1054.Invoke());
-            return new System.Windows.Size(ItemHolder017.Apply(_ft), Provider.Apply(_ft));
+            System.Windows.Media.FormattedText _ft = FormattedTextFactory.Invoke(text, CurrentCultureReader.Invoke(), System.Windows.FlowDirection.LeftToRight, TypefaceFactory.Invoke(ValueConverter.Apply(fontFamily)), fontSize, BlackBrushSource.Invoke());
+            return new System.Windows.Size(FormattedTextWidthReader.Apply(_ft), FormattedTextHeightReader.Apply(_ft));
         }
 
         private void UserControl_MouseMove(object sender, System.Windows.Input.MouseEventArgs e) {
-            this.currentBrush = InstanceHolder0113.Invoke(this);
+            this.currentBrush = ForegroundBrushReader.Invoke(this);
             if ((this.currentBrush == null)) {
                 return;
             }
-            InstanceHolder094.Apply(this.timer);
-            ItemHolder056.Apply(this.currentBrush, 1);
+            TimerStopper.Apply(this.timer);
+            BrushOpacitySetter.Apply(this.currentBrush, 1);
         }
         
         private void UserControl_MouseLeave(object sender, System.Windows.Input.MouseEventArgs e) {
-            InstanceHolder1132.Apply(this.timer);
+            TimerStarter.Apply(this.timer);
         }
         
         public void HookTimer() {
-            TimerTickHook.Apply(this.timer, new System.EventHandler(this.timer_Tick));
+            TimerTickRemover.Apply(this.timer, new System.EventHandler(this.timer_Tick));
         }
     }
 }

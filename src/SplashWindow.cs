@@ -93,33 +93,33 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
 
     public void BeginPlayback()
     {
-        InstanceHolder0112.Invoke(PhotoImage, PictureReader.Call(this));
-        DualHolder15.Invoke(PhotoImage, System.Windows.Visibility.Visible);
-        ItemHolder014.Invoke(PrimaryText, TitleTextReader.Call(this));
-        ItemHolder014.Invoke(SecondaryText, InstanceHolder0184.Call(LeadTextReader.Call(this), ResourceStrings2.GetResourceString(2157), ItemHolder025.Call(this), ResourceStrings2.GetResourceString(1474)));
+        ImageSourceSetter.Invoke(PhotoImage, PictureReader.Call(this));
+        VisibilitySetter.Invoke(PhotoImage, System.Windows.Visibility.Visible);
+        TextBlockTextSetter.Invoke(PrimaryText, TitleTextReader.Call(this));
+        TextBlockTextSetter.Invoke(SecondaryText, FourStringConcatenator.Call(LeadTextReader.Call(this), ResourceStrings2.GetResourceString(2157), NameKanaTextReader.Call(this), ResourceStrings2.GetResourceString(1474)));
         PhotoHost.Restart();
-        startTime = InstanceHolder1332.Call();
+        startTime = CurrentTimeReader.Call();
         isShown = true;
     }
 
     public void LoadPageData()
     {
-        DualHolder15.Invoke(PhotoHost, System.Windows.Visibility.Visible);
-        InstanceHolder0654.Invoke(PhotoHost, StringFormatter2.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(2160)));
-        InstanceHolder082.Invoke(PhotoHost, System.Windows.Media.Stretch.Fill);
+        VisibilitySetter.Invoke(PhotoHost, System.Windows.Visibility.Visible);
+        AnimationCanvasFileNameSetter.Invoke(PhotoHost, StringPairConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(2160)));
+        AnimationCanvasStretchSetter.Invoke(PhotoHost, System.Windows.Media.Stretch.Fill);
         PhotoHost.InitializeAnimation();
         string sql = ResourceStrings2.GetResourceString(2189);
         DataSet ds = new SqliteHelper().QueryDataSet(sql);
-        DataRow row = CatalogIndex.Invoke(InstanceHolder94.Invoke(SlotHolder023.Invoke(ItemHolder041.Invoke(ds), 0)), 0);
+        DataRow row = DataRowAtIndexReader.Invoke(TableRowsReader.Invoke(TableByIndexReader.Invoke(DataSetTablesReader.Invoke(ds), 0)), 0);
         FontWeight weight =
-            InstanceHolder1253.Call(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2236)))
+            ToBooleanConverter.Call(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2236)))
             ? BoldWeightValue.Call()
             : NormalWeightValue.Call();
-        SlotHolder054.Invoke(PrimaryText, Control.FontFamilyProperty, CurrentHolder16.Call(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2255)))));
-        SlotHolder054.Invoke(PrimaryText, Control.FontSizeProperty, (Object)SelfHolder040.Call(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2270)))));
-        SlotHolder054.Invoke(PrimaryText, Control.ForegroundProperty, ParseBrush(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2293)))));
-        SlotHolder054.Invoke(PrimaryText, Control.FontWeightProperty, (Object)weight);
-        if (InstanceHolder1253.Call(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2318))))
+        DependencyValueSetter.Invoke(PrimaryText, Control.FontFamilyProperty, FontFamilyFactory.Call(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2255)))));
+        DependencyValueSetter.Invoke(PrimaryText, Control.FontSizeProperty, (Object)StringToDoubleConverter.Call(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2270)))));
+        DependencyValueSetter.Invoke(PrimaryText, Control.ForegroundProperty, ParseBrush(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2293)))));
+        DependencyValueSetter.Invoke(PrimaryText, Control.FontWeightProperty, (Object)weight);
+        if (ToBooleanConverter.Call(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2318))))
         {
             weight = BoldWeightValue.Call();
         }
@@ -127,36 +127,36 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
         {
             weight = NormalWeightValue.Call();
         }
-        SlotHolder054.Invoke(SecondaryText, Control.FontFamilyProperty, CurrentHolder16.Call(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2337)))));
-        SlotHolder054.Invoke(SecondaryText, Control.FontSizeProperty, (Object)SelfHolder040.Call(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2352)))));
-        SlotHolder054.Invoke(SecondaryText, Control.ForegroundProperty, ParseBrush(ValueConverter.Invoke(StreamReader2.Invoke(row, ResourceStrings2.GetResourceString(2375)))));
-        SlotHolder054.Invoke(SecondaryText, Control.FontWeightProperty, (Object)weight);
-        Window ownerWindow = Indexer.Call(this);
-        InstanceHolder141.Invoke(MainViewbox, ActualWidthReader.Invoke(ownerWindow) * 0.8);
-        SelfHolder033.Invoke(MainViewbox, InstanceHolder1002.Invoke(ownerWindow) * 0.8);
-        InstanceHolder141.Invoke(PhotoHost, MainViewbox.Width * 1.6);
-        SelfHolder033.Invoke(PhotoHost, MainViewbox.Height * 1.6);
+        DependencyValueSetter.Invoke(SecondaryText, Control.FontFamilyProperty, FontFamilyFactory.Call(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2337)))));
+        DependencyValueSetter.Invoke(SecondaryText, Control.FontSizeProperty, (Object)StringToDoubleConverter.Call(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2352)))));
+        DependencyValueSetter.Invoke(SecondaryText, Control.ForegroundProperty, ParseBrush(ValueConverter.Invoke(RowValueReader.Invoke(row, ResourceStrings2.GetResourceString(2375)))));
+        DependencyValueSetter.Invoke(SecondaryText, Control.FontWeightProperty, (Object)weight);
+        Window ownerWindow = WindowOwnerReader.Call(this);
+        WidthSetter.Invoke(MainViewbox, ActualWidthReader.Invoke(ownerWindow) * 0.8);
+        HeightSetter.Invoke(MainViewbox, ActualHeightReader.Invoke(ownerWindow) * 0.8);
+        WidthSetter.Invoke(PhotoHost, MainViewbox.Width * 1.6);
+        HeightSetter.Invoke(PhotoHost, MainViewbox.Height * 1.6);
         CanvasLeftSetter.Call(PhotoHost, (OuterCanvas.Width - PhotoHost.Width * 0.96) / 2);
-        ColumnOffsetSetter.Call(PhotoHost, (OuterCanvas.Height - PhotoHost.Height) / 2);
+        CanvasTopSetter.Call(PhotoHost, (OuterCanvas.Height - PhotoHost.Height) / 2);
         DropShadowEffect shadow = ShadowEffectFactory.Call();
-        InstanceHolder143.Invoke(shadow, 2d);
-        ShadowValueSetter.Invoke(shadow, 1d);
-        SelfHolder051.Invoke(shadow, 0d);
-        SelfHolder096.Invoke(shadow, 0d);
+        ShadowDepthSetter.Invoke(shadow, 2d);
+        ShadowOpacitySetter.Invoke(shadow, 1d);
+        ShadowDirectionSetter.Invoke(shadow, 0d);
+        ShadowBlurRadiusSetter.Invoke(shadow, 0d);
         DropShadowEffect textShadow = shadow;
-        SelfHolder075.Invoke(PrimaryText, textShadow);
-        SelfHolder075.Invoke(SecondaryText, textShadow);
+        EffectSetter.Invoke(PrimaryText, textShadow);
+        EffectSetter.Invoke(SecondaryText, textShadow);
     }
     
     public SolidColorBrush ParseBrush(string colorText)//颜色文本转换为颜色画刷
     {
         try
         {
-            return (SolidColorBrush) InstanceHolder0433.Call((Color)ColorConverter.Call(colorText));
+            return (SolidColorBrush) SolidColorBrushFactory.Call((Color)ColorConverter.Call(colorText));
         }
         catch
         {
-            return (SolidColorBrush) InstanceHolder0433.Call(DefaultColorProvider.Call());
+            return (SolidColorBrush) SolidColorBrushFactory.Call(DefaultColorProvider.Call());
         }
     }
 
@@ -167,9 +167,9 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
 
     private void Window_KeyUp(object sender, KeyEventArgs e)
     {
-        if (LedgerBook.Invoke(e) == System.Windows.Input.Key.Escape || LedgerBook.Invoke(e) == System.Windows.Input.Key.Return || LedgerBook.Invoke(e) == System.Windows.Input.Key.Space)
+        if (KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Escape || KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Return || KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Space)
         {
-            DateTime now = InstanceHolder1332.Call();
+            DateTime now = CurrentTimeReader.Call();
             TimeSpan elapsed = TimeDifference.Call(now, startTime);
             if (TimeSpanSeconds.Call(ref elapsed) > 300d)
             {
@@ -180,9 +180,9 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
 
     private void Window_KeyDown(object sender, KeyEventArgs e)
     {
-        if (LedgerBook.Invoke(e) == System.Windows.Input.Key.Escape || LedgerBook.Invoke(e) == System.Windows.Input.Key.Return || LedgerBook.Invoke(e) == System.Windows.Input.Key.Space)
+        if (KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Escape || KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Return || KeyEventKeyReader.Invoke(e) == System.Windows.Input.Key.Space)
         {
-            DateTime now = InstanceHolder1332.Call();
+            DateTime now = CurrentTimeReader.Call();
             TimeSpan elapsed = TimeDifference.Call(now, startTime);
             if (TimeSpanSeconds.Call(ref elapsed) > 300d)
             {
@@ -193,7 +193,7 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
 
     private void Window_MouseDown(object sender, MouseButtonEventArgs e)
     {
-        DateTime now = InstanceHolder1332.Call();
+        DateTime now = CurrentTimeReader.Call();
         TimeSpan elapsed = TimeDifference.Call(now, startTime);
         if (TimeSpanSeconds.Call(ref elapsed) > 300d)
         {
@@ -203,25 +203,25 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
     
     public void ResetScreen()
     {
-        ItemHolder014.Invoke(PrimaryText, "");
-        ItemHolder014.Invoke(SecondaryText, "");
-        DualHolder15.Invoke(PhotoImage, System.Windows.Visibility.Hidden);
-        InstanceHolder0112.Invoke(PhotoImage, null);
-        SlotHolder123.Invoke(PhotoImage);
-        InstanceHolder0373.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
-        SelfHolder059.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
+        TextBlockTextSetter.Invoke(PrimaryText, "");
+        TextBlockTextSetter.Invoke(SecondaryText, "");
+        VisibilitySetter.Invoke(PhotoImage, System.Windows.Visibility.Hidden);
+        ImageSourceSetter.Invoke(PhotoImage, null);
+        VisualInvalidator.Invoke(PhotoImage);
+        LayoutUpdatedHandlerRemover.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
+        LayoutUpdatedSubscriber.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
     }
     
     private void Chou2BigWindow_LayoutUpdated(object sender, System.EventArgs e)
     {
-        InstanceHolder0373.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
-        InstanceHolder083.Call(this);
+        LayoutUpdatedHandlerRemover.Call(this, new System.EventHandler(Chou2BigWindow_LayoutUpdated));
+        WindowHider.Call(this);
     }
 
     [System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("PresentationBuildTasks", "4.0.0.0")]
     internal System.Delegate CreateEventDelegate(System.Type delegateType, string handler) {
-        return CurrentHolder127.Call(delegateType, this, handler);
+        return DelegateFactory.Call(delegateType, this, handler);
     }
 }
 
@@ -235,9 +235,9 @@ internal class ResourceStrings2
         if ((ResourceBytes == null))
         {
             string s = "THVja0RyYXdNYXJrZXRMdWNrRHJhd01hcmtldA==";
-            byte[] nameBytes = InstanceHolder1352.Call(s);
-            s = ItemHolder029.Invoke(InstanceHolder0394.Call(), nameBytes, 0, nameBytes.Length);
-            Stream stream = FilterChain.Invoke(AssemblyProvider.Call(), s);
+            byte[] nameBytes = Base64Decoder.Call(s);
+            s = EncodingBytesDecoder.Invoke(Utf8EncodingReader.Call(), nameBytes, 0, nameBytes.Length);
+            Stream stream = ManifestResourceStreamReader.Invoke(AssemblyProvider.Call(), s);
             ResourceBytes = StreamBytes.ReadAll(stream);
         }
     }
@@ -285,7 +285,7 @@ internal class ResourceStrings2
         {
             return string.Empty;
         }
-        string s = ItemHolder029.Invoke(TextEncodingProvider.Call(), ResourceBytes, offset, length);
-        return SlotHolder070.Call(s);
+        string s = EncodingBytesDecoder.Invoke(TextEncodingProvider.Call(), ResourceBytes, offset, length);
+        return StringInterner.Call(s);
     }
 }

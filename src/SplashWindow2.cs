@@ -37,7 +37,7 @@ namespace App {
         string titleMsg = "";
 
         public SplashWindow2() {
-            ItemHolder045.Invoke(this);
+            SplashWindow2Initializer.Invoke(this);
         }
         /// <summary>
         /// 对外用户控件
@@ -62,66 +62,66 @@ namespace App {
         private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e) {
             // The layout canvas is prepared before the content panel is added, so the sizing in
             // u_Loaded starts from the panel alone.
-            ItemHolder112.Apply(ParserTable.Apply(layoutCanvas));
+            ChildrenClearer.Apply(PanelChildrenReader.Apply(layoutCanvas));
             // 对窗体进行添加用户空间，如果没有外部用户控件，则添加空白控件
-            int x = ItemsSourceSetter.Apply(ParserTable.Apply(layoutCanvas), contentPanel);
+            int x = ChildAdder.Apply(PanelChildrenReader.Apply(layoutCanvas), contentPanel);
             
             // 当内部用户控件添加到窗体之后开始加载业务逻辑
-            InstanceHolder0922.Apply(contentPanel, new System.Windows.RoutedEventHandler(u_Loaded));
+            LoadedHandlerAdder.Apply(contentPanel, new System.Windows.RoutedEventHandler(u_Loaded));
         }
 
         private void u_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-            if (InstanceHolder115.Invoke(ContentAccessor.Apply(contentPanel), ResourceStrings2.GetResourceString(32874))
-                && InstanceHolder115.Invoke(ContentAccessor.Apply(contentPanel), ResourceStrings2.GetResourceString(32895))) {
+            if (StringInequality.Invoke(ElementNameReader.Apply(contentPanel), ResourceStrings2.GetResourceString(32874))
+                && StringInequality.Invoke(ElementNameReader.Apply(contentPanel), ResourceStrings2.GetResourceString(32895))) {
                 // Only when both checks pass is the content panel itself scaled by
                 // AppConfig.PageWidthDpi, before the canvas copies its size.
-                InstanceHolder141.Apply(contentPanel, ActualWidthReader.Apply(contentPanel) * AppConfig.PageWidthDpi);
-                SelfHolder033.Apply(contentPanel, InstanceHolder1002.Apply(contentPanel) * AppConfig.PageWidthDpi);
+                WidthSetter.Apply(contentPanel, ActualWidthReader.Apply(contentPanel) * AppConfig.PageWidthDpi);
+                HeightSetter.Apply(contentPanel, ActualHeightReader.Apply(contentPanel) * AppConfig.PageWidthDpi);
                 contentPanel.UpdateLayout();
             }
 
             // The canvas and then the window take the content panel's size, so this order matters:
             // the window must be sized before it is centred.
-            InstanceHolder141.Apply(layoutCanvas, ActualWidthReader.Apply(contentPanel));
-            SelfHolder033.Apply(layoutCanvas, InstanceHolder1002.Apply(contentPanel));
+            WidthSetter.Apply(layoutCanvas, ActualWidthReader.Apply(contentPanel));
+            HeightSetter.Apply(layoutCanvas, ActualHeightReader.Apply(contentPanel));
 
-            SlotHolder071.Apply(contentPanel, null);
-            InstanceHolder141.Invoke(this, ActualWidthReader.Apply(layoutCanvas));
+            ControlBackgroundSetter.Apply(contentPanel, null);
+            WidthSetter.Invoke(this, ActualWidthReader.Apply(layoutCanvas));
 
-            SelfHolder033.Invoke(this, InstanceHolder1002.Apply(layoutCanvas));
+            HeightSetter.Invoke(this, ActualHeightReader.Apply(layoutCanvas));
 
 
             // 设置标题
-            ItemHolder014.Apply(statusText, "");
+            TextBlockTextSetter.Apply(statusText, "");
             // A non-empty TitleMsg wins; otherwise the title comes from the content panel, and
             // when the panel gives none the title stays empty.
-            if(InstanceHolder115.Invoke(InstanceHolder0733.Invoke(this), "")){
-                ItemHolder014.Apply(statusText, InstanceHolder0733.Invoke(this)); 
-            }else if(InstanceHolder1354.Apply(contentPanel) != null){
-                ItemHolder014.Apply(statusText, ValueConverter.Apply(InstanceHolder1354.Apply(contentPanel))); 
-                CurrentHolder05.Invoke(this, SelfHolder080.Apply(statusText));
+            if(StringInequality.Invoke(SplashTitleMessageReader.Invoke(this), "")){
+                TextBlockTextSetter.Apply(statusText, SplashTitleMessageReader.Invoke(this)); 
+            }else if(TagReader.Apply(contentPanel) != null){
+                TextBlockTextSetter.Apply(statusText, ValueConverter.Apply(TagReader.Apply(contentPanel))); 
+                WindowTitleSetter.Invoke(this, TextBlockTextReader.Apply(statusText));
             }
              
             // The top bar is 30 less than the window width; the close control sits 10 from its
             // right edge, and the minimise control sits 15 further left of the close control.
-            InstanceHolder141.Apply(topBarCanvas, ActualWidthReader.Invoke(this) - 30d);
+            WidthSetter.Apply(topBarCanvas, ActualWidthReader.Invoke(this) - 30d);
             CanvasLeftSetter.Invoke(closeChar, ActualWidthReader.Apply(topBarCanvas) - ActualWidthReader.Apply(closeChar) - 10d);
             CanvasLeftSetter.Invoke(minButton, ActualWidthReader.Apply(topBarCanvas) - ActualWidthReader.Apply(closeChar) - 15d-ActualWidthReader.Apply(minButton));
             CanvasLeftSetter.Invoke(statusText, 16d);
-            System.Windows.Rect workArea = InstanceHolder0152.Invoke();
+            System.Windows.Rect workArea = WorkAreaReader.Invoke();
             // Centring uses the window's final width and height, e.g. a 1920-wide work area and an
             // 800-wide window give a left of 560.
-            InstanceHolder139.Invoke(this, (SlotHolder059.Invoke(ref workArea) - ActualWidthReader.Invoke(this)) / 2);
-            System.Windows.Rect screenArea = InstanceHolder0152.Invoke();
-            InstanceHolder1252.Invoke(this, (RectHeightReader.Invoke(ref screenArea) - InstanceHolder1002.Invoke(this)) / 2);
+            WindowLeftSetter.Invoke(this, (RectWidthReader.Invoke(ref workArea) - ActualWidthReader.Invoke(this)) / 2);
+            System.Windows.Rect screenArea = WorkAreaReader.Invoke();
+            WindowTopSetter.Invoke(this, (RectHeightReader.Invoke(ref screenArea) - ActualHeightReader.Invoke(this)) / 2);
         }
 
         private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e) {
-            System.Type t = HeapStore.Invoke(this).GetType();
+            System.Type t = SplashContentPanelReader.Invoke(this).GetType();
             // Only an exact DrawWindow match stops drawing; a subclass of DrawWindow is not
             // matched by this type test.
             if ((t == typeof(DrawWindow))) {
-                ((DrawWindow)(HeapStore.Invoke(this))).StopDrawing();
+                ((DrawWindow)(SplashContentPanelReader.Invoke(this))).StopDrawing();
             }
         }
 
@@ -129,7 +129,7 @@ namespace App {
         /// 退出窗口的方法
         /// </summary>
         public void CloseWindow() {
-            SlotHolder080.Invoke(this);
+            WindowCloser.Invoke(this);
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace App {
                 // system move loop never starts.
                 ReleaseCapture();
                 SendMessage(
-                    WindowHandleGetter.Invoke(ItemHolder100.Invoke(this)),
+                    WindowHandleGetter.Invoke(WindowInteropHelperFactory.Invoke(this)),
                     WmSysCommand,
                     ScMove + HitTestCaption,
                     0
@@ -165,7 +165,7 @@ namespace App {
         /// 最小化按扭
         /// </summary>
         private void closeMin1_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e) {
-            DualHolder113.Invoke(this, System.Windows.WindowState.Minimized);
+            WindowStateSetter.Invoke(this, System.Windows.WindowState.Minimized);
         }
 
         private void nameframeWindowWpf_PreviewKeyUp(object sender, System.Windows.Input.KeyEventArgs e) {

@@ -39,7 +39,7 @@ namespace App {
         }
 
         private void UserControl_Loaded(object sender, System.Windows.RoutedEventArgs e) {
-            InstanceHolder0752.Invoke(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(31670)));
+            TagSetter.Invoke(this, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(31670)));
             LoadAnimations();
         }
 
@@ -53,7 +53,7 @@ namespace App {
                 // logged by the catch below, leaving the list unfilled. The tools path prefix is
                 // stripped so only the remaining name part is matched.
                 string showCodes = ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(29284)].ToString().Replace(toolsPath, "");//读取
-                AutoPlayCheckBox.IsChecked = new System.Nullable<bool>(InstanceHolder1253.Invoke(ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(28906)]));
+                AutoPlayCheckBox.IsChecked = new System.Nullable<bool>(ToBooleanConverter.Invoke(ds.Tables[0].Rows[0][ResourceStrings2.GetResourceString(28906)]));
                 UpdatePlayBorder();
                 AnimationList.Items.Clear();//清空isList
                                             //显示列表
@@ -80,7 +80,7 @@ namespace App {
             if (AnimationList.SelectedIndex < 0) {
                 return;
             }
-            InstanceHolder0654.Invoke(AnimationPlayer, files[AnimationList.SelectedIndex].FullName);
+            AnimationCanvasFileNameSetter.Invoke(AnimationPlayer, files[AnimationList.SelectedIndex].FullName);
             AnimationPlayer.InitializeAnimation();
             AnimationPlayer.Restart();
         }
@@ -99,10 +99,10 @@ namespace App {
             }
             //载入
             if (AnimationList.SelectedIndex > -1) {
-                SelfHolder025.Invoke(this, files[AnimationList.SelectedIndex].FullName);
+                SelectDHNameSetter.Invoke(this, files[AnimationList.SelectedIndex].FullName);
             }
             errorLogger.ShowMessageBox(ResourceStrings.ReadResource(LuckDrawMarket.emResName.succSave));
-            SlotHolder080.Invoke(errorLogger.AsWindow(this));
+            WindowCloser.Invoke(errorLogger.AsWindow(this));
         }
 
         /// <summary>

@@ -333,58 +333,58 @@ namespace App
             switch (index)
             {
                 case 0:
-                    transition = InstanceHolder0602.Create();
+                    transition = FadeTransitionFactory00.Create();
                     break;
                 case 1:
-                    transition = InstanceHolder0883.Create();
+                    transition = TranslateTransitionFactory01.Create();
                     break;
                 case 2:
-                    transition = SelfHolder084.Create();
+                    transition = RotateTransitionFactory02.Create();
                     break;
                 case 3:
-                    transition = InstanceHolder0862.Create();
+                    transition = ScaleTransitionFactory03.Create();
                     break;
                 case 4:
-                    transition = ItemHolder129.Create();
+                    transition = FadeTransitionCreator.Create();
                     break;
                 case 5:
-                    transition = ItemHolder083.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 case 6:
-                    transition = EventQueue.Create();
+                    transition = RotateTransitionFactory06.Create();
                     break;
                 case 7:
                     transition = TransitionFactory07.Create();
                     break;
                 case 8:
-                    transition = CurrentHolder111.Create();
+                    transition = FadeTransitionFactory08.Create();
                     break;
                 case 9:
-                    transition = InstanceHolder1233.Create();
+                    transition = TranslateTransitionFactory09.Create();
                     break;
                 case 10:
                     transition = TransitionFactory10.Create();
                     break;
                 case 11:
-                    transition = InstanceHolder1215.Create();
+                    transition = ScaleTransitionFactory11.Create();
                     break;
                 case 12:
-                    transition = InstanceHolder0012.Create();
+                    transition = FadeTransitionFactory12.Create();
                     break;
                 case 13:
-                    transition = FrameBuffer.Create();
+                    transition = TranslateTransitionFactory13.Create();
                     break;
                 case 14:
-                    transition = CurrentHolder119.Create();
+                    transition = RotateTransitionFactory14.Create();
                     break;
                 case 15:
-                    transition = InstanceHolder129.Create();
+                    transition = ScaleTransitionFactory15.Create();
                     break;
                 case 16:
-                    transition = InstanceHolder1004.Create();
+                    transition = FadeTransitionFactory16.Create();
                     break;
                 case 17:
-                    transition = CurrentHolder125.Create();
+                    transition = TranslateTransitionFactory17.Create();
                     break;
                 case 18:
                     transition = TransitionFactory18.Create();
@@ -393,15 +393,15 @@ namespace App
                     transition = TransitionFactory19.Create();
                     break;
                 case 20:
-                    transition = ItemHolder021.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 21:
-                    transition = CurrentHolder45.Create();
+                    transition = TranslateTransitionFactory21.Create();
                     break;
                 // Not reachable with the current range. It only keeps the transition variable
                 // definitely assigned.
                 default:
-                    transition = InstanceHolder0883.Create();
+                    transition = TranslateTransitionFactory01.Create();
                     break;
             }
             return transition;

@@ -5,22 +5,22 @@ namespace App
     /// of its own. The field starts as null until some code assigns it, so readers must handle
     /// null.
     /// </summary>
-    internal sealed class ItemHolder001
+    internal sealed class WeltxtSetter
     {
         /// <summary>
         /// On a sealed class, protected internal grants no more than internal, because no subclass
         /// can exist. These Shared fields are reachable exactly as widely as the Default fields.
         /// </summary>
-        protected internal static ItemHolder001 Shared;
+        protected internal static WeltxtSetter Shared;
 
         internal static void Invoke(SplashWindow window, string value)
         {
             window.Weltxt = value;
         }
     }
-    internal sealed class ItemHolder002
+    internal sealed class TabIndexSetter
     {
-        protected internal static ItemHolder002 Shared;
+        protected internal static TabIndexSetter Shared;
 
         internal static void Invoke(System.Windows.Forms.Control control, int value)
         {
@@ -39,9 +39,9 @@ namespace App
     {
         internal static ItemHolder004 Default;
     }
-    internal sealed class ItemHolder005
+    internal sealed class NormalFontWeightGetter
     {
-        internal static ItemHolder005 Default;
+        internal static NormalFontWeightGetter Default;
 
         internal static System.Windows.FontWeight InvokeStatic()
         {
@@ -76,18 +76,18 @@ namespace App
     {
         protected internal static ItemHolder012 Shared;
     }
-    internal sealed class ItemHolder013
+    internal sealed class WinJpPicSetter
     {
-        protected internal static ItemHolder013 Shared;
+        protected internal static WinJpPicSetter Shared;
 
         internal static void Invoke(PictureGrid grid, System.Windows.Media.ImageSource value)
         {
             grid.WinJpPic = value;
         }
     }
-    internal sealed class ItemHolder014
+    internal sealed class TextBlockTextSetter
     {
-        protected internal static ItemHolder014 Shared;
+        protected internal static TextBlockTextSetter Shared;
 
         internal static void Apply(System.Windows.Controls.TextBlock block, string text)
         {
@@ -104,9 +104,9 @@ namespace App
     {
         internal static ItemHolder016 Default;
     }
-    internal sealed class ItemHolder017
+    internal sealed class FormattedTextWidthReader
     {
-        protected internal static ItemHolder017 Shared;
+        protected internal static FormattedTextWidthReader Shared;
 
         internal static double Apply(System.Windows.Media.FormattedText text)
         {
@@ -125,18 +125,18 @@ namespace App
     {
         internal static ItemHolder020 Default;
     }
-    internal sealed class ItemHolder021
+    internal sealed class FadeTransitionFactory
     {
-        internal static ItemHolder021 Default;
+        internal static FadeTransitionFactory Default;
 
         internal static Transitionals.Transition Create()
         {
             return new Transitionals.Transitions.FadeTransition();
         }
     }
-    internal sealed class ItemHolder022
+    internal sealed class InstalledFontFamiliesReader
     {
-        internal static ItemHolder022 Default;
+        internal static InstalledFontFamiliesReader Default;
 
         internal static System.Drawing.FontFamily[] CallStatic()
         {
@@ -147,18 +147,18 @@ namespace App
     {
         protected internal static ItemHolder023 Shared;
     }
-    internal sealed class ItemHolder024
+    internal sealed class TypefaceFactory
     {
-        internal static ItemHolder024 Default;
+        internal static TypefaceFactory Default;
 
         internal static System.Windows.Media.Typeface Invoke(string familyName)
         {
             return new System.Windows.Media.Typeface(familyName);
         }
     }
-    internal sealed class ItemHolder025
+    internal sealed class NameKanaTextReader
     {
-        internal static ItemHolder025 Default;
+        internal static NameKanaTextReader Default;
 
         internal static string Call(SplashWindow window)
         {
@@ -173,18 +173,18 @@ namespace App
     {
         protected internal static ItemHolder027 Shared;
     }
-    internal sealed class ItemHolder028
+    internal sealed class WhiteColorGetter
     {
-        internal static ItemHolder028 Default;
+        internal static WhiteColorGetter Default;
 
         internal static System.Drawing.Color Get()
         {
             return System.Drawing.Color.White;
         }
     }
-    internal sealed class ItemHolder029
+    internal sealed class EncodingBytesDecoder
     {
-        protected internal static ItemHolder029 Shared;
+        protected internal static EncodingBytesDecoder Shared;
 
         internal static string Invoke(System.Text.Encoding encoding, byte[] bytes, int index, int count)
         {
@@ -211,18 +211,18 @@ namespace App
         /// </summary>
         protected internal static ItemHolder031 Shared;
     }
-    internal sealed class ItemHolder032
+    internal sealed class DataRowAdder
     {
-        protected internal static ItemHolder032 Shared;
+        protected internal static DataRowAdder Shared;
 
         internal static void AddRow(System.Data.DataRowCollection rows, System.Data.DataRow row)
         {
             rows.Add(row);
         }
     }
-    internal sealed class ItemHolder033
+    internal sealed class SystemDefaultEncoding
     {
-        internal static ItemHolder033 Default;
+        internal static SystemDefaultEncoding Default;
 
         internal static System.Text.Encoding CallStatic()
         {
@@ -235,9 +235,9 @@ namespace App
     {
         internal static ItemHolder034 Default;
     }
-    internal sealed class ItemHolder035
+    internal sealed class DrawingFontSizeReader
     {
-        protected internal static ItemHolder035 Shared;
+        protected internal static DrawingFontSizeReader Shared;
 
         internal static float Invoke(System.Drawing.Font font)
         {
@@ -256,27 +256,27 @@ namespace App
     {
         internal static ItemHolder038 Default;
     }
-    internal sealed class ItemHolder039
+    internal sealed class ExcelApplicationFactory
     {
-        internal static ItemHolder039 Default;
+        internal static ExcelApplicationFactory Default;
 
         internal static Microsoft.Office.Interop.Excel.Application Invoke()
         {
             return new Microsoft.Office.Interop.Excel.Application();
         }
     }
-    internal sealed class ItemHolder040
+    internal sealed class DispatcherFrameFactory
     {
-        internal static ItemHolder040 Default;
+        internal static DispatcherFrameFactory Default;
 
         internal static System.Windows.Threading.DispatcherFrame CallStatic()
         {
             return new System.Windows.Threading.DispatcherFrame();
         }
     }
-    internal sealed class ItemHolder041
+    internal sealed class DataSetTablesReader
     {
-        protected internal static ItemHolder041 Shared;
+        protected internal static DataSetTablesReader Shared;
 
         internal static System.Data.DataTableCollection CallInstance(System.Data.DataSet dataSet)
         {
@@ -301,9 +301,9 @@ namespace App
     {
         internal static ItemHolder044 Default;
     }
-    internal sealed class ItemHolder045
+    internal sealed class SplashWindow2Initializer
     {
-        internal static ItemHolder045 Default;
+        internal static SplashWindow2Initializer Default;
 
         internal static void Invoke(SplashWindow2 window)
         {
@@ -350,9 +350,9 @@ namespace App
     {
         protected internal static ItemHolder055 Shared;
     }
-    internal sealed class ItemHolder056
+    internal sealed class BrushOpacitySetter
     {
-        protected internal static ItemHolder056 Shared;
+        protected internal static BrushOpacitySetter Shared;
 
         internal static void Apply(System.Windows.Media.Brush brush, double opacity)
         {
@@ -431,9 +431,9 @@ namespace App
     {
         internal static ItemHolder068 Default;
     }
-    internal sealed class ItemHolder069
+    internal sealed class DataRowRemover
     {
-        protected internal static ItemHolder069 Shared;
+        protected internal static DataRowRemover Shared;
 
         internal static void RemoveRowAt(System.Data.DataRowCollection rows, int index)
         {
@@ -464,18 +464,18 @@ namespace App
     {
         protected internal static ItemHolder075 Shared;
     }
-    internal sealed class ItemHolder076
+    internal sealed class DecimalLessOrEqual
     {
-        internal static ItemHolder076 Default;
+        internal static DecimalLessOrEqual Default;
 
         internal static bool Compare(decimal left, decimal right)
         {
             return left <= right;
         }
     }
-    internal sealed class ItemHolder077
+    internal sealed class AutoScaleDimensionsSetter
     {
-        internal static ItemHolder077 Default;
+        internal static AutoScaleDimensionsSetter Default;
 
         internal static void Run(System.Windows.Forms.Form form, System.Drawing.SizeF size)
         {
@@ -486,9 +486,9 @@ namespace App
     {
         protected internal static ItemHolder078 Shared;
     }
-    internal sealed class ItemHolder079
+    internal sealed class GunAllCompletedSubscriber
     {
-        protected internal static ItemHolder079 Shared;
+        protected internal static GunAllCompletedSubscriber Shared;
 
         internal static void Invoke(RotatingGalleryView view, RotatingGalleryView.CompletedHandler handler)
         {
@@ -499,9 +499,9 @@ namespace App
     {
         protected internal static ItemHolder080 Shared;
     }
-    internal sealed class ItemHolder081
+    internal sealed class ResourceDictionarySourceSetter
     {
-        protected internal static ItemHolder081 Shared;
+        protected internal static ResourceDictionarySourceSetter Shared;
 
         internal static void CallInstance(System.Windows.ResourceDictionary dictionary, System.Uri source)
         {
@@ -512,36 +512,36 @@ namespace App
     {
         internal static ItemHolder082 Default;
     }
-    internal sealed class ItemHolder083
+    internal sealed class TranslateTransitionFactory
     {
-        internal static ItemHolder083 Default;
+        internal static TranslateTransitionFactory Default;
 
         internal static Transitionals.Transition Create()
         {
             return new Transitionals.Transitions.TranslateTransition();
         }
     }
-    internal sealed class ItemHolder084
+    internal sealed class DependencyValueReader
     {
-        protected internal static ItemHolder084 Shared;
+        protected internal static DependencyValueReader Shared;
 
         internal static object Invoke(System.Windows.DependencyObject target, System.Windows.DependencyProperty property)
         {
             return target.GetValue(property);
         }
     }
-    internal sealed class ItemHolder085
+    internal sealed class CharFromCodeConverter
     {
-        internal static ItemHolder085 Default;
+        internal static CharFromCodeConverter Default;
 
         internal static char Invoke(int code)
         {
             return System.Convert.ToChar(code);
         }
     }
-    internal sealed class ItemHolder086
+    internal sealed class GalleryThreeSetter
     {
-        protected internal static ItemHolder086 Shared;
+        protected internal static GalleryThreeSetter Shared;
 
         internal static void Invoke(RotatingGalleryView view, string value)
         {
@@ -552,9 +552,9 @@ namespace App
     {
         internal static ItemHolder087 Default;
     }
-    internal sealed class ItemHolder088
+    internal sealed class ClientSizeSetter
     {
-        internal static ItemHolder088 Default;
+        internal static ClientSizeSetter Default;
 
         internal static void Run(System.Windows.Forms.Form form, System.Drawing.Size size)
         {
@@ -585,9 +585,9 @@ namespace App
     {
         protected internal static ItemHolder094 Shared;
     }
-    internal sealed class ItemHolder095
+    internal sealed class StringEquality
     {
-        internal static ItemHolder095 Default;
+        internal static StringEquality Default;
 
         internal static bool CallStatic(string left, string right)
         {
@@ -608,9 +608,9 @@ namespace App
 
         internal static bool Run(string left, string right) => CallStatic(left, right);
     }
-    internal sealed class ItemHolder096
+    internal sealed class WinjxNameSetter
     {
-        protected internal static ItemHolder096 Shared;
+        protected internal static WinjxNameSetter Shared;
 
         internal static void Invoke(GameBoard board, string value)
         {
@@ -629,9 +629,9 @@ namespace App
     {
         internal static ItemHolder099 Default;
     }
-    internal sealed class ItemHolder100
+    internal sealed class WindowInteropHelperFactory
     {
-        internal static ItemHolder100 Default;
+        internal static WindowInteropHelperFactory Default;
 
         internal static System.Windows.Interop.WindowInteropHelper Invoke(System.Windows.Window window)
         {
@@ -644,9 +644,9 @@ namespace App
     {
         protected internal static ItemHolder101 Shared;
     }
-    internal sealed class ItemHolder102
+    internal sealed class PulseSizeChangedCaller
     {
-        internal static ItemHolder102 Default;
+        internal static PulseSizeChangedCaller Default;
 
         internal static void Invoke(PulseTextControl control, object sender, System.Windows.SizeChangedEventArgs e)
         {
@@ -681,9 +681,9 @@ namespace App
     {
         internal static ItemHolder109 Default;
     }
-    internal sealed class ItemHolder110
+    internal sealed class ControlTextSetter
     {
-        protected internal static ItemHolder110 Shared;
+        protected internal static ControlTextSetter Shared;
 
         internal static void Invoke(System.Windows.Forms.Control control, string text)
         {
@@ -696,9 +696,9 @@ namespace App
     {
         internal static ItemHolder111 Default;
     }
-    internal sealed class ItemHolder112
+    internal sealed class ChildrenClearer
     {
-        protected internal static ItemHolder112 Shared;
+        protected internal static ChildrenClearer Shared;
 
         internal static void Apply(System.Windows.Controls.UIElementCollection children)
         {
@@ -729,27 +729,27 @@ namespace App
     {
         protected internal static ItemHolder118 Shared;
     }
-    internal sealed class ItemHolder119
+    internal sealed class DataTableClearer
     {
-        protected internal static ItemHolder119 Shared;
+        protected internal static DataTableClearer Shared;
 
         internal static void Clear(System.Data.DataTable table)
         {
             table.Clear();
         }
     }
-    internal sealed class ItemHolder120
+    internal sealed class ColumnHeaderTextReader
     {
-        protected internal static ItemHolder120 Shared;
+        protected internal static ColumnHeaderTextReader Shared;
 
         internal static string Call(System.Windows.Forms.DataGridViewColumn column)
         {
             return column.HeaderText;
         }
     }
-    internal sealed class ItemHolder121
+    internal sealed class GroupBoxFactory
     {
-        internal static ItemHolder121 Default;
+        internal static GroupBoxFactory Default;
 
         internal static System.Windows.Forms.GroupBox Run()
         {
@@ -772,9 +772,9 @@ namespace App
     {
         internal static ItemHolder125 Default;
     }
-    internal sealed class ItemHolder126
+    internal sealed class FontSizeConverterFactory
     {
-        internal static ItemHolder126 Default;
+        internal static FontSizeConverterFactory Default;
 
         internal static System.Windows.FontSizeConverter InvokeStatic()
         {
@@ -789,18 +789,18 @@ namespace App
     {
         internal static ItemHolder128 Default;
     }
-    internal sealed class ItemHolder129
+    internal sealed class FadeTransitionCreator
     {
-        internal static ItemHolder129 Default;
+        internal static FadeTransitionCreator Default;
 
         internal static Transitionals.Transition Create()
         {
             return new Transitionals.Transitions.FadeTransition();
         }
     }
-    internal sealed class ItemHolder130
+    internal sealed class CenterButtonMouseDownCaller
     {
-        internal static ItemHolder130 Default;
+        internal static CenterButtonMouseDownCaller Default;
 
         internal static void Invoke(MainWindow2 window, object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
@@ -813,9 +813,9 @@ namespace App
     {
         internal static ItemHolder131 Default;
     }
-    internal sealed class ItemHolder132
+    internal sealed class MergedDictionariesReader
     {
-        protected internal static ItemHolder132 Shared;
+        protected internal static MergedDictionariesReader Shared;
 
         internal static System.Collections.ObjectModel.Collection<System.Windows.ResourceDictionary> CallInstance(System.Windows.ResourceDictionary dictionary)
         {
@@ -826,9 +826,9 @@ namespace App
     {
         protected internal static ItemHolder133 Shared;
     }
-    internal sealed class ItemHolder134
+    internal sealed class ObjectArrayConcatenator
     {
-        internal static ItemHolder134 Default;
+        internal static ObjectArrayConcatenator Default;
 
         internal static string BuildQuery(object[] values)
         {
@@ -843,9 +843,9 @@ namespace App
     {
         internal static ItemHolder136 Default;
     }
-    internal sealed class ItemHolder137
+    internal sealed class RadioButtonCheckedSetter
     {
-        protected internal static ItemHolder137 Shared;
+        protected internal static RadioButtonCheckedSetter Shared;
 
         internal static void Invoke(System.Windows.Forms.RadioButton button, bool value)
         {
@@ -864,9 +864,9 @@ namespace App
     {
         protected internal static ItemHolder140 Shared;
     }
-    internal sealed class ItemHolder141
+    internal sealed class FontDialogShowColorSetter
     {
-        protected internal static ItemHolder141 Shared;
+        protected internal static FontDialogShowColorSetter Shared;
 
         internal static void Invoke(System.Windows.Forms.FontDialog dialog, bool value)
         {
