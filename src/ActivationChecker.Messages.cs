@@ -50,7 +50,7 @@ namespace App
                 textBox.Text = ResourceStrings2.GetResourceString(8370);
             }
             try {
-                if (!TryCreateDirectory(textBox.Text)) {
+                if (!IsWholeNumber(textBox.Text)) {
                     PlayHighlight(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(10126)), (FrameworkElement)textBox);
                     return false;
                 }

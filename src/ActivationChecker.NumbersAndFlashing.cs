@@ -81,10 +81,10 @@ namespace App
             return result;
         }
 
-        // 检查文本是否为整数（不创建任何目录）
-        public bool TryCreateDirectory(string path)
+        // 检查文本是否为整数
+        public bool IsWholeNumber(string text)
         {
-            return int.TryParse(path, out _);
+            return int.TryParse(text, out _);
         }
 
         // 按小数位数格式化数值

@@ -313,7 +313,7 @@ namespace App
             }
             // Both count texts must pass this check before they reach Convert.ToDecimal below. If
             // either is rejected, a message is shown and nothing is saved.
-            if (!errorLogger.TryCreateDirectory(totalCountTextBox.Text) || !errorLogger.TryCreateDirectory(prizeCountTextBox.Text))
+            if (!errorLogger.IsWholeNumber(totalCountTextBox.Text) || !errorLogger.IsWholeNumber(prizeCountTextBox.Text))
             {
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(36610)));
                 return;

@@ -170,7 +170,7 @@ namespace App
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19840)));
                     return false;
                 }
-                if (!errorLogger.TryCreateDirectory(txtCount.Text))
+                if (!errorLogger.IsWholeNumber(txtCount.Text))
                 {
                     errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19847)));
                     return false;
@@ -289,7 +289,7 @@ namespace App
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19840)));
                     return false;
                 }
-                if (!errorLogger.TryCreateDirectory(txtCount.Text))
+                if (!errorLogger.IsWholeNumber(txtCount.Text))
                 {
                     errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(19847)));
                     return false;

@@ -325,8 +325,8 @@ namespace App {
             if (lowerText.Trim(' ') == "") {
                 txtLowerLimit.Text = ResourceStrings2.GetResourceString(8370);
             }
-            if (!errorLogger.TryCreateDirectory(txtUpperLimit.Text)
-                || !errorLogger.TryCreateDirectory(txtLowerLimit.Text)) {
+            if (!errorLogger.IsWholeNumber(txtUpperLimit.Text)
+                || !errorLogger.IsWholeNumber(txtLowerLimit.Text)) {
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(39748)));
                 return;
             }

@@ -132,7 +132,7 @@ namespace App
 
         private void OnPrintClick(object sender, System.EventArgs e)
         {
-            if (!amountConverter.TryCreateDirectory(inputBox.Text))
+            if (!amountConverter.IsWholeNumber(inputBox.Text))
             {
                 amountConverter.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(16103)));
                 return;

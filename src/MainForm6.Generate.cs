@@ -42,7 +42,7 @@ namespace App {
             // The normalized text is written back into the box, so the checks below, the log entry
             // and the SQL all use the same value the operator now sees.
             textBoxInput.Text = checker.NormalizeNumericText(textBoxInput.Text);
-            if (checker.TryCreateDirectory(textBoxInput.Text) == false) {
+            if (checker.IsWholeNumber(textBoxInput.Text) == false) {
                 if (radioOption3.Checked == false) {
                     checker.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(22115)));
                     checker.StartFlashing(textBoxInput);

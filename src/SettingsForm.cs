@@ -633,7 +633,7 @@ namespace App {
             }
             // Both must be whole numbers. Because || short-circuits, textBox5 is not tried
             // when textBox4 fails.
-            if (!errorLogger.TryCreateDirectory(TextBoxTextReader.Invoke(textBox4)) || !errorLogger.TryCreateDirectory(TextBoxTextReader.Invoke(textBox5))) {
+            if (!errorLogger.IsWholeNumber(TextBoxTextReader.Invoke(textBox4)) || !errorLogger.IsWholeNumber(TextBoxTextReader.Invoke(textBox5))) {
                 errorLogger.ShowMessageBox(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(49296)));
                 return;
             }
