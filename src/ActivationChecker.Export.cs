@@ -43,14 +43,14 @@ namespace App
 					}
 					catch
 					{
-						ShowMessageBox(StringPairConcatenator.Invoke(fileName, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12482))));
+						ShowMessageBox(StringConcatenator.Call(fileName, ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(12482))));
 						return;
 					}
 				}
 				// OpenOrCreate does not truncate, so removing an existing file first keeps a
 				// shorter export from leaving old bytes at the end.
 				FileStream fileStream = FileStreamOpener.Invoke(fileName, FileMode.OpenOrCreate, FileAccess.Write);
-				StreamWriter streamWriter = StreamWriterFactory.Invoke(fileStream, DefaultEncodingReader.Invoke());
+				StreamWriter streamWriter = StreamWriterFactory.Invoke(fileStream, SystemDefaultEncoding.CallStatic());
 				string text = "";
 				for (int i = 0; i < GridColumnCountReader.Call(ColumnCollectionAccessor.Call(grid)); i++)
 				{
@@ -135,7 +135,7 @@ namespace App
 			}
 			catch (Exception ex)
 			{
-				ShowMessageBox(StringPairConcatenator.Invoke(ResourceStrings2.GetResourceString(12532), ExceptionMessageReader.Call(ex)));
+				ShowMessageBox(StringConcatenator.Call(ResourceStrings2.GetResourceString(12532), ExceptionMessageReader.Call(ex)));
 			}
 		}
 

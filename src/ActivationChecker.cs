@@ -123,7 +123,7 @@ namespace App {
 		}
 		public void ClearTempFiles() {
 			global::System.IO.DirectoryInfo tempDirectory = DirectoryInfoFactory.InvokeStatic(
-			StringPairConcatenator.InvokeStatic(AppConfig.BasePath, 
+			StringConcatenator.Call(AppConfig.BasePath, 
 			ResourceStrings2.GetResourceString(8203)));
 			global::System.IO.FileInfo[] files = DirectoryFilesReader.Invoke(tempDirectory);
 			// Each file is deleted on its own, and failures such as a locked file are ignored so

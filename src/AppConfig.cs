@@ -46,7 +46,7 @@ namespace App
         public const string DesKey = "YOUR_KEY";
 
 
-        public static string CombinedPath = StringPairConcatenator.Invoke(StartupPathReader.Invoke(), ResourceStrings2.GetResourceString(45364));
+        public static string CombinedPath = StringConcatenator.Call(StartupPathReader.Invoke(), ResourceStrings2.GetResourceString(45364));
 
         public const string Hash13 = "HASH_PLACEHOLDER_13";
         public static string Text16 = ResourceStrings2.GetResourceString(45377);

@@ -73,13 +73,6 @@ namespace App
         }
     }
 
-    internal sealed class ForegroundBrushReader
-    {
-        internal static Brush Invoke(Control control)
-        {
-            return control.Foreground;
-        }
-    }
 
     internal sealed class ThicknessInitializer
     {
@@ -211,13 +204,6 @@ namespace App
         }
     }
 
-    internal sealed class ElementActualWidthReader
-    {
-        internal static double Invoke(FrameworkElement element)
-        {
-            return element.ActualWidth;
-        }
-    }
 
     internal sealed class FontWeightSetter
     {
@@ -387,11 +373,4 @@ namespace App
         }
     }
 
-    internal sealed class WindowHeightReader
-    {
-        internal static double Invoke(FrameworkElement element)
-        {
-            return element.ActualHeight;
-        }
-    }
 }

@@ -443,13 +443,6 @@ namespace App
         }
     }
 
-    internal sealed class DecimalGreaterThanCheck
-    {
-        internal static bool Compare(decimal a, decimal b)
-        {
-            return a > b;
-        }
-    }
 
     internal sealed class RotatingGalleryWinjpNameSetter
     {

@@ -315,13 +315,6 @@ namespace App
         }
     }
 
-    internal sealed class LabelForeColor
-    {
-        internal static System.Drawing.Color Get()
-        {
-            return System.Drawing.Color.Blue;
-        }
-    }
 
     internal sealed class RadioButtonFactory
     {

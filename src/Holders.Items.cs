@@ -792,11 +792,6 @@ namespace App
     internal sealed class FadeTransitionCreator
     {
         internal static FadeTransitionCreator Default;
-
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.FadeTransition();
-        }
     }
     internal sealed class CenterButtonMouseDownCaller
     {

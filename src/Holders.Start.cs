@@ -51,13 +51,6 @@ namespace App
         }
     }
 
-    internal sealed class TextToIntConverter
-    {
-        internal static int CallStatic(string value)
-        {
-            return Convert.ToInt32(value);
-        }
-    }
 
     internal sealed class LowerCaseConverter
     {

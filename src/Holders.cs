@@ -156,15 +156,8 @@ namespace App
         internal static string Normalize(string value) => Invoke(value);
     }
 
-    internal sealed class FadeTransitionFactory08
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.FadeTransition();
-        }
-    }
 
-    internal sealed class RotateTransitionFactory14
+    internal sealed class RotateTransitionFactory
     {
         internal static Transitionals.Transition Create()
         {
@@ -172,13 +165,6 @@ namespace App
         }
     }
 
-    internal sealed class TranslateTransitionFactory17
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.TranslateTransition();
-        }
-    }
 
     internal sealed class DelegateFactory
     {
@@ -198,13 +184,6 @@ namespace App
         internal static System.Windows.Media.FontFamily Call(string familyName) => InvokeStatic(familyName);
     }
 
-    internal sealed class TranslateTransitionFactory21
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.TranslateTransition();
-        }
-    }
 
     internal sealed class DefaultColorProvider
     {
@@ -242,21 +221,7 @@ namespace App
         internal static void SetVisibility(UIElement element, Visibility value) => Invoke(element, value);
     }
 
-    internal sealed class DefaultEncodingReader
-    {
-        internal static Encoding Invoke()
-        {
-            return Encoding.Default;
-        }
-    }
 
-    internal sealed class RotateTransitionFactory06
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.RotateTransition();
-        }
-    }
 
     internal sealed class FileStreamOpener
     {
@@ -314,13 +279,6 @@ namespace App
         }
     }
 
-    internal sealed class TranslateTransitionFactory13
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.TranslateTransition();
-        }
-    }
 
     internal sealed class WindowOwnerReader
     {
@@ -338,13 +296,6 @@ namespace App
         }
     }
 
-    internal sealed class FadeTransitionFactory12
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.FadeTransition();
-        }
-    }
 
     internal sealed class FontFamilyNameReader
     {
@@ -514,13 +465,6 @@ namespace App
         }
     }
 
-    internal sealed class FadeTransitionFactory00
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.FadeTransition();
-        }
-    }
 
     internal sealed class AnimationCanvasFileNameSetter
     {
@@ -570,7 +514,7 @@ namespace App
         }
     }
 
-    internal sealed class ScaleTransitionFactory03
+    internal sealed class ScaleTransitionFactory
     {
         internal static Transitionals.Transition Create()
         {
@@ -578,13 +522,6 @@ namespace App
         }
     }
 
-    internal sealed class TranslateTransitionFactory01
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.TranslateTransition();
-        }
-    }
 
     internal sealed class LoadedHandlerAdder
     {
@@ -614,13 +551,6 @@ namespace App
         internal static double Apply(FrameworkElement element) => Invoke(element);
     }
 
-    internal sealed class FadeTransitionFactory16
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.FadeTransition();
-        }
-    }
 
     internal sealed class UriFactory
     {
@@ -660,21 +590,7 @@ namespace App
         internal static Random Run() => InvokeStatic();
     }
 
-    internal sealed class ScaleTransitionFactory11
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.ScaleTransition();
-        }
-    }
 
-    internal sealed class TranslateTransitionFactory09
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.TranslateTransition();
-        }
-    }
 
     internal sealed class ToBooleanConverter
     {
@@ -708,13 +624,6 @@ namespace App
         internal static string CallInstance(string value, int startIndex, int length) => Invoke(value, startIndex, length);
     }
 
-    internal sealed class ScaleTransitionFactory15
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.ScaleTransition();
-        }
-    }
 
     internal sealed class ProcessByIdFinder
     {
@@ -990,13 +899,6 @@ namespace App
         }
     }
 
-    internal sealed class RotateTransitionFactory02
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.RotateTransition();
-        }
-    }
 
     internal sealed class GridRowByIndexReader
     {
@@ -1220,21 +1122,6 @@ namespace App
         }
     }
 
-    internal sealed class StringPairConcatenator
-    {
-        internal static string Invoke(string str0, string str1)
-        {
-            return string.Concat(str0, str1);
-        }
-
-        internal static string Call(string str0, string str1) => Invoke(str0, str1);
-
-        internal static string CallStatic(string str0, string str1) => Invoke(str0, str1);
-
-        internal static string Concat(string str0, string str1) => Invoke(str0, str1);
-
-        internal static string InvokeStatic(string str0, string str1) => Invoke(str0, str1);
-    }
 
     internal sealed class StreamLineWriter
     {
@@ -1244,13 +1131,6 @@ namespace App
         }
     }
 
-    internal sealed class TextEncodingProvider
-    {
-        internal static Encoding Call()
-        {
-            return Encoding.UTF8;
-        }
-    }
 
     internal sealed class TimeDifference
     {
@@ -1278,37 +1158,9 @@ namespace App
         }
     }
 
-    internal sealed class TransitionFactory07
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.ScaleTransition();
-        }
-    }
 
-    internal sealed class TransitionFactory10
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.RotateTransition();
-        }
-    }
 
-    internal sealed class TransitionFactory18
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.RotateTransition();
-        }
-    }
 
-    internal sealed class TransitionFactory19
-    {
-        internal static Transitionals.Transition Create()
-        {
-            return new Transitionals.Transitions.ScaleTransition();
-        }
-    }
 
     internal sealed class ValueConverter
     {

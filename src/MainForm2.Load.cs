@@ -153,7 +153,7 @@ ControlStateSetter.SetEnabled(this.closeButton,false);
             // Flagged rows get a localized suffix appended to their existing text, so a reload of
             // the same table would append it again.
             RowCellSetter.SetCell( row, 
-          ResourceStrings2.GetResourceString(7432), StringPairConcatenator.Concat(
+          ResourceStrings2.GetResourceString(7432), StringConcatenator.Call(
           ValueConverter.ToText(RowValueReader.GetValue(row,
            ResourceStrings2.GetResourceString(7432))), 
            ResourceStrings.ReadResourceByPath(

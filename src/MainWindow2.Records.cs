@@ -128,7 +128,7 @@ namespace App {
                         remaining = DecimalSubtraction.Subtract(remaining, ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))));
                         if (DecimalLessOrEqual.Compare(remaining, new decimal(0))) {
                             if (DecimalGreaterThan.Compare(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(14576))), new decimal(0))) {
-                                if (DecimalGreaterThanCheck.Compare(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23305))), new decimal(0))) {
+                                if (DecimalGreaterThan.Compare(ObjectToDecimalConverter.ToDecimal(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23305))), new decimal(0))) {
                                     winner = ValueConverter.AsString(RowValueReader.ValueOf(DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(sourceTable), pickIndex), ResourceStrings2.GetResourceString(23322)));
                                     break;
                                 }
@@ -173,7 +173,7 @@ namespace App {
                                             }
                                         }
                                         if (matched) {
-                                            sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            sql = StringConcatenator.Call(ResourceStrings2.GetResourceString(19764), candidate);
                                             prizeSet1 = dataLoader.QueryDataSet(sql);
                                             day1 = DateStringParser.ParseDate(DateTimeFormatter.Format(ref now1, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
@@ -266,7 +266,7 @@ namespace App {
                                             }
                                         }
                                         if (matched) {
-                                            sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                            sql = StringConcatenator.Call(ResourceStrings2.GetResourceString(19764), candidate);
                                             prizeSet3 = dataLoader.QueryDataSet(sql);
                                             day3 = DateStringParser.ParseDate(DateTimeFormatter.Format(ref now3, ResourceStrings2.GetResourceString(26906)));
                                             parts = new string[7];
@@ -362,7 +362,7 @@ namespace App {
                                         }
                                     }
                                     if (matched) {
-                                        sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                        sql = StringConcatenator.Call(ResourceStrings2.GetResourceString(19764), candidate);
                                         prizeSet5 = dataLoader.QueryDataSet(sql);
                                         parts = new string[7];
                                         parts[0] = ResourceStrings2.GetResourceString(26945);
@@ -414,7 +414,7 @@ namespace App {
                                     }
                                 }
                                 if (matched) {
-                                    sql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(19764), candidate);
+                                    sql = StringConcatenator.Call(ResourceStrings2.GetResourceString(19764), candidate);
                                     prizeSet6 = dataLoader.QueryDataSet(sql);
                                     parts = new string[5];
                                     parts[0] = ResourceStrings2.GetResourceString(27180);
@@ -475,7 +475,7 @@ namespace App {
                 separators[0] = ',';
                 winners = StringSplitter.Split(winnerText, separators);
                 for (winnerIndex = 0; winnerIndex < winners.Length; winnerIndex++) {
-                    recordSql = StringPairConcatenator.Concat(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
+                    recordSql = StringConcatenator.Call(ResourceStrings2.GetResourceString(27336), winners[winnerIndex]);
                     prizeSet = dataLoader.QueryDataSet(recordSql);
                     newRow = DataRowFactory.NewRow(Records);
                     prizeRow = DataRowAtIndexReader.RowAt(TableRowsReader.RowsOf(TableByIndexReader.TableAt(DataSetTablesReader.TablesOf(prizeSet), 0)), 0);
@@ -494,7 +494,7 @@ namespace App {
                     }
                     lastInput = "";
                     if (unavailable) {
-                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringPairConcatenator.Concat(ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
+                        errorLogger.WriteLogEntry(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9013)), StringConcatenator.Call(ValueConverter.AsString(RowValueReader.ValueOf(prizeRow, ResourceStrings2.GetResourceString(7432))), ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9018))));
                         errorLogger.ShowMessage(ResourceStrings.ReadResourceByPath(ResourceStrings2.GetResourceString(9023)));
                         return false;
                     }

@@ -64,7 +64,7 @@ namespace App {
         }
 
         private void timer_Tick(object sender, System.EventArgs e) {
-            this.currentBrush = ForegroundBrushReader.Invoke(this);
+            this.currentBrush = ControlForegroundReader.Invoke(this);
             if ((this.currentBrush == null)) {
                 return;
             }
@@ -91,15 +91,15 @@ namespace App {
         }
 
         internal void UserControl_SizeChanged(object sender, System.Windows.SizeChangedEventArgs e) {
-            WidthSetter.Apply(this.TextLabel, ElementActualWidthReader.Invoke(this));
+            WidthSetter.Apply(this.TextLabel, ActualWidthReader.Invoke(this));
             double height = 0;
             System.Windows.Thickness margin = new System.Windows.Thickness();
             System.Windows.Size size = this.MeasureText(TextBlockTextReader.Apply(this.TextLabel), FontSizeReader.Invoke(this), ValueConverter.Apply(FontFamilyReader.Invoke(this)));
             height = SizeHeightReader.Invoke(ref size);
             height = (height * 1.2);
             HeightSetter.Apply(this.TextLabel, height);
-            ThicknessInitializer.Invoke(ref margin, 0, ((WindowHeightReader.Invoke(this) - height) 
-                            / 2), 0, ((WindowHeightReader.Invoke(this) - height) 
+            ThicknessInitializer.Invoke(ref margin, 0, ((ActualHeightReader.Invoke(this) - height) 
+                            / 2), 0, ((ActualHeightReader.Invoke(this) - height) 
                             / 2));
             MarginSetter.Apply(this.TextLabel, margin);
         }
@@ -110,7 +110,7 @@ namespace App {
         }
 
         private void UserControl_MouseMove(object sender, System.Windows.Input.MouseEventArgs e) {
-            this.currentBrush = ForegroundBrushReader.Invoke(this);
+            this.currentBrush = ControlForegroundReader.Invoke(this);
             if ((this.currentBrush == null)) {
                 return;
             }

@@ -105,7 +105,7 @@ public partial class SplashWindow : Window, System.Windows.Markup.IComponentConn
     public void LoadPageData()
     {
         VisibilitySetter.Invoke(PhotoHost, System.Windows.Visibility.Visible);
-        AnimationCanvasFileNameSetter.Invoke(PhotoHost, StringPairConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(2160)));
+        AnimationCanvasFileNameSetter.Invoke(PhotoHost, StringConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(2160)));
         AnimationCanvasStretchSetter.Invoke(PhotoHost, System.Windows.Media.Stretch.Fill);
         PhotoHost.InitializeAnimation();
         string sql = ResourceStrings2.GetResourceString(2189);
@@ -285,7 +285,7 @@ internal class ResourceStrings2
         {
             return string.Empty;
         }
-        string s = EncodingBytesDecoder.Invoke(TextEncodingProvider.Call(), ResourceBytes, offset, length);
+        string s = EncodingBytesDecoder.Invoke(Utf8EncodingReader.Call(), ResourceBytes, offset, length);
         return StringInterner.Call(s);
     }
 }

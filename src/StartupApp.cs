@@ -96,8 +96,8 @@ namespace App {
                             }
                         }
                         try {
-                            if (FileExistsCheck.CallStatic(StringPairConcatenator.CallStatic(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)))) {
-                                System.IO.StreamReader reader = StreamReaderFactory.CallStatic(StringPairConcatenator.CallStatic(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)), SystemDefaultEncoding.CallStatic());
+                            if (FileExistsCheck.CallStatic(StringConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)))) {
+                                System.IO.StreamReader reader = StreamReaderFactory.CallStatic(StringConcatenator.Call(AppConfig.BasePath, ResourceStrings2.GetResourceString(21381)), SystemDefaultEncoding.CallStatic());
                                 string content = StreamContentReader.CallInstance(reader);
                                 ReaderCloser.CallInstance(reader);
                                 string[] lines = StringSplitter.CallInstance(content, new char[] { '\n' });
@@ -176,8 +176,8 @@ namespace App {
                             while (EnumeratorMover.CallInstance(enumerator)) {
                                 System.Management.ManagementObject instance = (System.Management.ManagementObject)ManagementEnumeratorCurrent.CallInstance(enumerator);
                                 try {
-                                    dpi = TextToIntConverter.CallStatic(ValueConverter.CallInstance(PropertyValueReader.CallInstance(PropertyDataLookup.CallInstance(ManagementPropertiesReader.CallInstance(instance), ResourceStrings2.GetResourceString(21757)))));
-                                    TextToIntConverter.CallStatic(ValueConverter.CallInstance(PropertyValueReader.CallInstance(PropertyDataLookup.CallInstance(ManagementPropertiesReader.CallInstance(instance), ResourceStrings2.GetResourceString(21800)))));
+                                    dpi = StringToIntConverter.Run(ValueConverter.CallInstance(PropertyValueReader.CallInstance(PropertyDataLookup.CallInstance(ManagementPropertiesReader.CallInstance(instance), ResourceStrings2.GetResourceString(21757)))));
+                                    StringToIntConverter.Run(ValueConverter.CallInstance(PropertyValueReader.CallInstance(PropertyDataLookup.CallInstance(ManagementPropertiesReader.CallInstance(instance), ResourceStrings2.GetResourceString(21800)))));
                                 } catch {
                                 }
                             }

@@ -333,75 +333,75 @@ namespace App
             switch (index)
             {
                 case 0:
-                    transition = FadeTransitionFactory00.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 1:
-                    transition = TranslateTransitionFactory01.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 case 2:
-                    transition = RotateTransitionFactory02.Create();
+                    transition = RotateTransitionFactory.Create();
                     break;
                 case 3:
-                    transition = ScaleTransitionFactory03.Create();
+                    transition = ScaleTransitionFactory.Create();
                     break;
                 case 4:
-                    transition = FadeTransitionCreator.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 5:
                     transition = TranslateTransitionFactory.Create();
                     break;
                 case 6:
-                    transition = RotateTransitionFactory06.Create();
+                    transition = RotateTransitionFactory.Create();
                     break;
                 case 7:
-                    transition = TransitionFactory07.Create();
+                    transition = ScaleTransitionFactory.Create();
                     break;
                 case 8:
-                    transition = FadeTransitionFactory08.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 9:
-                    transition = TranslateTransitionFactory09.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 case 10:
-                    transition = TransitionFactory10.Create();
+                    transition = RotateTransitionFactory.Create();
                     break;
                 case 11:
-                    transition = ScaleTransitionFactory11.Create();
+                    transition = ScaleTransitionFactory.Create();
                     break;
                 case 12:
-                    transition = FadeTransitionFactory12.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 13:
-                    transition = TranslateTransitionFactory13.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 case 14:
-                    transition = RotateTransitionFactory14.Create();
+                    transition = RotateTransitionFactory.Create();
                     break;
                 case 15:
-                    transition = ScaleTransitionFactory15.Create();
+                    transition = ScaleTransitionFactory.Create();
                     break;
                 case 16:
-                    transition = FadeTransitionFactory16.Create();
+                    transition = FadeTransitionFactory.Create();
                     break;
                 case 17:
-                    transition = TranslateTransitionFactory17.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 case 18:
-                    transition = TransitionFactory18.Create();
+                    transition = RotateTransitionFactory.Create();
                     break;
                 case 19:
-                    transition = TransitionFactory19.Create();
+                    transition = ScaleTransitionFactory.Create();
                     break;
                 case 20:
                     transition = FadeTransitionFactory.Create();
                     break;
                 case 21:
-                    transition = TranslateTransitionFactory21.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
                 // Not reachable with the current range. It only keeps the transition variable
                 // definitely assigned.
                 default:
-                    transition = TranslateTransitionFactory01.Create();
+                    transition = TranslateTransitionFactory.Create();
                     break;
             }
             return transition;
