@@ -10,7 +10,7 @@ namespace App
 			{
 				e[i] = global::App.ResourceStrings2.GetResourceString(HexResourceId(i));
 			}
-			return global::App.ThreeArgStringFormatter.c8e9ab8ec67db7cfad1ebfc2b6ef85091(global::App.ResourceStrings2.GetResourceString(9638), e[global::App.ColorRedReader.c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref color)], e[global::App.ColorGreenReader.c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref color)], e[global::App.DrawingColorBlueReader.c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref color)]);
+			return global::App.ThreeArgStringFormatter.Invoke(global::App.ResourceStrings2.GetResourceString(9638), e[global::App.ColorRedReader.Invoke(ref color)], e[global::App.ColorGreenReader.Invoke(ref color)], e[global::App.DrawingColorBlueReader.Invoke(ref color)]);
 		}
 
 		/// <summary>

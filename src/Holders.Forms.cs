@@ -14,7 +14,7 @@ namespace App
 
     internal sealed class BlueColorProvider
     {
-        internal static System.Drawing.Color c8e9ab8ec67db7cfad1ebfc2b6ef85091()
+        internal static System.Drawing.Color Get()
         {
             return System.Drawing.Color.Blue;
         }
@@ -272,8 +272,6 @@ namespace App
         {
             return System.Drawing.Color.Red;
         }
-
-        internal static System.Drawing.Color c8e9ab8ec67db7cfad1ebfc2b6ef85091() => Get();
     }
 
     internal sealed class CheckBoxCheckedReader

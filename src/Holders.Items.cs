@@ -228,8 +228,6 @@ namespace App
         {
             return System.Text.Encoding.Default;
         }
-
-        internal static System.Text.Encoding c8e9ab8ec67db7cfad1ebfc2b6ef85091() => CallStatic();
     }
     internal sealed class ItemHolder034
     {

@@ -54,7 +54,7 @@ namespace App
 
     internal sealed class LowerCaseConverter
     {
-        internal static string c7b682c1c07f94d7663db73b9ff1d8429(string value)
+        internal static string Invoke(string value)
         {
             return value.ToLower();
         }
@@ -313,7 +313,7 @@ namespace App
 
     internal sealed class StringBytesEncoder
     {
-        internal static byte[] c7b682c1c07f94d7663db73b9ff1d8429(Encoding encoding, string text)
+        internal static byte[] Invoke(Encoding encoding, string text)
         {
             return encoding.GetBytes(text);
         }

@@ -451,7 +451,7 @@ namespace App
 
     internal sealed class DrawingColorBlueReader
     {
-        internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
+        internal static byte Invoke(ref System.Drawing.Color color)
         {
             return color.B;
         }
@@ -885,7 +885,7 @@ namespace App
 
     internal sealed class ThreeArgStringFormatter
     {
-        internal static string c8e9ab8ec67db7cfad1ebfc2b6ef85091(string format, string arg0, string arg1, string arg2)
+        internal static string Invoke(string format, string arg0, string arg1, string arg2)
         {
             return string.Format(format, arg0, arg1, arg2);
         }
@@ -934,7 +934,7 @@ namespace App
 
     internal sealed class ColorGreenReader
     {
-        internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
+        internal static byte Invoke(ref System.Drawing.Color color)
         {
             return color.G;
         }
@@ -1014,7 +1014,7 @@ namespace App
 
     internal sealed class ColorRedReader
     {
-        internal static byte c8e9ab8ec67db7cfad1ebfc2b6ef85091(ref System.Drawing.Color color)
+        internal static byte Invoke(ref System.Drawing.Color color)
         {
             return color.R;
         }

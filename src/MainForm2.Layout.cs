@@ -67,7 +67,7 @@ namespace App
             // charset are reused for every font below, so a change here should be mirrored in the
             // grid styles and the other labels.
             headerLabel.Font = new Font(ResourceStrings2.GetResourceString(278), 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
-            headerLabel.ForeColor = RedColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+            headerLabel.ForeColor = RedColorProvider.Get();
             headerLabel.Location = new Point(616, 624);
             headerLabel.Name = ResourceStrings2.GetResourceString(14398);
             headerLabel.Size = new Size(235, 37);
@@ -248,7 +248,7 @@ namespace App
             fifthLabel.UseCompatibleTextRendering = true;
             sixthLabel.AutoSize = true;
             sixthLabel.Font = new Font(ResourceStrings2.GetResourceString(278), 15f, FontStyle.Bold, GraphicsUnit.Point, 134);
-            sixthLabel.ForeColor = RedColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+            sixthLabel.ForeColor = RedColorProvider.Get();
             sixthLabel.Location = new Point(532, 276);
             sixthLabel.Name = ResourceStrings2.GetResourceString(14705);
             sixthLabel.Size = new Size(18, 26);
@@ -257,7 +257,7 @@ namespace App
             sixthLabel.UseCompatibleTextRendering = true;
             dateLabel.AutoSize = true;
             dateLabel.Font = new Font(ResourceStrings2.GetResourceString(278), 9f, FontStyle.Bold, GraphicsUnit.Point, 134);
-            dateLabel.ForeColor = RedColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+            dateLabel.ForeColor = RedColorProvider.Get();
             dateLabel.Location = new Point(9, 313);
             dateLabel.Name = ResourceStrings2.GetResourceString(14720);
             dateLabel.Size = new Size(370, 19);
@@ -318,7 +318,7 @@ namespace App
             gridGroup.TabStop = false;
             gridGroup.Text = ResourceStrings2.GetResourceString(14875);
             messageLabel.AutoSize = true;
-            messageLabel.ForeColor = BlueColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+            messageLabel.ForeColor = BlueColorProvider.Get();
             messageLabel.Location = new Point(315, 259);
             messageLabel.Name = ResourceStrings2.GetResourceString(14884);
             messageLabel.Size = new Size(147, 19);

@@ -220,7 +220,7 @@ namespace App
 				FontStyle.Regular,
 				GraphicsUnit.Point,
 				134);
-			versionLabel.ForeColor = BlueColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+			versionLabel.ForeColor = BlueColorProvider.Get();
 			versionLabel.Location = new Point(3, 35);
 			versionLabel.Name = ResourceStrings2.GetResourceString(14720);
 			versionLabel.Size = new Size(413, 12);
@@ -495,7 +495,7 @@ namespace App
 				FontStyle.Bold,
 				GraphicsUnit.Point,
 				134);
-			messageLabel.ForeColor = BlueColorProvider.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
+			messageLabel.ForeColor = BlueColorProvider.Get();
 			messageLabel.Location = new Point(18, 279);
 			messageLabel.Name = ResourceStrings2.GetResourceString(23150);
 			messageLabel.Size = new Size(701, 45);

@@ -36,7 +36,7 @@ namespace App
             sqlheler.ExtractAndLoad(mdbPath, ref result);
             // The hash of the extracted file is converted and then compared against values held in
             // the resource strings.
-            String flag = LowerCaseConverter.c7b682c1c07f94d7663db73b9ff1d8429(new ActivationChecker().ComputeFileHash(result));
+            String flag = LowerCaseConverter.Invoke(new ActivationChecker().ComputeFileHash(result));
             if (flag == ResourceStrings2.GetResourceString(38010))
             {
                 if(flag == ResourceStrings2.GetResourceString(38075))
@@ -146,8 +146,8 @@ namespace App
             {
                 // Key bytes are derived from ckey together with this source before the call, so
                 // the native side never receives ckey itself.
-                var keySource = SystemDefaultEncoding.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
-                byte[] pkey = StringBytesEncoder.c7b682c1c07f94d7663db73b9ff1d8429(keySource, ckey);
+                var keySource = SystemDefaultEncoding.CallStatic();
+                byte[] pkey = StringBytesEncoder.Invoke(keySource, ckey);
                 object[] params_e = new object[] { pkey, encryptKey,keyLen };
                 Type[] paramsTypes_b = new Type[] { typeof(byte[]), typeof(byte[]), typeof(Int32) };
                 HolderKind[] holderKinds = new HolderKind[] { HolderKind.Primary, HolderKind.Primary, HolderKind.Primary };
@@ -170,8 +170,8 @@ namespace App
             int fResult = -1;
             try
             {
-                var keySource = SystemDefaultEncoding.c8e9ab8ec67db7cfad1ebfc2b6ef85091();
-                byte[] pkey = StringBytesEncoder.c7b682c1c07f94d7663db73b9ff1d8429(keySource, ckey);
+                var keySource = SystemDefaultEncoding.CallStatic();
+                byte[] pkey = StringBytesEncoder.Invoke(keySource, ckey);
                 object[] params_e = new object[] { pkey, decryptKey,keyLen };
                 Type[] paramsTypes_b = new Type[] { typeof(byte[]), typeof(byte[]), typeof(Int32) };
                 HolderKind[] holderKinds = new HolderKind[] { HolderKind.Primary, HolderKind.Primary, HolderKind.Primary };
