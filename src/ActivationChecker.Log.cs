@@ -257,9 +257,10 @@ namespace App
             sql1 = sql1 + ResourceStrings2.GetResourceString(1540);
             sql1 = sql1 + QuoteSqlValue(current_visit_path);
             sql1 = sql1 + ResourceStrings2.GetResourceString(7089);
-            sql1 = sql1 + QuoteSqlValue(actservicetype);
+            // The value stands unquoted in the query, so it goes in as a parameter.
+            sql1 = sql1 + "@actservicetype";
 
-            DataSet ds = new SqliteHelper().QueryDataSet(sql1);
+            DataSet ds = new SqliteHelper().QueryDataSet(sql1, new System.Collections.Generic.Dictionary<string, object> { { "@actservicetype", actservicetype } });
 
             if (ds.Tables[0].Rows.Count > 0)
             {

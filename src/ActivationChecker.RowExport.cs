@@ -10,7 +10,7 @@ namespace App
             System.Data.DataSet dataSet;
             System.Data.DataRow firstRow;
             int columnIndex;
-            query = string.Concat(ResourceStrings2.GetResourceString(14322), tableName, ResourceStrings2.GetResourceString(1540), keyColumn, ResourceStrings2.GetResourceString(14351), keyValue, ResourceStrings2.GetResourceString(3454));
+            query = string.Concat(ResourceStrings2.GetResourceString(14322), QuoteSqlValue(tableName), ResourceStrings2.GetResourceString(1540), QuoteSqlValue(keyColumn), ResourceStrings2.GetResourceString(14351), QuoteSqlValue(keyValue), ResourceStrings2.GetResourceString(3454));
             dataSet = new SqliteHelper().QueryDataSet(query);
             if (dataSet.Tables[0].Rows.Count > 0)
             {
@@ -33,8 +33,8 @@ namespace App
             System.Data.DataSet dataSet;
             System.Data.DataRow firstRow;
             int columnIndex;
-            query = string.Concat(ResourceStrings2.GetResourceString(14322), tableName, ResourceStrings2.GetResourceString(1540), keyColumn, ResourceStrings2.GetResourceString(7089), keyValue);
-            dataSet = new SqliteHelper().QueryDataSet(query);
+            query = string.Concat(ResourceStrings2.GetResourceString(14322), QuoteSqlValue(tableName), ResourceStrings2.GetResourceString(1540), QuoteSqlValue(keyColumn), ResourceStrings2.GetResourceString(7089), "@keyValue");
+            dataSet = new SqliteHelper().QueryDataSet(query, new System.Collections.Generic.Dictionary<string, object> { { "@keyValue", keyValue } });
             if (dataSet.Tables[0].Rows.Count > 0)
             {
                 firstRow = dataSet.Tables[0].Rows[0];

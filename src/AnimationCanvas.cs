@@ -120,12 +120,13 @@ namespace App
             {
                 // Stopping before the synchronous Invoke and starting after it keeps ticks from
                 // piling up when the UI thread is slow; each interval counts from the end of the
-                // previous frame change.
+                // previous frame change. A non-looping animation that has just shown its last
+                // frame (the index wrapped to zero) is not started again.
                 timer1.Stop();//停止定时器
 
                 Dispatcher.Invoke(DispatcherPriority.Normal, new FrameAdvancer(NextImage));
 
-                timer1.Start();//开启定时器
+                if (IsLoop || _playindex != 0) timer1.Start();//开启定时器
 
             }
             catch
@@ -308,8 +309,7 @@ namespace App
 
                 if (!IsLoop)//不循环
                 {
-                    // Stopping here is undone by the Start in timer1_Elapsed once this returns, so
-                    // playback keeps cycling even when IsLoop is false.
+                    // timer1_Elapsed does not start the timer again after this.
                     timer1.Stop();
                 }
             }

@@ -54,14 +54,11 @@ namespace App
             segment2.Point = new Point(this.ActualWidth / 2.0 + num3, this.ActualHeight / 2.0 - num4);
             pathFigure.Segments.Add(segment2);
             ArcSegment segment3 = new ArcSegment();
-            // The angle difference is stored as RotationAngle and then reused to choose
-            // IsLargeArc.
-            segment3.RotationAngle = this.EndAngle - this.StartAngle;
             segment3.Point = new Point(this.ActualWidth / 2.0 + num1, this.ActualHeight / 2.0 - num2);
             segment3.SweepDirection = SweepDirection.Counterclockwise;
             // IsLargeArc is true only when the difference is over 180. A difference of exactly 180
             // counts as the small arc.
-            if (segment3.RotationAngle > 180.0)
+            if (this.EndAngle - this.StartAngle > 180.0)
             {
                 segment3.IsLargeArc = true;
             }

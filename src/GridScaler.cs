@@ -151,14 +151,14 @@ namespace App
                     FrameworkElement current = (FrameworkElement)enumerator.Current;
                     FrameworkElement_Scal_ForDic(current);
                     Position_Scal(current);
-                    FontSize_Scal(current);
                     Type type = current.GetType();
-                    // Only nested Canvases are walked. Children of other panels inside a Canvas
-                    // are not scaled.
+                    // Only nested Canvases are walked, before their own font is scaled. Children
+                    // of other panels inside a Canvas are not scaled.
                     if (type == typeof(Canvas))
                     {
                         Canvas_Scal_ForDic(current as Canvas);
                     }
+                    FontSize_Scal(current);
                 }
             }
             finally
@@ -207,12 +207,13 @@ namespace App
                 {
                     FrameworkElement current = (FrameworkElement)enumerator.Current;
                     FrameworkElement_Scal_ForDic(current);
-                    // Unlike Panle_Scal_ForDic, this also scales fonts.
-                    FontSize_Scal(current);
+                    // Unlike Panle_Scal_ForDic, this also scales fonts. A nested panel's children
+                    // are scaled before the panel, while they still inherit its unscaled size.
                     if (current is Panel)
                     {
                         StackPanel_Scal_ForDic(current as Panel);
                     }
+                    FontSize_Scal(current);
                 }
             }
             finally
@@ -241,13 +242,14 @@ namespace App
                 {
                     CarouselPanelItem current = (CarouselPanelItem)enumerator.Current;
                     FrameworkElement_Scal_ForDic(current);
-                    FontSize_Scal(current);
                     Type type = current.Item.GetType();
-                    // The content is walked only when it is exactly a StackPanel.
+                    // The content is walked only when it is exactly a StackPanel, and before the
+                    // item's own font is scaled, so its text does not inherit a scaled size.
                     if (type == typeof(StackPanel))
                     {
                         StackPanel_Scal_ForDic(current.Item as Panel);
                     }
+                    FontSize_Scal(current);
                 }
             }
             finally

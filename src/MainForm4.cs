@@ -111,10 +111,9 @@ namespace App
                             parts[6] = ResourceStrings2.GetResourceString(29879);
                             parts[7] = EscapeSql(row[ResourceStrings2.GetResourceString(28589)].ToString());
                             parts[8] = ResourceStrings2.GetResourceString(29900);
-                            // parts[9] is a DateTime, not a string. string.Concat formats it with
-                            // the current culture, while the record date in parts[5] uses an
-                            // explicit format string.
-                            parts[9] = now;
+                            // The redeem time uses the same format string as the record date in
+                            // parts[5].
+                            parts[9] = now.ToString(ResourceStrings2.GetResourceString(14197));
                             parts[10] = ResourceStrings2.GetResourceString(29915);
                             parts[11] = EscapeSql(row[ResourceStrings2.GetResourceString(21466)].ToString());
                             parts[12] = ResourceStrings2.GetResourceString(29936);
@@ -170,7 +169,7 @@ namespace App
                     parts[6] = ResourceStrings2.GetResourceString(29879);
                     parts[7] = EscapeSql(row[ResourceStrings2.GetResourceString(28589)].ToString());
                     parts[8] = ResourceStrings2.GetResourceString(29900);
-                    parts[9] = now;
+                    parts[9] = now.ToString(ResourceStrings2.GetResourceString(14197));
                     parts[10] = ResourceStrings2.GetResourceString(30263);
                     parts[11] = EscapeSql(row[ResourceStrings2.GetResourceString(3691)].ToString());
                     sql = string.Concat(parts);

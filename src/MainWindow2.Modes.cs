@@ -84,7 +84,8 @@ namespace App
                     {
                         // The image setting is stored per element name, so an existing row is
                         // updated and a missing row is inserted, which keeps one row per panel.
-                        string str = PickImage(selectedElement);
+                        // The file name keeps the picked file's extension, so its quotes are doubled.
+                        string str = EscapeSqlLiteral(PickImage(selectedElement));
                         string sql = string.Concat(ResourceStrings2.GetResourceString(23467), selectedElement.Name, ResourceStrings2.GetResourceString(3454));
                         DataSet set = dataLoader.QueryDataSet(sql);
                         if (set.Tables[0].Rows.Count > 0)
@@ -126,7 +127,7 @@ namespace App
                                 {
                                     string sql = string.Concat(ResourceStrings2.GetResourceString(23752), selectedElement.Name, ResourceStrings2.GetResourceString(3454));
                                     dataLoader.ExecuteStatementInTransaction(sql);
-                                    sql = string.Concat(ResourceStrings2.GetResourceString(23817), selectedElement.Name, ResourceStrings2.GetResourceString(14278), fileName, ResourceStrings2.GetResourceString(3454));
+                                    sql = string.Concat(ResourceStrings2.GetResourceString(23817), selectedElement.Name, ResourceStrings2.GetResourceString(14278), EscapeSqlLiteral(fileName), ResourceStrings2.GetResourceString(3454));
                                     dataLoader.UpdateRecord(ResourceStrings2.GetResourceString(23832), sql);
                                 }
                             }

@@ -97,7 +97,7 @@ namespace App
 		}
 		public void TryOpen()
 		{
-			if(FilePath.Length<4)
+			if(FilePath==null||FilePath.Length<4)
 			{
 				return;
 			}

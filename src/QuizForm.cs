@@ -130,8 +130,12 @@ namespace App {
                 string configName = controlConfigMap[checkBox.Name];
                 bool isChecked = checkBox.Checked;
                 // bool.ToString gives "True" or "False", which is the form LoadCheckStates parses
-                // back.
-                dataAccess.UpdateValueInTransaction("t_setting", string.Concat("value='", isChecked.ToString(), "'"), string.Concat("name='", configName, "'"));
+                // back. A setting with no row yet gets one.
+                if (dataAccess.Exists("t_setting", string.Concat("name='", configName, "'"))) {
+                    dataAccess.UpdateValueInTransaction("t_setting", string.Concat("value='", isChecked.ToString(), "'"), string.Concat("name='", configName, "'"));
+                } else {
+                    dataAccess.UpdateRecord("t_setting", string.Concat("name='", configName, "'|value='", isChecked.ToString(), "'"));
+                }
             }
             bool settingChecked = checkBox_box9.Checked;
             bool stockChecked = checkBox_box3.Checked;

@@ -251,9 +251,10 @@ namespace App
                     // add and save handlers, so this loop must have run on the latest grid first.
                     currentName = name;
                     dataGridView.Rows[i].Cells[0].Value = string.Concat(name, Localized(15478));
-                    // Throws FormatException when lblTotal holds the fallback text set by the
-                    // TextChanged handlers; those handlers catch it.
-                    remaining = Convert.ToInt32(lblTotal.Text) - allocatedToOthers;
+                    // lblTotal holds the fallback text when the quantity or multiplier is not a
+                    // whole number; that counts as a total of 0, so the remainder is 0.
+                    int.TryParse(lblTotal.Text, out int total);
+                    remaining = total - allocatedToOthers;
                     if (remaining < 0)
                     {
                         remaining = 0;

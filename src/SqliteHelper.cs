@@ -567,14 +567,16 @@ namespace App
         /// 通过执行SQL查询数据库返回DataSet
         /// </summary>
         /// <param name="sqlString">sql语句</param>
+        /// <param name="hs">参数名与值，可为空</param>
         /// <returns>得到的DataSet</returns>
-        public DataSet QueryDataSet(string sqlString)
+        public DataSet QueryDataSet(string sqlString, Dictionary<string, object> hs = null)
         {
             DataSet ds = new DataSet();
             try
             {
                 //创建并执行获取数据库中的语句（将数据放到数据集合中）
                 SQLiteCommand cmd = new SQLiteCommand(sqlString, GetConnection());
+                if (hs != null) AddParameters(cmd, hs);
                 SQLiteDataAdapter sda = new SQLiteDataAdapter();
                 sda.SelectCommand = cmd;
                 cmd.ExecuteNonQuery();
