@@ -294,9 +294,9 @@ namespace App
             {
                 string path = dialog.FileName;
                 DateTime now = DateTime.Now;
-                // The new name is a timestamp plus the original extension. A path with no '.'
-                // makes LastIndexOf return -1 and Substring throw before the try block.
-                string fileName = string.Concat(now.ToString(Str(17217)), path.Substring(path.LastIndexOf('.'), path.Length - path.LastIndexOf('.')));
+                // The new name is a timestamp plus the original extension; a file with no
+                // extension gets the timestamp alone.
+                string fileName = string.Concat(now.ToString(Str(17217)), Path.GetExtension(path));
                 try
                 {
                     // Overwrites any existing file of the same name in the image folder; copy or
